@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace Valvivio.Vallerix
+{
+    static class Program
+    {
+        /// <summary>
+        /// Windows Forms and drag-and-drop need a single-threaded apartment.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            string[] t = Environment.GetCommandLineArgs();
+            Application.Run(new PetCtPreparationForm());
+        }
+    }
+}
