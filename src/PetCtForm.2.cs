@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Valvivio;
-using PRB;
-using PRA;
 
 namespace Valvivio.Vallerix
 {

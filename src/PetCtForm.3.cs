@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Valvivio.Vallerix.Resource;
-using Valvivio.Vallerix.Setting;
 
 namespace Valvivio.Vallerix
 {

@@ -11,9 +11,6 @@ namespace Valvivio.Vallerix
 {
     public partial class PetCtForm : Form
     {
-        private ToolStripMenuItem miTrilinearPet;
-        private ToolStripMenuItem miTrilinearCt;
-        private ToolStripMenuItem miRoiListVisible;
 
         private void btAxisYinc_Click(object sender, EventArgs e)
         {

@@ -1,5 +1,4 @@
 using System;
-using Valvivio.Utility;
 using System.Windows.Forms;
 
 namespace Valvivio.Vallerix
