@@ -18,7 +18,7 @@ namespace Valvivio.Vallerix
         public const string HeaderEndOfHUNMformat = "HEADER_END";
         public const string HeaderEndOfTVDformat = "HEADER_END";
         public static string DicomDic = Application.StartupPath + @"\references\dicomdic.txt";
-        public static string KatohFileRuleCsv = Application.StartupPath + @"\references\UserFileRule.csv";
+        public static string RenrizaFileRuleCsv = Application.StartupPath + @"\references\UserFileRule.csv";
         public static string DvNamingRuleFile = Application.StartupPath + @"\DvNamingRule.csv";
         /// <summary>
         /// Folder paths end in a backslash so file names can be appended directly, as VolumeEx does

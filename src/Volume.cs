@@ -1334,7 +1334,7 @@ namespace Valvivio.Vallerix
                 }
             }
 
-        public I3 GetGravityCenter(int frame)
+        public I3 GetGravityCenter(int frame = 0)
             {
             float tot_x = 0;
             float tot_y = 0;

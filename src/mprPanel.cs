@@ -103,7 +103,7 @@ public D3 ToRealCoord(System.Drawing.Point p)
     // pixel's step in real coordinates. Pixel (W/2, H/2) maps to FovCenter.
     return this.FovCenter + (p.X - Width/2) * VecX + (p.Y - Height/2)*VecY;
 }
-public D3 ToMatrixCoord(Point p, int matrixNo)
+public D3 ToMatrixCoord(Point p, int matrixNo = 0)
 {
     return Vols[matrixNo].ToMatrixCoord(this.ToRealCoord(p));
 }
