@@ -31,13 +31,22 @@ namespace Valvivio.Vallerix {
                 sw.WriteLine("coreg.exe ref.img tar.img coreg -r0 -s0 -n0 -q1.0 -c5");
                 sw.WriteLine("coregimg.exe tar.img coregR.lib coregimg -i0 -q1.0");
             }
-            Process p = new Process();
-            p.StartInfo.FileName = Constants.TempDir + "coreg_batch.bat";
-            p.StartInfo.WorkingDirectory = Constants.TempDir;
-            // WaitForExit blocks the UI thread until the batch file ends; this holds the form
-            // while the tool runs.
-            p.Start();
-            p.WaitForExit();
+            runBatch(Constants.TempDir + "coreg_batch.bat");
+        }
+
+        // A .bat file cannot be started under Mono, so each of its lines, "program arguments", is
+        // run on its own in TempDir (whose backslashes Mono does not map for a working directory).
+        // WaitForExit blocks the UI thread until the tool ends; this holds the form while it runs.
+        private void runBatch(string path) {
+            foreach (string line in File.ReadAllLines(path)) {
+                string[] s = line.Split(new char[] { ' ' }, 2);
+                Process p = new Process();
+                p.StartInfo.FileName = Constants.TempDir + s[0];
+                p.StartInfo.Arguments = s[1];
+                p.StartInfo.WorkingDirectory = Constants.TempDir.Replace('\\', Path.DirectorySeparatorChar);
+                p.Start();
+                p.WaitForExit();
+            }
         }
 
         private void neurostat2() {
@@ -54,11 +63,7 @@ namespace Valvivio.Vallerix {
                 sw.WriteLine("coreg.exe ref.img tar.img coreg -r0 -s0 -n0 -q1.0 -c5");
                 sw.WriteLine("coregimg.exe ref.img coregR.lib coregimg -i1 -q1.0");
             }
-            Process p = new Process();
-            p.StartInfo.FileName = Constants.TempDir + "coreg_batch.bat";
-            p.StartInfo.WorkingDirectory = Constants.TempDir;
-            p.Start();
-            p.WaitForExit();
+            runBatch(Constants.TempDir + "coreg_batch.bat");
             // The tool's output is read back and given the floating volume's axis vectors, then it
             // replaces the reference volume whether or not the save dialog is confirmed.
             Volume RI = new Volume(Constants.TempDir + "coregimgRI.img", 0);

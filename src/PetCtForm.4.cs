@@ -96,7 +96,7 @@ namespace Valvivio.Vallerix
             // Calls that arrive before setup has finished do nothing.
             if (!readyToDraw) return;
             D3 lineCrossPointInRealCoord = getCurrentLineCrossPoint();
-            Ellipsoid e = new Ellipsoid(lineCrossPointInRealCoord, CurrentEllipsoidAxes);
+            Ellipsoid e = new Ellipsoid(lineCrossPointInRealCoord, CurrentEllipsoidAxes / 2);
 
             //ラインの交点を中心とする楕円体内の値を各パネルに表示する
             var eScannedPoints = getAllPointsInEllipsoid(e);

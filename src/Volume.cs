@@ -3244,6 +3244,7 @@ namespace Valvivio.Vallerix
             V.Vx = R.Vx;
             V.Vy = R.Vy;
             V.Vz = R.Vz;
+            V.Position = R.Position;
             V.CreateBlankVd();
             int addr = 0;
             for(int z = 0; z < R.Nz; z++)
