@@ -1,0 +1,166 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Valvivio.Vallerix.Tests
+{
+    public class PRALibTests
+    {
+        [Fact]
+        public void GraphPanelAutoScaleRoundsAxisLimits()
+        {
+            using (GraphPanel g = new GraphPanel())
+            {
+                g.Size = new Size(300, 200);
+                g.X1 = new double[] { 0, 10, 360 };
+                g.Y1 = new double[] { -27, 1234, 40 };
+                g.X2 = new double[] { 0, 5 };
+                g.Y2 = new double[] { 0, 0.34 };
+                g.Draw();
+                Assert.Equal(400, g.Xmax, 9);
+                Assert.Equal(0, g.Xmin, 9);
+                Assert.Equal(2000, g.Ymax, 9);
+                Assert.Equal(-30, g.Ymin, 9);
+            }
+        }
+
+        [Fact]
+        public void Gaussian3DIsANormalisedSymmetricCubeWithXFastest()
+        {
+            // Volume.Gaussian3D and getFFTfilter3D index it as x + w*y + w*w*z.
+            int w = 7;
+            double[] k = PRALib.Gaussian3D(2, 4, 6, w);
+            Assert.Equal(w * w * w, k.Length);
+            Assert.Equal(1, k.Sum(), 9);
+            Func<int, int, int, double> at = (x, y, z) => k[(x + 3) + w * (y + 3) + w * w * (z + 3)];
+            Assert.Equal(at(2, -1, 3), at(-2, 1, -3), 15);
+            Assert.Equal(k.Max(), at(0, 0, 0));
+            // Half the peak at half the FWHM along each axis (here 1, 2 and 3 voxels).
+            Assert.Equal(0.5, at(1, 0, 0) / at(0, 0, 0), 9);
+            Assert.Equal(0.5, at(0, 2, 0) / at(0, 0, 0), 9);
+            Assert.Equal(0.5, at(0, 0, 3) / at(0, 0, 0), 9);
+        }
+
+        [Fact]
+        public void Hann2DFallsToHalfAtHalfTheFwhmAndToZeroAtTheFwhm()
+        {
+            int n = 4, w = 2 * n + 1;
+            double[] k = PRALib.Hann2D(4, n);
+            Assert.Equal(w * w, k.Length);
+            Assert.Equal(1, k.Sum(), 9);
+            Assert.Equal(0.5, k[(n + 2) + w * n] / k[n + w * n], 9);
+            Assert.Equal(0, k[n + w * (n + 4)]);
+        }
+
+        [Fact]
+        public void SolveGivesCoordinatesInABasis()
+        {
+            // Test.cs button37: (2, 4, 6) = 2 a + 2 b + 4 c.
+            D3 r = PRALib.Solve(new D3(1, 0, 0), new D3(0, 0, 1), new D3(0, 1, 1), new D3(2, 4, 6));
+            Assert.True((r - new D3(2, 2, 4)).Length() < 1e-12);
+        }
+
+        [Fact]
+        public void SolveAugmentedMatrixPivotsPastAZeroLeadingEntry()
+        {
+            // Test.cs btSolve: the first row starts with 0.
+            double[] x = PRALib.Solve(new double[,] { { 0, 3, 2, 12 }, { 2, 4, 0, 10 }, { 3, 1, 5, 20 } });
+            Assert.Equal(12, 3 * x[1] + 2 * x[2], 9);
+            Assert.Equal(10, 2 * x[0] + 4 * x[1], 9);
+            Assert.Equal(20, 3 * x[0] + x[1] + 5 * x[2], 9);
+        }
+
+        [Fact]
+        public void ResampleGivesTheLengthTheReslicerIndexes()
+        {
+            // Volume.Reslice writes (int)(n / ratio + 0.5) samples per row.
+            float[] row = new float[] { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90 };
+            float[] fine = PRALib.Resample(row, 0.4);
+            Assert.Equal(25, fine.Length);
+            // Output centre 2 lies at input position -0.5 + 0.4 * 2.5 = 0.5.
+            Assert.Equal(5f, fine[2], 4);
+            Assert.Equal(3, PRALib.Resample(row, 4.0).Length);
+            // Test.cs bt1dresamp asks for 21 samples of 4.
+            Assert.Equal(21, PRALib.Resample(new float[] { 0, 150, 100, 250 }, 21).Length);
+        }
+
+        [Fact]
+        public void OldStyleDatetimeCountsSecondsFromThe1970Origin()
+        {
+            // Volume.StudyDateTime adds the seconds to 1970/01/01 09:00:00.
+            int dicom = PRALib.GetOldStyleDatetime("20240305", "101530.123456");
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 30), new DateTime(1970, 1, 1, 9, 0, 0).AddSeconds(dicom));
+            // The TVD header form, as Volume writes it.
+            Assert.Equal(dicom, PRALib.GetOldStyleDatetime("2024/03/05 10:15:30"));
+        }
+
+        [Fact]
+        public void ClutCsvIsReadBackEntryByEntry()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            try
+            {
+                File.WriteAllText(path, "0,0,0\r\n255,128,1\r\n\r\n10,20,30\r\n");
+                Color[] c = PRALib.LoadClutCsv(path);
+                Assert.Equal(3, c.Length);
+                Assert.Equal(Color.FromArgb(255, 128, 1), c[1]);
+                Assert.Equal(Color.FromArgb(10, 20, 30), c[2]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FloatsSurviveShortsWrittenHighByteFirst()
+        {
+            // Test.cs button13 and the ECAT7 writer/reader.
+            float[] fa = new float[] { -4.2f, -0.6f, -0.3f, 0.1f, 0.6f, 22.3f };
+            ShortArrayAndFloat saf = PRALib.FloatArrayToShort(fa, 32767);
+            Assert.Equal(32767, saf.Shortarray.Max());
+            byte[] bytes = saf.Shortarray.SelectMany(s => new byte[] { (byte)(s >> 8), (byte)s }).ToArray();
+            float[] result = new float[10];
+            PRALib.ByteToShortToFloat(bytes, 0, result, 2, fa.Length, saf.Float, true);
+            for (int i = 0; i < fa.Length; i++)
+            {
+                Assert.Equal(fa[i], result[i + 2], 3);
+            }
+        }
+
+        [Fact]
+        public void RunLengthMaskIsExpanded()
+        {
+            // The int pairs (value, count) BrushRoi.SaveRetired writes.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msk");
+            try
+            {
+                using (BinaryWriter bw = new BinaryWriter(File.Create(path)))
+                {
+                    bw.Write(0); bw.Write(2);
+                    bw.Write(1); bw.Write(3);
+                    bw.Write(2); bw.Write(1);
+                }
+                Assert.Equal(new byte[] { 0, 0, 1, 1, 1, 2 }, PRALib.LoadArrayByRunLength(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void Ranq1RepeatsItsSequenceAndStaysBelowOne()
+        {
+            Ranq1 a = new Ranq1(2), b = new Ranq1(2);
+            for (int i = 0; i < 100000; i++)
+            {
+                double d = a.Double();
+                Assert.Equal(d, b.Double());
+                Assert.True(d >= 0 && d < 1);
+            }
+        }
+    }
+}
