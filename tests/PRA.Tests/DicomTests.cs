@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace Valvivio.Vallerix.Tests
+{
+    public class DicomTests
+    {
+        /// <summary>
+        /// Writes a small DICOM slice: 3 x 2 pixels of value (slice + 1) * 10 + index, at z = 5 +
+        /// 2.5 * slice, with a radiopharmaceutical sequence and, in explicit VR, a nested private
+        /// sequence of undefined length.
+        /// </summary>
+        internal static void WriteSlice(string path, bool implicitVR, int series, int slice)
+        {
+            var ds = new MemoryStream();
+            Action<int, int, string, byte[]> el = (g, e, vr, v) => writeElement(ds, implicitVR, g, e, vr, v);
+            el(0x0008, 0x0020, "DA", text("20240102"));
+            el(0x0008, 0x0032, "TM", text("101500"));
+            el(0x0008, 0x0060, "CS", text("PT"));
+            el(0x0008, 0x103E, "LO", text("Series " + series));
+            el(0x0010, 0x0010, "PN", text("Doe^John"));
+            el(0x0010, 0x0020, "LO", text("P123"));
+            el(0x0010, 0x1030, "DS", text("60.5"));
+            el(0x0020, 0x000D, "UI", text("1.2.3.4"));
+            el(0x0020, 0x0011, "IS", text(series.ToString()));
+            el(0x0020, 0x0013, "IS", text((slice + 1).ToString()));
+            el(0x0020, 0x0032, "DS", text("-10\\-20\\" + (5 + 2.5 * slice)));
+            el(0x0020, 0x0037, "DS", text("1\\0\\0\\0\\1\\0"));
+            el(0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)2));
+            el(0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)3));
+            el(0x0028, 0x0030, "DS", text("2\\1.5"));
+            el(0x0028, 0x0100, "US", BitConverter.GetBytes((ushort)16));
+            el(0x0028, 0x1053, "DS", text("0.5"));
+
+            var item = new MemoryStream();
+            writeElement(item, implicitVR, 0x0018, 0x0031, "LO", text("FDG"));
+            writeElement(item, implicitVR, 0x0018, 0x1072, "TM", text("093000"));
+            writeElement(item, implicitVR, 0x0018, 0x1074, "DS", text("185000000"));
+            writeElement(item, implicitVR, 0x0018, 0x1075, "DS", text("6586.2"));
+            el(0x0054, 0x0016, "SQ", sequence(item.ToArray(), !implicitVR));
+            el(0x0054, 0x1001, "CS", text("BQML"));
+            if (!implicitVR)
+            {
+                // A private sequence holding a sequence, both of undefined length.
+                var inner = new MemoryStream();
+                writeElement(inner, false, 0x0009, 0x1001, "SQ", sequence(new byte[0], true), true);
+                writeElement(ds, false, 0x0009, 0x1000, "SQ", sequence(inner.ToArray(), true), true);
+            }
+
+            short[] pixels = Enumerable.Range(0, 6).Select(i => (short)((slice + 1) * 10 + i)).ToArray();
+            byte[] pd = new byte[12];
+            Buffer.BlockCopy(pixels, 0, pd, 0, 12);
+            el(0x7FE0, 0x0010, "OW", pd);
+
+            var meta = new MemoryStream();
+            writeElement(meta, false, 0x0002, 0x0010, "UI", text(implicitVR ? "1.2.840.10008.1.2" : "1.2.840.10008.1.2.1"));
+            using (var fs = new FileStream(path, FileMode.Create))
+            {
+                fs.Write(new byte[128], 0, 128);
+                fs.Write(Encoding.ASCII.GetBytes("DICM"), 0, 4);
+                meta.WriteTo(fs);
+                ds.WriteTo(fs);
+            }
+        }
+
+        private static byte[] text(string s)
+        {
+            if (s.Length % 2 == 1) s += " ";
+            return Encoding.ASCII.GetBytes(s);
+        }
+
+        /// <summary>
+        /// One item; undefined lengths (with delimiters) or defined ones.
+        /// </summary>
+        private static byte[] sequence(byte[] itemContent, bool undefined)
+        {
+            var ms = new MemoryStream();
+            Action<int, int, uint> head = (g, e, l) =>
+            {
+                ms.Write(BitConverter.GetBytes((ushort)g), 0, 2);
+                ms.Write(BitConverter.GetBytes((ushort)e), 0, 2);
+                ms.Write(BitConverter.GetBytes(l), 0, 4);
+            };
+            head(0xFFFE, 0xE000, undefined ? 0xFFFFFFFF : (uint)itemContent.Length);
+            ms.Write(itemContent, 0, itemContent.Length);
+            if (undefined)
+            {
+                head(0xFFFE, 0xE00D, 0);
+                head(0xFFFE, 0xE0DD, 0);
+            }
+            return ms.ToArray();
+        }
+
+        private static void writeElement(Stream s, bool implicitVR, int g, int e, string vr, byte[] v, bool undefinedLength = false)
+        {
+            s.Write(BitConverter.GetBytes((ushort)g), 0, 2);
+            s.Write(BitConverter.GetBytes((ushort)e), 0, 2);
+            uint len = undefinedLength ? 0xFFFFFFFF : (uint)v.Length;
+            if (implicitVR)
+            {
+                s.Write(BitConverter.GetBytes(len), 0, 4);
+            }
+            else
+            {
+                s.Write(Encoding.ASCII.GetBytes(vr), 0, 2);
+                if (vr == "OB" || vr == "OW" || vr == "SQ" || vr == "UN")
+                {
+                    s.Write(new byte[2], 0, 2);
+                    s.Write(BitConverter.GetBytes(len), 0, 4);
+                }
+                else
+                {
+                    s.Write(BitConverter.GetBytes((ushort)len), 0, 2);
+                }
+            }
+            s.Write(v, 0, v.Length);
+        }
+
+        internal static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dicomtest" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ReadsHeaderSequenceAndPixels(bool implicitVR)
+        {
+            string path = Path.Combine(TempDir(), "a.dcm");
+            WriteSlice(path, implicitVR, 3, 1);
+            Dicom d = new Dicom(path);
+            Assert.Equal(3, d.SeriesID);
+            Assert.Equal(2, d.ImageID);
+            Assert.Equal("Series 3", d.SeriesDescription);
+            Assert.Equal("1.2.3.4", d.StudyInstanceUID);
+            Assert.Equal(2, d.Rows);
+            Assert.Equal(3, d.Columns);
+            Assert.Equal(new D3(-10, -20, 7.5), d.ImagePosition);
+            Assert.Equal(new D3(0, 1, 0), d.PatientDirectionY);
+            Assert.Equal(1.5, d.PixelSpacing.X);
+            Assert.Equal(2, d.PixelSpacing.Y);
+            Assert.Equal(new short[] { 20, 21, 22, 23, 24, 25 }, d.PdShort);
+            Assert.Equal("093000", d.InjectionTime);
+            Assert.Equal("FDG", d.Radiopharmaceutical);
+            Assert.Equal(185000000f, d.Dosage);
+            Assert.Equal(6586.2f, d.IsotopeHalflife);
+            Assert.Equal("BQML", d.Unit);
+            Assert.Equal(60.5f, d.BodyWeight);
+            Assert.Equal(0, d.PhilipsFactor);
+        }
+
+        [Fact]
+        public void NonDicomFileThrows()
+        {
+            string path = Path.Combine(TempDir(), "a.txt");
+            File.WriteAllText(path, new string('x', 300));
+            Assert.Throws<DicomFileCannotReadException>(() => new Dicom(path));
+        }
+
+        [Fact]
+        public void DiagnoseReportGetsNestedTags()
+        {
+            // DiagnoseDicomFile's callback: the nested private sequence arrives in a List<DicomTag>.
+            string path = Path.Combine(TempDir(), "a.dcm");
+            WriteSlice(path, false, 1, 0);
+            var got = new List<object>();
+            new Dicom(path, false, got.Add);
+            Assert.Contains(got, o => o is List<DicomTag> && ((List<DicomTag>)o).Any(t => t.Group == 0x0009 && t.Element == 0x1001 && t.Depth == 1));
+            Assert.Contains(got, o => o is List<int> && ((List<int>)o).Contains(0x0028));
+            Assert.Contains(got, o => o is DicomTag && o.ToString().StartsWith("0020 0032 DS"));
+        }
+    }
+}
