@@ -74,9 +74,8 @@ namespace Valvivio.Vallerix
                 if (form.Results.Count == 0)
                     return;
 
-                // Results[0] is compared against SeriesID values. If it is not one of those keys,
-                // no filtering happens and all series stay in the list.
-                int selectedSeries = form.Results[0];
+                // Results[0] is the index of the chosen button, in the order of the keys.
+                int selectedSeries = serieses.Keys.ElementAt(form.Results[0]);
 
                 if (serieses.Keys.Contains(selectedSeries))
                     dcms.RemoveAll(dcm => dcm.SeriesID != selectedSeries);
@@ -208,8 +207,7 @@ namespace Valvivio.Vallerix
 
             double thr = 0.999;
             // The criterion is 0.999 * pi / 2, about 1.5692 rad. Any pair among the two in-plane
-            // directions and the slice step that opens wider than this fails. A pair that is
-            // exactly perpendicular (pi / 2) also fails.
+            // directions and the slice step that closes narrower than this fails.
             double criterion = Math.PI / 2 * thr;
             for (int i = 0; i < dcms.Count; i++)
             {
@@ -218,7 +216,7 @@ namespace Valvivio.Vallerix
                 double ang = D3.Angle(dcm.PatientDirectionX, dcm.PatientDirectionY);
                 double ang2 = D3.Angle(dcm.PatientDirectionX, v);
                 double ang3 = D3.Angle(dcm.PatientDirectionY, v);
-                if (ang > criterion || ang2 > criterion || ang3 > criterion)
+                if (ang < criterion || ang2 < criterion || ang3 < criterion)
                 { 
                     writeLine("Non-normal angle vectors are contained.");
                     return -1;

@@ -249,9 +249,14 @@ namespace Valvivio.Vallerix
 
             Dicom d = new Dicom(Fullpath, false, null);
             Volume V = Volume.BuildVolume(new List<Dicom> { d }, 2);
-            this.PatientID = V.PatientID;
-            this.PatientName = V.PatientName;
-            this.ScanStartTime = V.ScanStartTime;
+            // Takes over the built volume, voxels and header, keeping this file's path and type.
+            foreach(var f in typeof(Volume).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                {
+                if(f.Name != "Fullpath" && f.Name != "FileType")
+                    {
+                    f.SetValue(this, f.GetValue(V));
+                    }
+                }
             }
 
         private void readNii()
