@@ -115,7 +115,7 @@ namespace Valvivio.Vallerix
                     tags.Add(t);
                     tell(t);
                     if (t.Items != null)
-                        tell(flatten(t.Items));
+                        tell(flatten(t.Items, 1));
                 }
             }
             catch (Exception ex)
@@ -317,17 +317,17 @@ namespace Valvivio.Vallerix
         /// The tags inside the items in file order, nested sequences included, each item opened by
         /// an item tag (FFFE,E000).
         /// </summary>
-        private List<DicomTag> flatten(List<List<DicomTag>> items)
+        private List<DicomTag> flatten(List<List<DicomTag>> items, int depth)
         {
             List<DicomTag> list = new List<DicomTag>();
             foreach (List<DicomTag> item in items)
             {
-                list.Add(new DicomTag(0xFFFE, 0xE000, "--", item.Count, item.Count > 0 ? item[0].Depth : 0));
+                list.Add(new DicomTag(0xFFFE, 0xE000, "--", item.Count, depth));
                 foreach (DicomTag t in item)
                 {
                     list.Add(t);
                     if (t.Items != null)
-                        list.AddRange(flatten(t.Items));
+                        list.AddRange(flatten(t.Items, depth + 1));
                 }
             }
             return list;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
@@ -174,6 +176,101 @@ namespace Valvivio.Vallerix.Tests
             Assert.Contains(got, o => o is List<DicomTag> && ((List<DicomTag>)o).Any(t => t.Group == 0x0009 && t.Element == 0x1001 && t.Depth == 1));
             Assert.Contains(got, o => o is List<int> && ((List<int>)o).Contains(0x0028));
             Assert.Contains(got, o => o is DicomTag && o.ToString().StartsWith("0020 0032 DS"));
+        }
+        /// <summary>
+        /// Volume's file loads read the user file rules first; an empty table holds no rule.
+        /// </summary>
+        private static void noFileRules()
+        {
+            string rules = Path.Combine(TempDir(), "UserFileRule.csv");
+            File.WriteAllText(rules, "");
+            Constants.RenrizaFileRuleCsv = rules;
+        }
+
+        [Fact]
+        public void OpeningADicomFileGivesItsSlice()
+        {
+            // PRAMain's File > Open: new Volume(path) on one slice.
+            noFileRules();
+            string path = Path.Combine(TempDir(), "a.dcm");
+            WriteSlice(path, false, 1, 1);
+            Volume v = new Volume(path);
+            Assert.Equal("DICOM", v.FileType);
+            Assert.Equal(new float[] { 10, 10.5f, 11, 11.5f, 12, 12.5f }, v.Vd);
+            Assert.Equal(1.5, v.Px);
+            Assert.Equal(2, v.Py);
+            Assert.Equal("Doe^John", v.PatientName);
+            Assert.Equal(new D3(-10, -20, 7.5), v.Position);
+        }
+
+        [Fact]
+        public void ConverterOpensTheChosenSeriesAsAVolume()
+        {
+            // DicomConverterForm: Read a folder of two series, choose the second button, build.
+            string dir = TempDir();
+            for (int i = 0; i < 2; i++)
+                WriteSlice(Path.Combine(dir, "s3_" + i), true, 3, i);
+            for (int i = 0; i < 3; i++)
+                WriteSlice(Path.Combine(dir, "s7_" + i), false, 7, 2 - i);
+            File.WriteAllText(Path.Combine(dir, "readme.txt"), new string('x', 300));
+
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                // Picks "Series 7"; any other prompt (the direction InputBox) is cancelled.
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is MultipleChoiceForm)
+                        f.Controls.OfType<Button>().First(b => (int)b.Tag == 1).PerformClick();
+                    else
+                        f.Close();
+                }
+            };
+            timer.Start();
+            var form = new DicomConverterForm(dir);
+            form.Show();
+            var volume = (Volume)typeof(DicomConverterForm).GetMethod("listViewToVolume", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            string mes = ((TextBox)typeof(DicomConverterForm).GetField("tbMes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+            form.Close();
+            timer.Stop();
+
+            Assert.Contains("[Normal angle test]: OK", mes);
+            Assert.Equal("Series 7", volume.StudyDescription);
+            Assert.Equal(3, volume.Nz);
+            Assert.Equal(2.5, volume.Pz, 6);
+            Assert.Equal(new D3(-10, -20, 5), volume.Position);
+            Assert.Equal(5, volume.GetVal(0, 0, 0, 0));
+            Assert.Equal(17.5, volume.GetVal(2, 1, 2, 0));
+        }
+
+        [Theory]
+        [InlineData("tvd")]
+        [InlineData("tvd rle")]
+        [InlineData("analyze")]
+        [InlineData("drview")]
+        public void WrittenVolumeReadsBack(string format)
+        {
+            noFileRules();
+            Volume v = new Volume(4, 3, 2, 1, 2, 3, 4);
+            for (int i = 0; i < v.Length; i++)
+                v.SetVal(i, i * 0.5f - 3);
+            v.PatientName = "Doe";
+            string path = Path.Combine(TempDir(), "v");
+            if (format == "tvd")
+                v.SaveTVD(path);
+            else if (format == "tvd rle")
+                v.SaveTVD(path, true);
+            else if (format == "analyze")
+                v.SaveAsAnalyzeInt16(path);
+            else
+                v.SaveAsDrView(path);
+
+            Volume r = new Volume(format == "analyze" ? path + ".img" : path);
+            Assert.Equal(new double[] { 2, 3, 4 }, new double[] { r.Px, r.Py, r.Pz });
+            for (int i = 0; i < v.Length; i++)
+                Assert.Equal(v.Vd[i], r.Vd[i], 2);
+            if (format != "analyze")
+                Assert.Equal("Doe", r.PatientName);
         }
     }
 }
