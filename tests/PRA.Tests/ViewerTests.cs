@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Valvivio.Vallerix.Tests
+{
+    public class ViewerTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "praviewers" + Guid.NewGuid().ToString("N"));
+
+        static ViewerTests()
+        {
+            // Under the test host the exe's folder is the SDK's: the shipped tables are read from
+            // the test output, and Volume's user file rules from an empty table of our own.
+            Constants.ClutDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLUT") + Path.DirectorySeparatorChar;
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraViewersUserFileRule.csv");
+            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+        }
+
+        public ViewerTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        // A volume with unit axes of the given pitch, voxel i holding f(i).
+        static Volume volume(int nx, int ny, int nz, double p, D3 position, Func<int, float> f)
+        {
+            Volume v = new Volume(nx, ny, nz, 1, p, p, p);
+            v.Vx = new D3(p, 0, 0);
+            v.Vy = new D3(0, p, 0);
+            v.Vz = new D3(0, 0, p);
+            v.Position = position;
+            for (int i = 0; i < v.Length; i++) v.SetVal(i, f(i));
+            return v;
+        }
+
+        // An axial panel of 20 x 20 pixels, 0.1 mm each, centred on the real point c.
+        static MprPanel panel(D3 c, params Volume[] vols)
+        {
+            MprPanel p = new MprPanel();
+            p.Size = new Size(20, 20);
+            p.Type = MprPanel.Types.Axial;
+            p.SetVolume(vols);
+            p.SetVectors(new D3(0.1, 0, 0), new D3(0, 0.1, 0), new D3(0, 0, 1));
+            p.FovCenter = c;
+            p.CrosslineCircleVisible = false;
+            p.EllipsoidsVisible = false;
+            return p;
+        }
+
+        [Fact]
+        public void VoxelIsDrawnInItsTableColour()
+        {
+            MprPanel p = panel(new D3(0, 0, 0), volume(1, 1, 1, 1, new D3(0, 0, 0), i => 3));
+            VolumeDisplayInfo di = new VolumeDisplayInfo();
+            di.SetColorTable("Rainbow1.csv");
+            di.SetParams(8, 0, 1);
+            p.DisplayInfos = new VolumeDisplayInfo[] { di };
+            p.DrawFull();
+            // 256 entries over 0 to 8: the value 3 takes entry 3 * 256 / 8 = 96.
+            Assert.Equal(di.ColorTable[96].ToArgb(), p.Bmp1.GetPixel(10, 10).ToArgb());
+        }
+
+        [Fact]
+        public void LabelPanelShowsLabelValueAsTableEntry()
+        {
+            // PetCtForm's MTV panel: labels over CT, half and half; label 1024 has the tumour bit.
+            Volume label = volume(2, 1, 1, 1, new D3(0, 0, 0), i => i == 0 ? 1 : 1024);
+            Volume ct = volume(2, 1, 1, 1, new D3(0, 0, 0), i => -100);
+            MprPanel p = panel(new D3(0.5, 0, 0), label, ct);
+            p.DisplayInfos = new VolumeDisplayInfo[] { new VolumeDisplayInfo(), new VolumeDisplayInfo() };
+            p.DisplayInfos[0].SetTricolorTable(1024);
+            p.DisplayInfos[1].SetColorTable("Gray_BlackToWhite.csv");
+            p.DisplayInfos[0].SetParams(2048, 0, 0.5);
+            p.DisplayInfos[1].SetParams(200, -100, 0.5);
+            p.DrawFull();
+            Color a = p.DisplayInfos[0].ColorTable[1], b = p.DisplayInfos[0].ColorTable[1024];
+            Assert.NotEqual(a, b);
+            Assert.Equal(Color.FromArgb(a.R / 2, a.G / 2, a.B / 2).ToArgb(), p.Bmp1.GetPixel(5, 10).ToArgb());
+            Assert.Equal(Color.FromArgb(b.R / 2, b.G / 2, b.B / 2).ToArgb(), p.Bmp1.GetPixel(15, 10).ToArgb());
+        }
+
+        [Fact]
+        public void PlacedEllipsoidListsMaxMeanSdAndVolume()
+        {
+            // 10 mm voxels: 8 at the centre, 2 on its six faces, 1 elsewhere. A 20 mm ellipsoid
+            // holds the centre and the six faces.
+            Volume pet = volume(9, 9, 9, 10, new D3(0, 0, 0), i => 1);
+            pet.SetVal(4, 4, 4, 0, 8);
+            foreach (I3 d in new[] { new I3(3, 4, 4), new I3(5, 4, 4), new I3(4, 3, 4), new I3(4, 5, 4), new I3(4, 4, 3), new I3(4, 4, 5) })
+                pet.SetVal(d, 0, 2);
+            // The constructor reads CLUT\ beside the exe, which the test host lacks: the fields
+            // that placing an ellipsoid reads are set as the constructor leaves them.
+            PetCtForm f = (PetCtForm)FormatterServices.GetUninitializedObject(typeof(PetCtForm));
+            set(f, "Vpet", pet);
+            set(f, "ellipsoids", new List<Ellipsoid>());
+            set(f, "lvRoi", new ListView());
+            set(f, "CurrentEllipsoidAxes", new D3(20, 20, 20));
+            foreach (string name in new[] { "mprPanelA1", "mprPanelC1", "mprPanelS1" })
+                set(f, name, new MprPanel() { FovCenter = new D3(40, 40, 40) });
+            typeof(PetCtForm).GetMethod("miNewSphericalRoi_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            ListViewItem row = ((ListView)typeof(PetCtForm).GetField("lvRoi", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Items[0];
+            // Max, mean 20/7, sample SD sqrt(1512/49/6), then 7 voxels of 1 ml.
+            Assert.Equal(new[] { "8.000", "2.857", "2.268" }, new[] { row.SubItems[2].Text, row.SubItems[3].Text, row.SubItems[4].Text });
+            Assert.Equal("7.000", row.SubItems[11].Text);
+        }
+
+        static void set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+        }
+
+        [Fact]
+        public void ResliceTakesTheOtherVolumesGridAndPlace()
+        {
+            // MprForm's "reslice" items: vols[1].ResliceAlongWith(vols[0]).SaveTVD(file).
+            Volume reference = volume(4, 4, 4, 2, new D3(10, 20, 30), i => 0);
+            Volume floating = volume(8, 8, 8, 1, new D3(9, 19, 29), i => 0);
+            // Reference voxel (1, 2, 3) is the real point (12, 24, 36), floating voxel (3, 5, 7).
+            floating.SetVal(3, 5, 7, 0, 5);
+            string path = Path.Combine(dir, "resliced.tvd");
+            floating.ResliceAlongWith(reference).SaveTVD(path, false);
+            Volume back = new Volume(path);
+            Assert.Equal(new[] { 4, 4, 4 }, new[] { back.Nx, back.Ny, back.Nz });
+            Assert.Equal(new D3(12, 24, 36), back.ToRealCoord(new D3(1, 2, 3)));
+            Assert.Equal(5, back.GetVal(1, 2, 3, 0));
+        }
+    }
+}
