@@ -164,7 +164,7 @@ namespace Valvivio.Vallerix
                         var vt = v.Transform(double.Parse(items[1]), double.Parse(items[2]), double.Parse(items[3]), double.Parse(items[4]), double.Parse(items[5]), double.Parse(items[6]));
                         vs.Add(vt);
                     }
-                    new MultiMatrixForm(vs.ToArray()).Show();
+                    new ViewForm(vs.ToArray()).Show();
                 }
                 if (s == "Subtraction")
                 {
@@ -205,11 +205,11 @@ namespace Valvivio.Vallerix
                     for (int i = 0; i < vs.Count; i++)
                     {
                         // Trim(50) is applied to the inputs and the difference alike, so all
-                        // volumes handed to MultiMatrixForm have been through the same trim.
+                        // volumes handed to ViewForm have been through the same trim.
                         vs[i] = vs[i].Trim(50);
                     }
 
-                    new MultiMatrixForm(vs.ToArray()).Show();
+                    new ViewForm(vs.ToArray()).Show();
                 }
 
             }
@@ -449,10 +449,10 @@ namespace Valvivio.Vallerix
             diaCBV = diaCBV.Transform(tm);
             diaP = diaP.Transform(tm);
 
-            // Panel order is rest CBF, CBV, P, then drug-challenge CBF, CBV, P; MultiMatrixForm
+            // Panel order is rest CBF, CBV, P, then drug-challenge CBF, CBV, P; ViewForm
             // receives them in this order.
             Volume[] ms = { restCBF, restCBV, restP, diaCBF, diaCBV, diaP };
-            var mmf = new MultiMatrixForm(ms);
+            var mmf = new ViewForm(ms);
             mmf.Show();
         }
         private void miTlePrepare_Click(object sender, EventArgs e)
@@ -527,7 +527,7 @@ namespace Valvivio.Vallerix
                 // <root>\<set>\<patient>, it reads <root>\P06\<patient>\CBFdata.
                 var v2 = new Volume(dir.Parent.Parent.FullName + "\\P06\\" + dir.Name + "\\CBFdata");
                 Volume[] vs = { v1, v2 };
-                new MultiMatrixForm(vs).Show();
+                new ViewForm(vs).Show();
             },
                 "Drug and drop here a patient folder in \"FloatingP\" folder,\r\nthen \"CBFdata\" files in this folder and brothers\r\n(P06, P08 and P10) are opened\r\nusing MultiMatrixForm."
                 );
@@ -541,7 +541,7 @@ namespace Valvivio.Vallerix
                 var v1 = new Volume(path + "\\CBFdata");
                 var v2 = new Volume(dir.Parent.Parent.FullName + "\\DC_11Fix07\\" + dir.Name + "\\CBFdata");
                 Volume[] vs = { v1, v2 };
-                new MultiMatrixForm(vs).Show();
+                new ViewForm(vs).Show();
             },
                 "Drug and drop here a patient folder in \"FloatingP\" folder,\r\nthen \"CBFdata\" files in this folder and brothers\r\n(P07) are opened\r\nusing MultiMatrixForm."
                 );
@@ -557,7 +557,7 @@ namespace Valvivio.Vallerix
             Volume restP = new Volume(restPath + "Pdata");
 
             Volume[] ms = { restCBF, restP };
-            var mmf = new MultiMatrixForm(ms);
+            var mmf = new ViewForm(ms);
             mmf.Show();
         }
 
@@ -570,7 +570,7 @@ namespace Valvivio.Vallerix
                 var v3 = new Volume(dir.Parent.Parent.FullName + @"\DC_22_Fix07\" + dir.Name + "\\CBFdata");
                 var v4 = new Volume(path + @"\Pdata");
                 Volume[] vs = { v1, v3, v4 };
-                new MultiMatrixForm(vs).Show();
+                new ViewForm(vs).Show();
             },
                 "Drug and drop here a patient folder in \"DC_22_Float\" folder"
                 );
@@ -586,7 +586,7 @@ namespace Valvivio.Vallerix
                 var v3 = new Volume(dir.Parent.Parent.FullName + @"\fix07\" + dir.Name + "\\CBFdata");
                 var v4 = new Volume(path + @"\Pdata");
                 Volume[] vs = { v1, v3, v4 };
-                new MultiMatrixForm(vs).Show();
+                new ViewForm(vs).Show();
             },
                 "Drug and drop here a volunteer folder in \"float\" folder"
                 );

@@ -14,7 +14,8 @@ namespace Valvivio.Vallerix
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             string[] t = Environment.GetCommandLineArgs();
-            Application.Run(new PetCtPreparationForm());
+            new PetCtPreparationForm().Show();
+            Application.Run(new PRAMain());
         }
     }
 }

@@ -3538,7 +3538,7 @@ namespace Valvivio.Vallerix
                 dcbv = dcbv.Transform(m);
                 dp = dp.Transform(m);
 
-                new MultiMatrixForm(new Volume[] { cbf, cbv, p, cmro2, oef, dcbf, dcbv, dp }).Show();
+                new ViewForm(new Volume[] { cbf, cbv, p, cmro2, oef, dcbf, dcbv, dp }).Show();
             };
             open(path);
         }
