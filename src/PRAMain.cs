@@ -320,7 +320,7 @@ namespace Valvivio.Vallerix
 
         private void miPhantom_Click(object sender, EventArgs e)
         {
-            MakingPhantomForm mpf = new MakingPhantomForm();
+            PhantomMakerForm mpf = new PhantomMakerForm();
             mpf.Show();
         }
 

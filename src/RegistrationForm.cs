@@ -222,10 +222,8 @@ namespace Valvivio.Vallerix {
 
             // 4Dボリューム（マルチフレームボリューム）の場合
             if (oFlo.Nf != 1) {
-                // The dialog offers the middle frame as the default.
-                InputFormRetiring input = new InputFormRetiring("Frame Number (0-" + (oFlo.Nf - 1) + ")", (oFlo.Nf / 2).ToString(), typeof(int));
-                input.ShowDialog();
-                int v = (int)input.Result;
+                // The dialog offers the middle frame as the default; Cancel gives -1, turned away below.
+                int v = InputBox.InputInt("Frame Number", oFlo.Nf / 2, 0, oFlo.Nf - 1) ?? -1;
                 if (v < 0 || v >= oFlo.Nf) {
                     MessageBox.Show("Out of range.");
                     return;
