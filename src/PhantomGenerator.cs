@@ -137,7 +137,7 @@ namespace Valvivio.Vallerix
                                         // The old value is blended toward u by the covered
                                         // fraction, so a voxel half inside ends halfway between
                                         // background and u.
-                                        float pre = v.GetVal(0, ix, iy, iz);
+                                        float pre = v.GetVal(ix, iy, iz, 0);
                                         v.SetVal(ix, iy, iz, 0, (float)(pre + (u - pre) * ((double)count / (double)times)));
                                     }
                                 }

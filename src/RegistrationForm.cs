@@ -183,7 +183,7 @@ namespace Valvivio.Vallerix {
             saveFileDialog1.Filter = "All Files|*.*";
             DialogResult r = saveFileDialog1.ShowDialog();
             if (r == DialogResult.OK) {
-                tFlo.SaveAsAnalyzeInt16(Path.GetFileNameWithoutExtension(saveFileDialog1.FileName));
+                tFlo.SaveAsAnalyzeInt16(Path.ChangeExtension(saveFileDialog1.FileName, null));
             }
         }
 

@@ -2609,7 +2609,7 @@ namespace Valvivio.Vallerix
                                 {
                                 for(int j = 0; j < n * 2 + 1; j++)
                                     {
-                                    sum2 += (float)A[j, k] * this.GetVal(x - n + j, y - n + k, z, f);
+                                    sum2 += (float)A[j, k] * this.GetVal2(x - n + j, y - n + k, z, f);
                                     }
                                 }
                             if(sum2 > 32767)

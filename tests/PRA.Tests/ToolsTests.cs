@@ -1,0 +1,249 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Valvivio.Vallerix.Tests
+{
+    public class ToolsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "pratools" + Guid.NewGuid().ToString("N"));
+
+        static ToolsTests()
+        {
+            // Volume reads the user file rules beside the exe, which under the test host is the
+            // SDK's folder: an empty table of our own stands in.
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraToolsUserFileRule.csv");
+            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+        }
+
+        public ToolsTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        // A TVD file of the given matrix whose voxel i holds f(i).
+        string volume(string name, int nx, int ny, int nz, Func<int, float> f, double pz = 1)
+        {
+            Volume v = new Volume(nx, ny, nz, 1, 1, 1, pz);
+            for (int i = 0; i < v.Length; i++) v.SetVal(i, f(i));
+            string path = Path.Combine(dir, name);
+            v.SaveTVD(path);
+            return path;
+        }
+
+        static object call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static DragEventArgs drop(params string[] paths)
+        {
+            return new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+        }
+
+        [Fact]
+        public void BatchReslicerSavesIsotropicVolumeBesideTheSource()
+        {
+            string src = volume("a", 4, 4, 2, i => i, 2);
+            using (var f = new BatchReslicerFrom())
+            {
+                call(f, "BatchReslicerFrom_DragDrop", f, drop(src));
+            }
+            Volume r = new Volume(src + "_resliced");
+            Assert.Equal(4, r.Nz);
+            Assert.Equal(1, r.Pz, 6);
+        }
+
+        [Fact]
+        public void VoxelComparerCountsDifferingVoxelsAndTheLargestDifference()
+        {
+            string a = volume("a", 3, 3, 3, i => i);
+            string b = volume("b", 3, 3, 3, i => i == 4 ? 7 : i == 20 ? 22 : i);
+            using (var f = new VoxelComparerForm())
+            {
+                call(f, "tb_DragDrop", field<TextBox>(f, "tbA"), drop(a));
+                call(f, "tb_DragDrop", field<TextBox>(f, "tbB"), drop(b));
+                call(f, "btCompare_Click", f, EventArgs.Empty);
+                Assert.Equal("Matrices agree (3x3x3x1); 2 of 27 voxels differ; max absolute difference 3", field<Label>(f, "lbResult").Text);
+            }
+        }
+
+        [Fact]
+        public void TlePreparationWritesAMacroAndSmoothsEachFile()
+        {
+            // A point source in the middle of an 11x11 slice spreads out under Gaussian5mm.
+            string src = volume("t", 11, 11, 1, i => i == 60 ? 100 : 0);
+            using (var f = new TlePrepareForm())
+            {
+                call(f, "TlePrepareForm_DragDrop", f, drop(src));
+                call(f, "btRun_Click", f, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "PRAMacro", "Transform", "Gaussian5mm t" }, File.ReadAllLines(Path.Combine(dir, "TlePrepare.macro")));
+            Volume g = new Volume(src + "g5");
+            Assert.InRange(g.GetVal(5, 5, 0, 0), 1f, 99f);
+            Assert.True(g.GetVal(6, 5, 0, 0) > 0);
+        }
+
+        [Fact]
+        public void DicomJpegCheckerListsJpegFilesAndCountsTheOthers()
+        {
+            Func<string, byte[]> dicom = ts =>
+            {
+                var ms = new MemoryStream();
+                var bw = new BinaryWriter(ms);
+                bw.Write(new byte[128]);
+                bw.Write("DICM".ToCharArray());
+                // (0002,0001) OB comes first with its 4-byte length, then (0002,0010) UI.
+                bw.Write((ushort)2); bw.Write((ushort)1); bw.Write("OB".ToCharArray()); bw.Write((ushort)0); bw.Write(2); bw.Write((ushort)256);
+                bw.Write((ushort)2); bw.Write((ushort)0x10); bw.Write("UI".ToCharArray()); bw.Write((ushort)ts.Length); bw.Write(ts.ToCharArray());
+                bw.Write((ushort)8); bw.Write((ushort)0x60); bw.Write("CS".ToCharArray()); bw.Write((ushort)2); bw.Write("PT".ToCharArray());
+                return ms.ToArray();
+            };
+            File.WriteAllBytes(Path.Combine(dir, "jpeg.dcm"), dicom("1.2.840.10008.1.2.4.70\0"));
+            File.WriteAllBytes(Path.Combine(dir, "plain.dcm"), dicom("1.2.840.10008.1.2.1\0"));
+            File.WriteAllText(Path.Combine(dir, "note.txt"), "not DICOM");
+            using (var f = new DicomJpegChecker())
+            {
+                call(f, "tbFolder_DragDrop", f, drop(dir));
+                call(f, "btCheck_Click", f, EventArgs.Empty);
+                string[] lines = field<TextBox>(f, "tbResult").Lines;
+                Assert.Equal(Path.Combine(dir, "jpeg.dcm") + "\t1.2.840.10008.1.2.4.70", lines[0]);
+                Assert.Equal("1 JPEG-compressed, 1 not.", lines[1]);
+            }
+        }
+
+        [Fact]
+        public void VolumeFileIndexerWritesARowPerReadableFile()
+        {
+            Volume v = new Volume(2, 3, 4, 1, 1, 1, 1);
+            v.PatientID = "ID7";
+            v.StudyDescription = "brain";
+            v.SaveTVD(Path.Combine(dir, "v1"));
+            File.WriteAllText(Path.Combine(dir, "junk"), "junk");
+            using (var f = new VolumeFileIndexer())
+            {
+                call(f, "tbFolder_DragDrop", f, drop(dir));
+                call(f, "btIndex_Click", f, EventArgs.Empty);
+            }
+            string[] rows = File.ReadAllLines(Path.Combine(dir, "VolumeFileIndex.txt"));
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(new[] { Path.Combine(dir, "v1"), "ID7", "Anonymous", "brain", "", "2x3x4x1" }, rows[1].Split('\t').Take(6));
+        }
+
+        [Fact]
+        public void VolumeFileSearcherListsMatchingRows()
+        {
+            string index = Path.Combine(dir, "VolumeFileIndex.txt");
+            File.WriteAllLines(index, new[] { "Path\tPatientID", "a\tID1", "b\tID2", "c\tID22" });
+            using (var f = new VolumeFileSearcher())
+            {
+                call(f, "tbIndex_DragDrop", f, drop(index));
+                field<TextBox>(f, "tbText").Text = "ID2";
+                call(f, "btSearch_Click", f, EventArgs.Empty);
+                Assert.Equal(new object[] { "b\tID2", "c\tID22" }, field<ListBox>(f, "lbRows").Items.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void MergeSumsTheDroppedVolumes()
+        {
+            string a = volume("a", 2, 2, 2, i => i);
+            string b = volume("b", 2, 2, 2, i => 10);
+            string c = volume("c", 2, 2, 2, i => 100 * i);
+            string merged = Path.Combine(dir, "merged");
+            using (var f = new MergeForm())
+            {
+                call(f, "MergeForm_DragDrop", f, drop(a, b, c));
+                call(f, "mergeAs", merged);
+            }
+            Volume m = new Volume(merged);
+            Assert.Equal(10f, m.GetVal(0));
+            Assert.Equal(7 + 10 + 700f, m.GetVal(7));
+        }
+
+        [Fact]
+        public void CbfDemoLbfgsLowersTheErrorOfTheSampleCurves()
+        {
+            using (var f = new CbfGraphDemo())
+            {
+                call(f, "CbfGraphDemo_Load", f, EventArgs.Empty);
+                double start = double.Parse(field<TextBox>(f, "tbE2").Text);
+                call(f, "btLBFGS_Click", f, EventArgs.Empty);
+                Assert.True(double.Parse(field<TextBox>(f, "tbE2").Text) < start / 2);
+                Assert.NotEqual("0", field<TextBox>(f, "tbCounter").Text);
+            }
+        }
+
+        [Fact]
+        public void CbfSteadyStateWritesFourResultVolumes()
+        {
+            volume("co", 2, 2, 1, i => 1000);
+            volume("o2", 2, 2, 1, i => 2000);
+            volume("co2", 2, 2, 1, i => 3000);
+            using (var f = new CbfSteadyState())
+            {
+                field<TextBox>(f, "tbData").Text = dir + "\r\nco\r\no2\r\nco2\r\n5244.37\r\n4038.68\r\n768.32\r\n6112.12\r\n6599.34\r\n13.6\r\n97.9\r\n1.15";
+                call(f, "btCalc_Click", f, EventArgs.Empty);
+            }
+            // CBF = 100 A / (blood CO2 / 0.247 / (CO2 * mbr / 2.081) - 1).
+            double pco2 = 3000 * 1.15 / 2.081;
+            Assert.Equal(100 * 0.340278 / (6112.12 / 0.247 / pco2 - 1), new Volume(Path.Combine(dir, "CBF.vol")).GetVal(3), 2);
+            foreach (string r in new[] { "CBV.vol", "OEF.vol", "CMRO2.vol" })
+            {
+                Assert.Equal(4, new Volume(Path.Combine(dir, r)).Length);
+            }
+        }
+
+        [Fact]
+        public void RegistrationAlignsAChosenFrameAndBatchReslicesIt()
+        {
+            Volume r = new Volume(8, 8, 4, 1, 2, 2, 2);
+            r.SetVal(3, 3, 2, 0, 100);
+            string refPath = Path.Combine(dir, "ref");
+            r.SaveTVD(refPath);
+            // Frame 1 of three holds the same spot one voxel (2 mm) along X.
+            Volume fl = new Volume(8, 8, 4, 3, 2, 2, 2);
+            fl.SetVal(4, 3, 2, 1, 100);
+            string floPath = Path.Combine(dir, "flo");
+            fl.SaveTVD(floPath);
+            using (var f = new RegistrationForm())
+            {
+                call(f, "RegistrationForm_Load", f, EventArgs.Empty);
+                call(f, "pbRef_DragDrop", f, drop(refPath));
+                // The frame number is answered in InputBox as a user would.
+                var t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is InputBox);
+                    if (box == null) return;
+                    t.Stop();
+                    field<ComboBox>(box, "cb1").Text = "1";
+                    call(box, "btOk_Click", box, EventArgs.Empty);
+                };
+                t.Start();
+                call(f, "pbFlo_DragDrop", f, drop(floPath));
+                Assert.True(double.Parse(field<TextBox>(f, "tbSquare").Text) > 0);
+                field<TextBox>(f, "tbTransform").Text = "-2,0,0,0,0,0";
+                call(f, "miRefresh_Click", f, EventArgs.Empty);
+                Assert.Equal(0, double.Parse(field<TextBox>(f, "tbSquare").Text), 9);
+                call(f, "miBatchReslice_Click", f, EventArgs.Empty);
+            }
+            Volume b = new Volume(floPath + "_resliced");
+            Assert.Equal(100, b.GetVal(3, 3, 2, 1), 1);
+        }
+    }
+}
