@@ -352,7 +352,7 @@ namespace Valvivio.Vallerix
             new QueueManager()
             {
                 Tasks = ts,
-            }.Show();
+            }.ShowDialog();
 
 
         }
