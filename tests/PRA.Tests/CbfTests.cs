@@ -11,6 +11,9 @@ namespace Valvivio.Vallerix.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "pra_cbf_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            // Volume's file loads read the user file rules first; an empty table holds none.
+            File.WriteAllText(Path.Combine(dir, "UserFileRule.csv"), "");
+            Constants.RenrizaFileRuleCsv = Path.Combine(dir, "UserFileRule.csv");
             // Blood 100 uCi/ml from 1 s on (counts 9.139 per uCi/ml); frames of 1 s centred on 1..100 s.
             double c = 100, va = 0.04;
             double[] f = { 0.4, 0.8 }, p = { 0.7, 0.9 };
@@ -54,7 +57,6 @@ namespace Valvivio.Vallerix.Tests
                 Assert.InRange(pv.GetVal(x, 0, 1, 0), p[x] * 0.99, p[x] * 1.01);
                 Assert.Equal(0, cbf.GetVal(x, 0, 0, 0));
             }
-            Directory.Delete(dir, true);
         }
     }
 }
