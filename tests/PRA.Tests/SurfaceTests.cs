@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Valvivio.Vallerix.Tests
+{
+    public class SurfaceTests
+    {
+        [Fact]
+        public void SphereAreaNearFourPiRSquaredAndTheStlHoldsIt()
+        {
+            // Test form's miStl phantom: a sphere of r = 10 in 50³.
+            Volume v = PhantomGenerator.Generate("Matrix 50,50,50\r\nBackground 0\r\nSphere 25,25,25,10,1");
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "mc.stl");
+            double area = new Surface(v, 1f).MarchingCubes(path);
+            Assert.InRange(area / (4 * Math.PI * 100), 0.97, 1.05);
+
+            // Read back: the same area, and a positive enclosed volume (normals point outward).
+            double fileArea = 0, volume = 0;
+            using (BinaryReader br = new BinaryReader(File.OpenRead(path)))
+            {
+                br.ReadBytes(80);
+                int n = br.ReadInt32();
+                for (int i = 0; i < n; i++)
+                {
+                    br.ReadBytes(12);
+                    D3 a = new D3(br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
+                    D3 b = new D3(br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
+                    D3 c = new D3(br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
+                    br.ReadUInt16();
+                    fileArea += D3.Outer(b - a, c - a).Length() / 2;
+                    volume += D3.Inner(a, D3.Outer(b, c)) / 6;
+                }
+                Assert.Equal(br.BaseStream.Length, br.BaseStream.Position);
+            }
+            File.Delete(path);
+            Assert.Equal(area, fileArea, 1);
+            Assert.InRange(volume, 0.8 * 4 / 3d * Math.PI * 1000, 1.1 * 4 / 3d * Math.PI * 1000);
+        }
+
+        [Fact]
+        public void TorusAreasOfTheThreeMethods()
+        {
+            // Test form's torus_sub phantom, smaller: R = 30, r = 10.
+            Volume v = PhantomGenerator.Generate("Matrix 100,100,100\r\nBackground 0\r\nTorus 50,50,50,30,10,1\r\n");
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".stl");
+            double real = 4 * Math.PI * Math.PI * 30 * 10;
+            Assert.InRange(new Surface(v, 1f).MarchingCubes(path) / real, 0.97, 1.06);
+            Assert.InRange(new Surface(v, 1f).MarchingTetrahedra(path) / real, 1.1, 1.3);
+            // Voxel faces: each face counts whole, 16776 mm² for this torus.
+            Assert.Equal(16776, new Surface(v, 1f).CreateBricks(path), 6);
+            File.Delete(path);
+        }
+    }
+}
