@@ -50,6 +50,8 @@ namespace Valvivio.Vallerix
 
         private void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            // The worker may go on reporting after the window was closed.
+            if (IsDisposed) return;
             progressBar1.Value = Math.Max(0, Math.Min(100, e.ProgressPercentage));
             lbPercent.Text = e.ProgressPercentage + "%";
             if (e.UserState != null)
@@ -60,6 +62,7 @@ namespace Valvivio.Vallerix
 
         private void Bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed) return;
             if (e.Error != null)
             {
                 tbMessage.AppendText(e.Error.Message + "\r\n");
