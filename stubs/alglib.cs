@@ -27,8 +27,8 @@ namespace Valvivio.Vallerix
         public class minlbfgsreport
         {
             /// <summary>
-            /// 2: step or function change below epsx or epsf, 4: gradient norm below epsg,
-            /// 5: maxits reached, 7: no further progress possible.
+            /// 2: step below epsx, 4: gradient norm below epsg, 5: maxits reached,
+            /// 7: no further progress possible.
             /// </summary>
             public int terminationtype;
         }
@@ -59,6 +59,7 @@ namespace Valvivio.Vallerix
         {
             double[] best = (double[])state.x.Clone();
             double bestValue = double.MaxValue;
+            int sinceBest = 0;
             Func<Vector<double>, double> f = v =>
             {
                 double[] a = v.ToArray();
@@ -68,6 +69,13 @@ namespace Valvivio.Vallerix
                 {
                     bestValue = value;
                     best = a;
+                    sinceBest = 0;
+                }
+                else if (++sinceBest > 100)
+                {
+                    // The line searches no longer find a lower value: further improvement is
+                    // impossible at this precision (ALGLIB's termination type 7).
+                    throw new NoProgressException();
                 }
                 return value;
             };
@@ -90,22 +98,31 @@ namespace Valvivio.Vallerix
                 MinimizationResult result = minimizer.FindMinimum(ObjectiveFunction.Gradient(f, g),
                     Vector<double>.Build.DenseOfArray(state.x));
                 state.x = result.MinimizingPoint.ToArray();
-                // MathNet tells a small step and a small function change apart by neither, so both
-                // give 2.
-                state.terminationtype = result.ReasonForExit == ExitCondition.AbsoluteGradient
-                    || result.ReasonForExit == ExitCondition.RelativeGradient ? 4 : 2;
-            }
-            catch (MaximumIterationsException)
-            {
-                state.x = best;
-                state.terminationtype = 5;
+                // MathNet reports every stop as a gradient one, so the gradient is looked at here.
+                if (result.FunctionInfoAtMinimum.Gradient.L2Norm() < state.epsg)
+                {
+                    state.terminationtype = 4;
+                }
+                else if (state.maxits > 0 && result.Iterations >= state.maxits)
+                {
+                    state.terminationtype = 5;
+                }
+                else
+                {
+                    state.terminationtype = state.epsx > 0 ? 2 : 7;
+                }
             }
             catch (Exception)
             {
-                // The line search gives up when the difference gradient no longer points downhill.
+                // No progress, or the line search gave up because the difference gradient no
+                // longer points downhill.
                 state.x = best;
                 state.terminationtype = 7;
             }
+        }
+
+        private class NoProgressException : Exception
+        {
         }
 
         public static void minlbfgsresults(minlbfgsstate state, out double[] x, out minlbfgsreport rep)
