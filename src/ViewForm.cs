@@ -13,6 +13,7 @@ namespace Valvivio.Vallerix
     {
         Volume[] vols;
         MprPanel[] panels;
+        int[] frames;
 
         public ViewForm(Volume v) : this(new Volume[] { v })
         {
@@ -22,6 +23,7 @@ namespace Valvivio.Vallerix
         {
             vols = vs;
             panels = new MprPanel[vs.Length];
+            frames = new int[vs.Length];
             var table = new TableLayoutPanel();
             table.Dock = DockStyle.Fill;
             table.ColumnCount = vs.Length;
@@ -38,10 +40,11 @@ namespace Valvivio.Vallerix
                 p.CrosslineCircleVisible = false;
                 p.EllipsoidsVisible = false;
                 p.Type = MprPanel.Types.Axial;
-                p.SetVolume(frameOf(vs[i], 0));
+                float min = vs[i].Vd.Min();
+                p.SetVolume(frameOf(vs[i], 0, min));
                 p.DisplayInfos = new VolumeDisplayInfo[] { new VolumeDisplayInfo() };
                 p.DisplayInfos[0].ColorTable = grey;
-                p.DisplayInfos[0].SetParams(vs[i].Vd.Max(), vs[i].Vd.Min(), 1);
+                p.DisplayInfos[0].SetParams(vs[i].Vd.Max(), min, 1);
                 // With LargeChange 1 the bar reaches Maximum, the last slice.
                 p.Scrollbar.LargeChange = 1;
                 p.Scrollbar.Maximum = vs[i].Nz - 1;
@@ -59,7 +62,8 @@ namespace Valvivio.Vallerix
                     fb.Maximum = vs[i].Nf - 1;
                     fb.ValueChanged += (o, e) =>
                     {
-                        p.SetVolume(frameOf(vols[n], fb.Value));
+                        frames[n] = fb.Value;
+                        p.SetVolume(frameOf(vols[n], fb.Value, min));
                         draw(n);
                     };
                     table.Controls.Add(fb, i, 1);
@@ -81,9 +85,10 @@ namespace Valvivio.Vallerix
 
         /// <summary>
         /// MprPanel draws frame 0 in real coordinates, so it gets the chosen frame with axes along
-        /// the matrix: slices show as stored, whatever the volume's own orientation.
+        /// the matrix: slices show as stored, whatever the volume's own orientation. Around the
+        /// matrix it shows min, the bottom of the window.
         /// </summary>
-        private static Volume frameOf(Volume v, int f)
+        private static Volume frameOf(Volume v, int f, float min)
         {
             Volume d;
             if (v.Nf > 1)
@@ -99,6 +104,7 @@ namespace Valvivio.Vallerix
             d.Vx = new D3(v.Px, 0, 0);
             d.Vy = new D3(0, v.Py, 0);
             d.Vz = new D3(0, 0, v.Pz);
+            d.OutOfMatrix = min;
             return d;
         }
 
@@ -119,6 +125,10 @@ namespace Valvivio.Vallerix
             p.FovCenter = new D3((v.Nx - 1) * v.Px / 2, (v.Ny - 1) * v.Py / 2, p.Scrollbar.Value * v.Pz);
             p.LeftTopTexts.Clear();
             p.LeftTopTexts.Add("Slice " + p.Scrollbar.Value + "/" + v.Nz);
+            if (v.Nf > 1)
+            {
+                p.LeftTopTexts.Add("Frame " + frames[i] + "/" + v.Nf);
+            }
             p.DrawFull();
         }
     }
