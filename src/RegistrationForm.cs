@@ -94,7 +94,7 @@ namespace Valvivio.Vallerix {
             // Projections are stored row-major with nx values per row. Indexing p with t assumes
             // the stride is nx*4 bytes, which holds for 32 bits per pixel.
             int ny = proj.Length / nx;
-            Bitmap b = new Bitmap(nx, ny);
+            Bitmap b = new Bitmap(nx, ny, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             picBox.Image = b;
             System.Drawing.Imaging.BitmapData bdat = b.LockBits(new Rectangle(0, 0, nx, ny), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             int* p = (int*)bdat.Scan0;
@@ -119,7 +119,7 @@ namespace Valvivio.Vallerix {
         unsafe void draw(double[] proj1, double[] proj2, int nx, PictureBox picBox, double max1, double max2, int color1, int color2) {
             // proj2 is read with proj1's layout and must have at least as many values.
             int ny = proj1.Length / nx;
-            Bitmap b = new Bitmap(nx, ny);
+            Bitmap b = new Bitmap(nx, ny, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             picBox.Image = b;
             System.Drawing.Imaging.BitmapData bdat = b.LockBits(new Rectangle(0, 0, nx, ny), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             int* p = (int*)bdat.Scan0;

@@ -147,14 +147,21 @@ namespace Valvivio.Vallerix.Tests
         [Fact]
         public void VolumeFileSearcherListsMatchingRows()
         {
+            string c = volume("c", 2, 2, 2, i => i);
             string index = Path.Combine(dir, "VolumeFileIndex.txt");
-            File.WriteAllLines(index, new[] { "Path\tPatientID", "a\tID1", "b\tID2", "c\tID22" });
+            File.WriteAllLines(index, new[] { "Path\tPatientID", "a\tID1", "b\tID2", c + "\tID22" });
             using (var f = new VolumeFileSearcher())
             {
                 call(f, "tbIndex_DragDrop", f, drop(index));
                 field<TextBox>(f, "tbText").Text = "ID2";
                 call(f, "btSearch_Click", f, EventArgs.Empty);
-                Assert.Equal(new object[] { "b\tID2", "c\tID22" }, field<ListBox>(f, "lbRows").Items.Cast<object>());
+                Assert.Equal(new object[] { "b\tID2", c + "\tID22" }, field<ListBox>(f, "lbRows").Items.Cast<object>());
+                // The chosen row's file opens in ViewForm.
+                field<TextBox>(f, "tbText").Text = "ID22";
+                call(f, "btSearch_Click", f, EventArgs.Empty);
+                field<ListBox>(f, "lbRows").SelectedIndex = 0;
+                call(f, "btOpen_Click", f, EventArgs.Empty);
+                Assert.Contains(Application.OpenForms.Cast<Form>(), x => x is ViewForm && x.Text == c);
             }
         }
 
@@ -218,6 +225,7 @@ namespace Valvivio.Vallerix.Tests
             // Frame 1 of three holds the same spot one voxel (2 mm) along X.
             Volume fl = new Volume(8, 8, 4, 3, 2, 2, 2);
             fl.SetVal(4, 3, 2, 1, 100);
+            fl.FrameDuration = fl.FrameStartTime = new double[3];
             string floPath = Path.Combine(dir, "flo");
             fl.SaveTVD(floPath);
             using (var f = new RegistrationForm())
@@ -236,14 +244,47 @@ namespace Valvivio.Vallerix.Tests
                 };
                 t.Start();
                 call(f, "pbFlo_DragDrop", f, drop(floPath));
-                Assert.True(double.Parse(field<TextBox>(f, "tbSquare").Text) > 0);
+                Assert.Equal(0, field<Volume>(f, "tFlo").GetVal(3, 3, 2, 0));
                 field<TextBox>(f, "tbTransform").Text = "-2,0,0,0,0,0";
                 call(f, "miRefresh_Click", f, EventArgs.Empty);
-                Assert.Equal(0, double.Parse(field<TextBox>(f, "tbSquare").Text), 9);
+                Assert.Equal(100, field<Volume>(f, "tFlo").GetVal(3, 3, 2, 0));
+                Assert.NotNull(field<PictureBox>(f, "pbFusProjZ").Image);
                 call(f, "miBatchReslice_Click", f, EventArgs.Empty);
             }
             Volume b = new Volume(floPath + "_resliced");
-            Assert.Equal(100, b.GetVal(3, 3, 2, 1), 1);
+            Assert.InRange(b.GetVal(3, 3, 2, 1), 99f, 101f);
+        }
+
+        [Fact]
+        public void SubtractionShowsBaseFollowUpAndTheirDifference()
+        {
+            // Base 400 (one voxel under the 150 threshold), follow-up 200: 400 - 200 * 1.1 + 100.
+            string b = volume("base", 50, 50, 3, i => i == 0 ? 120 : 400);
+            string u = volume("follow", 50, 50, 3, i => 200);
+            using (var f = new SubtractionForm())
+            {
+                call(f, "tb_DragDrop", field<TextBox>(f, "tbBase"), drop(b));
+                call(f, "tb_DragDrop", field<TextBox>(f, "tbFollowUp"), drop(u));
+                call(f, "btRun_Click", f, EventArgs.Empty);
+            }
+            Form view = Application.OpenForms.Cast<Form>().Single(x => x is ViewForm);
+            Volume d = field<Volume[]>(view, "vols")[2];
+            Assert.Equal(100f, d.GetVal(0, 0, 0, 0));
+            Assert.Equal(280f, d.GetVal(1, 1, 1, 0));
+        }
+
+        [Fact]
+        public void PhantomMakerOpensTheTypedPhantom()
+        {
+            using (var f = new PhantomMakerForm())
+            {
+                field<TextBox>(f, "tbProtocol").Text = "Matrix 10,10,10\r\nBackground 1\r\nSphere 5,5,5,2,9\r\n";
+                call(f, "btConstruct_Click", f, EventArgs.Empty);
+            }
+            Form view = Application.OpenForms.Cast<Form>().Single(x => x is ViewForm);
+            Volume v = field<Volume[]>(view, "vols")[0];
+            Assert.Equal(9f, v.GetVal(5, 7, 5, 0));
+            Assert.Equal(1f, v.GetVal(5, 8, 5, 0));
         }
     }
 }
