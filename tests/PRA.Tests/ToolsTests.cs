@@ -10,6 +10,7 @@ namespace Valvivio.Vallerix.Tests
     public class ToolsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "pratools" + Guid.NewGuid().ToString("N"));
+        readonly Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 
         static ToolsTests()
         {
@@ -26,7 +27,7 @@ namespace Valvivio.Vallerix.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToArray()) f.Dispose();
             Directory.Delete(dir, true);
         }
 
@@ -48,6 +49,12 @@ namespace Valvivio.Vallerix.Tests
         static T field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        // The ViewForm the test's own action opened.
+        Volume[] viewed()
+        {
+            return field<Volume[]>(Application.OpenForms.Cast<Form>().Except(before).Last(x => x is ViewForm), "vols");
         }
 
         static DragEventArgs drop(params string[] paths)
@@ -161,7 +168,7 @@ namespace Valvivio.Vallerix.Tests
                 call(f, "btSearch_Click", f, EventArgs.Empty);
                 field<ListBox>(f, "lbRows").SelectedIndex = 0;
                 call(f, "btOpen_Click", f, EventArgs.Empty);
-                Assert.Contains(Application.OpenForms.Cast<Form>(), x => x is ViewForm && x.Text == c);
+                Assert.Equal(c, viewed()[0].Fullpath);
             }
         }
 
@@ -248,7 +255,8 @@ namespace Valvivio.Vallerix.Tests
                 field<TextBox>(f, "tbTransform").Text = "-2,0,0,0,0,0";
                 call(f, "miRefresh_Click", f, EventArgs.Empty);
                 Assert.Equal(100, field<Volume>(f, "tFlo").GetVal(3, 3, 2, 0));
-                Assert.NotNull(field<PictureBox>(f, "pbFusProjZ").Image);
+                // Reference green plus float red: an opaque yellow spot in the fused Z projection.
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 255, 0), ((System.Drawing.Bitmap)field<PictureBox>(f, "pbFusProjZ").Image).GetPixel(3, 3));
                 call(f, "miBatchReslice_Click", f, EventArgs.Empty);
             }
             Volume b = new Volume(floPath + "_resliced");
@@ -267,8 +275,7 @@ namespace Valvivio.Vallerix.Tests
                 call(f, "tb_DragDrop", field<TextBox>(f, "tbFollowUp"), drop(u));
                 call(f, "btRun_Click", f, EventArgs.Empty);
             }
-            Form view = Application.OpenForms.Cast<Form>().Single(x => x is ViewForm);
-            Volume d = field<Volume[]>(view, "vols")[2];
+            Volume d = viewed()[2];
             Assert.Equal(100f, d.GetVal(0, 0, 0, 0));
             Assert.Equal(280f, d.GetVal(1, 1, 1, 0));
         }
@@ -281,8 +288,7 @@ namespace Valvivio.Vallerix.Tests
                 field<TextBox>(f, "tbProtocol").Text = "Matrix 10,10,10\r\nBackground 1\r\nSphere 5,5,5,2,9\r\n";
                 call(f, "btConstruct_Click", f, EventArgs.Empty);
             }
-            Form view = Application.OpenForms.Cast<Form>().Single(x => x is ViewForm);
-            Volume v = field<Volume[]>(view, "vols")[0];
+            Volume v = viewed()[0];
             Assert.Equal(9f, v.GetVal(5, 7, 5, 0));
             Assert.Equal(1f, v.GetVal(5, 8, 5, 0));
         }
