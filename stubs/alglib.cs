@@ -1,6 +1,6 @@
 // Stands for the ALGLIB library (not served as a package): only the L-BFGS members the program
 // calls. The minimisation is handed on to MathNet.Numerics' LimitedMemoryBfgsMinimizer, with the
-// gradient taken by four-point central differences of step diffstep, as minlbfgscreatef asks.
+// gradient taken by forward differences of step diffstep, as minlbfgscreatef asks.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -81,12 +81,13 @@ namespace Valvivio.Vallerix
             };
             Func<Vector<double>, Vector<double>> g = v =>
             {
+                double f0 = f(v);
                 Vector<double> grad = Vector<double>.Build.Dense(v.Count);
-                double h = state.diffstep;
                 for (int i = 0; i < v.Count; i++)
                 {
-                    Func<double, double> at = s => { Vector<double> v1 = v.Clone(); v1[i] += s; return f(v1); };
-                    grad[i] = (at(-2 * h) - 8 * at(-h) + 8 * at(h) - at(2 * h)) / (12 * h);
+                    Vector<double> v1 = v.Clone();
+                    v1[i] += state.diffstep;
+                    grad[i] = (f(v1) - f0) / state.diffstep;
                 }
                 return grad;
             };
