@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using Xunit;
 
+// The forms under test share Windows Forms' one UI state: run the tests one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Valvivio.Vallerix.Tests
 {
     public class GeometryTests
