@@ -347,6 +347,7 @@ namespace Valvivio.Vallerix
                 cbf.Unit = "ml/100mg";
                 cbf.CreateBlankVd();
                 cbf.SaveTVD(t.ProductFile, false);
+                cbf.SaveTVD(t.ProductFile + "_P", false);
                 ts.Add(t);
             }
             new QueueManager()

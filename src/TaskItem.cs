@@ -91,6 +91,7 @@ namespace Valvivio.Vallerix
                 vol_cbf.SaveTVD(filename, false);
 
                 // P 保存
+                vol_cbf = new Volume(filename + "_P", 0);
                 q = 0;
                 for (int k = z; k < z + nz; k++)
                 {

@@ -35,7 +35,9 @@ namespace Valvivio.Vallerix.Tests
             }
             Volume cbv = new Volume(2, 1, 2).Fill((float)(va * 100));
             string product = Path.Combine(dir, "CBF.qvd");
-            new Volume(2, 1, 2).SaveTVD(product, false);
+            // Slice 0 holds an earlier task's CBF; the P map starts blank, as calcCbf leaves both.
+            new Volume(2, 1, 2).Fill(5f).SaveTVD(product, false);
+            new Volume(2, 1, 2).SaveTVD(product + "_P", false);
 
             CbfTaskItem task = new CbfTaskItem();
             task.nx = 2;
@@ -55,7 +57,8 @@ namespace Valvivio.Vallerix.Tests
             {
                 Assert.InRange(cbf.GetVal(x, 0, 1, 0), f[x] * 100 * 0.99, f[x] * 100 * 1.01);
                 Assert.InRange(pv.GetVal(x, 0, 1, 0), p[x] * 0.99, p[x] * 1.01);
-                Assert.Equal(0, cbf.GetVal(x, 0, 0, 0));
+                Assert.Equal(5, cbf.GetVal(x, 0, 0, 0));
+                Assert.Equal(0, pv.GetVal(x, 0, 0, 0));
             }
         }
     }
