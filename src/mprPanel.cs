@@ -64,7 +64,8 @@ public MprPanel()
 {
     this.Controls.Add(this.Scrollbar);
     this.Scrollbar.Dock = DockStyle.Right;
-
+    // Under Mono the window is exposed after the first draw, which would leave the panel blank.
+    this.Paint += (o, e) => { if (this.Bmp2 != null) e.Graphics.DrawImageUnscaled(this.Bmp2, 0, 0); };
 }
 
 
