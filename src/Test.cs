@@ -2078,6 +2078,7 @@ namespace Valvivio.Vallerix
                     {
                         f.Bgw.ReportProgress(i * 100 / (int)N);
                     }
+                    e2.Cancel = f.Bgw.CancellationPending;
                     if (e2.Cancel) break;
                 }
                 if (!e2.Cancel)
