@@ -91,7 +91,7 @@ namespace Valvivio.Vallerix
                 return head + " " + BitConverter.ToDouble(Value, 0);
             if (VR == "OB" || VR == "OW" || VR == "UN" || !isText())
                 return head + " " + BitConverter.ToString(Value, 0, Math.Min(Value.Length, 16)) + (Value.Length > 16 ? "..." : "");
-            return head + " " + Encoding.Default.GetString(Value);
+            return head + " " + GetString();
         }
 
         private bool isText()
