@@ -68,7 +68,7 @@ namespace Valvivio.Vallerix
 
         /// <summary>
         /// "GGGG EEEE VR length value", indented by depth. Binary values show their first bytes in
-        /// hex; text values are shown as they are, NULs included.
+        /// hex; text values are shown without their trailing spaces and NULs.
         /// </summary>
         public override string ToString()
         {

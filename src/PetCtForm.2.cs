@@ -28,8 +28,9 @@ namespace Valvivio.Vallerix
                     int sY = Vpet.ToMatrixCoord(sphe.Center - new D3(0, sphe.Radius, 0)).I3.Y;
                     int eY = Vpet.ToMatrixCoord(sphe.Center + new D3(0, sphe.Radius, 0)).I3.Y + 1;
                     int sZ = Vpet.ToMatrixCoord(sphe.Center - new D3(0, 0, sphe.Radius)).I3.Z;
-                    int eZ = Vpet.ToMatrixCoord(sphe.Center + new D3(0, 0, sphe.Radius)).I3.Z + 1;
+                    int eZ = Vpet.ToMatrixCoord(sphe.Center + new D3(0, 0, sphe.Radius)).I3.Z;
                     if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
                     {
@@ -58,8 +59,9 @@ namespace Valvivio.Vallerix
                     int sY = Vpet.ToMatrixCoord(elllll.Center - new D3(0, elllll.SemiAxisY, 0)).I3.Y;
                     int eY = Vpet.ToMatrixCoord(elllll.Center + new D3(0, elllll.SemiAxisY, 0)).I3.Y + 1;
                     int sZ = Vpet.ToMatrixCoord(elllll.Center - new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
-                    int eZ = Vpet.ToMatrixCoord(elllll.Center + new D3(0, 0, elllll.SemiAxisZ)).I3.Z + 1;
+                    int eZ = Vpet.ToMatrixCoord(elllll.Center + new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
                     if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
                     {
@@ -765,17 +767,18 @@ namespace Valvivio.Vallerix
 
             Vpet.ToMatrixCoord(sp.Center);
             int sX = Vpet.ToMatrixCoord(sp.Center - new D3(sp.Radius, 0, 0)).I3.X;
-            int eX = Vpet.ToMatrixCoord(sp.Center + new D3(sp.Radius, 0, 0)).I3.X + 1;
+            int eX = Vpet.ToMatrixCoord(sp.Center + new D3(sp.Radius, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(sp.Center - new D3(0, sp.Radius, 0)).I3.Y;
-            int eY = Vpet.ToMatrixCoord(sp.Center + new D3(0, sp.Radius, 0)).I3.Y + 1;
+            int eY = Vpet.ToMatrixCoord(sp.Center + new D3(0, sp.Radius, 0)).I3.Y;
             int sZ = Vpet.ToMatrixCoord(sp.Center - new D3(0, 0, sp.Radius)).I3.Z;
-            int eZ = Vpet.ToMatrixCoord(sp.Center + new D3(0, 0, sp.Radius)).I3.Z + 1;
+            int eZ = Vpet.ToMatrixCoord(sp.Center + new D3(0, 0, sp.Radius)).I3.Z;
             // The index bounds are swapped per axis because ToMatrixCoord may map a larger real
-            // coordinate to a smaller index. The +1 on each end widens the box by a voxel, so
-            // centres near the edge are still tested.
+            // coordinate to a smaller index. After the swap the larger end is widened by a voxel,
+            // so centres near the edge are still tested.
             if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
             if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
             if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
             {
@@ -799,14 +802,15 @@ namespace Valvivio.Vallerix
 
             Vpet.ToMatrixCoord(el.Center);
             int sX = Vpet.ToMatrixCoord(el.Center - new D3(el.SemiAxisX, 0, 0)).I3.X;
-            int eX = Vpet.ToMatrixCoord(el.Center + new D3(el.SemiAxisX, 0, 0)).I3.X + 1;
+            int eX = Vpet.ToMatrixCoord(el.Center + new D3(el.SemiAxisX, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(el.Center - new D3(0, el.SemiAxisY, 0)).I3.Y;
-            int eY = Vpet.ToMatrixCoord(el.Center + new D3(0, el.SemiAxisY, 0)).I3.Y + 1;
+            int eY = Vpet.ToMatrixCoord(el.Center + new D3(0, el.SemiAxisY, 0)).I3.Y;
             int sZ = Vpet.ToMatrixCoord(el.Center - new D3(0, 0, el.SemiAxisZ)).I3.Z;
-            int eZ = Vpet.ToMatrixCoord(el.Center + new D3(0, 0, el.SemiAxisZ)).I3.Z + 1;
+            int eZ = Vpet.ToMatrixCoord(el.Center + new D3(0, 0, el.SemiAxisZ)).I3.Z;
             if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
             if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
             if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
             {

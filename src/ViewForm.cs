@@ -35,6 +35,8 @@ namespace Valvivio.Vallerix
             {
                 int n = i;
                 table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / vs.Length));
+                // A volume that could not be read has no voxels; its column stays empty.
+                if (vs[i].Vd == null) continue;
                 var p = new MprPanel();
                 p.Dock = DockStyle.Fill;
                 p.CrosslineCircleVisible = false;

@@ -1230,6 +1230,9 @@ namespace Valvivio.Vallerix
 
             int z0 = (int)(z);
             double rz = z - z0;
+            if(x0 == Nx - 1 && rx == 0) { x0--; rx = 1; }
+            if(y0 == Ny - 1 && ry == 0) { y0--; ry = 1; }
+            if(z0 == Nz - 1 && rz == 0) { z0--; rz = 1; }
 
             int add = GetVdAddressFast(x0, y0, z0, f);
             if(add < 0)
@@ -3162,6 +3165,7 @@ namespace Valvivio.Vallerix
                             }
                         V2.Nx= newnx;
                         V2.Px= (float)(Px*ratio);
+                        V2.Vx = Vx * ratio;
                         break;
                     case 1:
                     int newny = (int)((double)Ny / ratio + 0.5);
@@ -3188,6 +3192,7 @@ namespace Valvivio.Vallerix
                             }
                         V2.Ny= newny;
                         V2.Py = (float)(Py * ratio);
+                        V2.Vy = Vy * ratio;
                         break;
                     case 2:
                     int newnz = (int)((double)Nz / ratio + 0.5);
@@ -3214,6 +3219,7 @@ namespace Valvivio.Vallerix
                             }
                         V2.Nz= newnz;
                         V2.Pz = (float)(Pz * ratio);
+                        V2.Vz = Vz * ratio;
                         break;
                     default:
                         res = new float[1];
