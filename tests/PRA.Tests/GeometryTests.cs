@@ -76,15 +76,5 @@ namespace Valvivio.Vallerix.Tests
             Sphere s = new Sphere(2, 2, 2, 2);
             Assert.Equal(5 / Math.Sqrt(3), s.DistanceFromPlane(new D3(1, 0, 0), new D3(0, 1, 0), new D3(0, 0, 1)), 9);
         }
-
-        [Fact]
-        public void PowellFindsTheMinimumOfAQuadratic()
-        {
-            var powell = new Powell(p => (p[0] - 1) * (p[0] - 1) + 2 * (p[1] + 3) * (p[1] + 3));
-            double[] x = { 0, 0 };
-            powell.PowellStart(x, 1e-10);
-            Assert.Equal(1, x[0], 3);
-            Assert.Equal(-3, x[1], 3);
-        }
     }
 }

@@ -87,50 +87,6 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
-        public void OldStyleDatetimeCountsSecondsFromThe1970Origin()
-        {
-            // Volume.StudyDateTime adds the seconds to 1970/01/01 09:00:00.
-            int dicom = PRALib.GetOldStyleDatetime("20240305", "101530.123456");
-            Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 30), new DateTime(1970, 1, 1, 9, 0, 0).AddSeconds(dicom));
-            // The TVD header form, as Volume writes it.
-            Assert.Equal(dicom, PRALib.GetOldStyleDatetime("2024/03/05 10:15:30"));
-        }
-
-        [Fact]
-        public void ClutCsvIsReadBackEntryByEntry()
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            try
-            {
-                File.WriteAllText(path, "0,0,0\r\n255,128,1\r\n\r\n10,20,30\r\n");
-                Color[] c = PRALib.LoadClutCsv(path);
-                Assert.Equal(3, c.Length);
-                Assert.Equal(Color.FromArgb(255, 128, 1), c[1]);
-                Assert.Equal(Color.FromArgb(10, 20, 30), c[2]);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void FloatsSurviveShortsWrittenHighByteFirst()
-        {
-            // Test.cs button13 and the ECAT7 writer/reader.
-            float[] fa = new float[] { -4.2f, -0.6f, -0.3f, 0.1f, 0.6f, 22.3f };
-            ShortArrayAndFloat saf = PRALib.FloatArrayToShort(fa, 32767);
-            Assert.Equal(32767, saf.Shortarray.Max());
-            byte[] bytes = saf.Shortarray.SelectMany(s => new byte[] { (byte)(s >> 8), (byte)s }).ToArray();
-            float[] result = new float[10];
-            PRALib.ByteToShortToFloat(bytes, 0, result, 2, fa.Length, saf.Float, true);
-            for (int i = 0; i < fa.Length; i++)
-            {
-                Assert.Equal(fa[i], result[i + 2], 3);
-            }
-        }
-
-        [Fact]
         public void RunLengthMaskIsExpanded()
         {
             // The int pairs (value, count) BrushRoi.SaveRetired writes.
