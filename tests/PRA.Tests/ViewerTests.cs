@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,13 +21,22 @@ namespace Valvivio.Vallerix.Tests
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
         }
 
+        // PetCtForm and MprForm list the tables in CLUT\ beside the exe, which is the SDK's test
+        // host: for each test the exe is said to be PRA.exe in the test output.
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        readonly string[] args = Environment.GetCommandLineArgs();
+
         public ViewerTests()
         {
             Directory.CreateDirectory(dir);
+            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PRA.exe") });
         }
 
         public void Dispose()
         {
+            mono_runtime_set_main_args(args.Length, args);
             Directory.Delete(dir, true);
         }
 
@@ -93,47 +101,45 @@ namespace Valvivio.Vallerix.Tests
         [Fact]
         public void PlacedEllipsoidListsMaxMeanSdAndVolume()
         {
-            // 10 mm voxels: 8 at the centre, 2 on its six faces, 1 elsewhere. A 20 mm ellipsoid
-            // holds the centre and the six faces.
-            Volume pet = volume(9, 9, 9, 10, new D3(0, 0, 0), i => 1);
-            pet.SetVal(4, 4, 4, 0, 8);
-            foreach (I3 d in new[] { new I3(3, 4, 4), new I3(5, 4, 4), new I3(4, 3, 4), new I3(4, 5, 4), new I3(4, 4, 3), new I3(4, 4, 5) })
+            // 15 mm voxels: 8 at the centre, 2 on its six faces, 1 elsewhere. The 30 mm sphere the
+            // form starts with, placed at the centre, holds the centre and the six faces, which lie
+            // exactly on its edge; as the form turns Z downwards, one Z face is at the search box's
+            // swapped low end.
+            Volume pet = volume(5, 5, 5, 15, new D3(0, 0, 0), i => 1);
+            pet.SetVal(2, 2, 2, 0, 8);
+            foreach (I3 d in new[] { new I3(1, 2, 2), new I3(3, 2, 2), new I3(2, 1, 2), new I3(2, 3, 2), new I3(2, 2, 1), new I3(2, 2, 3) })
                 pet.SetVal(d, 0, 2);
-            // The constructor reads CLUT\ beside the exe, which the test host lacks: the fields
-            // that placing an ellipsoid reads are set as the constructor leaves them.
-            PetCtForm f = (PetCtForm)FormatterServices.GetUninitializedObject(typeof(PetCtForm));
-            set(f, "Vpet", pet);
-            set(f, "ellipsoids", new List<Ellipsoid>());
-            set(f, "lvRoi", new ListView());
-            set(f, "CurrentEllipsoidAxes", new D3(20, 20, 20));
-            foreach (string name in new[] { "mprPanelA1", "mprPanelC1", "mprPanelS1" })
-                set(f, name, new MprPanel() { FovCenter = new D3(40, 40, 40) });
-            typeof(PetCtForm).GetMethod("miNewSphericalRoi_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-            ListViewItem row = ((ListView)typeof(PetCtForm).GetField("lvRoi", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Items[0];
-            // Max, mean 20/7, sample SD sqrt(1512/49/6), then 7 voxels of 1 ml.
-            Assert.Equal(new[] { "8.000", "2.857", "2.268" }, new[] { row.SubItems[2].Text, row.SubItems[3].Text, row.SubItems[4].Text });
-            Assert.Equal("7.000", row.SubItems[11].Text);
-        }
-
-        static void set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+            // The CT, one voxel: the form takes the coarser volume for the PET.
+            using (PetCtForm f = new PetCtForm(pet, volume(1, 1, 1, 1, new D3(30, 30, 30), i => 0)))
+            {
+                f.Show();
+                Application.DoEvents();
+                typeof(PetCtForm).GetMethod("miNewSphericalRoi_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                ListViewItem row = ((ListView)f.Controls.Find("lvRoi", true)[0]).Items[0];
+                // Max, mean 20/7, sample SD sqrt(1512/49/6), then 7 voxels of 3.375 ml.
+                Assert.Equal(new[] { "8.000", "2.857", "2.268", "23.625" }, new[] { row.SubItems[2].Text, row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[11].Text });
+            }
         }
 
         [Fact]
-        public void ResliceTakesTheOtherVolumesGridAndPlace()
+        public void RoughCentringMovesTheFloatingVolumesCentreOntoTheReferences()
         {
-            // MprForm's "reslice" items: vols[1].ResliceAlongWith(vols[0]).SaveTVD(file).
+            // One hot voxel each: the reference's is the real point (12, 24, 36), the floating
+            // one's (5, 6, 7).
             Volume reference = volume(4, 4, 4, 2, new D3(10, 20, 30), i => 0);
-            Volume floating = volume(8, 8, 8, 1, new D3(9, 19, 29), i => 0);
-            // Reference voxel (1, 2, 3) is the real point (12, 24, 36), floating voxel (3, 5, 7).
-            floating.SetVal(3, 5, 7, 0, 5);
-            string path = Path.Combine(dir, "resliced.tvd");
-            floating.ResliceAlongWith(reference).SaveTVD(path, false);
-            Volume back = new Volume(path);
-            Assert.Equal(new[] { 4, 4, 4 }, new[] { back.Nx, back.Ny, back.Nz });
-            Assert.Equal(new D3(12, 24, 36), back.ToRealCoord(new D3(1, 2, 3)));
-            Assert.Equal(5, back.GetVal(1, 2, 3, 0));
+            reference.SetVal(1, 2, 3, 0, 5);
+            Volume floating = volume(8, 8, 8, 1, new D3(0, 0, 0), i => 0);
+            floating.SetVal(5, 6, 7, 0, 5);
+            reference.SaveTVD(Path.Combine(dir, "reference.tvd"), false);
+            floating.SaveTVD(Path.Combine(dir, "floating.tvd"), false);
+            // As PRAMain's "(retired) MRP Viewer" opens its file list.
+            Volume[] vols = { new Volume(Path.Combine(dir, "reference.tvd")), new Volume(Path.Combine(dir, "floating.tvd")) };
+            using (MprForm f = new MprForm(vols))
+            {
+                f.Show();
+                typeof(MprForm).GetMethod("miRoughCentering_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new D3(12, 24, 36), vols[1].ToRealCoord(new D3(5, 6, 7)));
+            }
         }
     }
 }
