@@ -1,13 +1,20 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
 {
     public class CbfTests
     {
+        static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
         [Fact]
-        public void CbfTaskFitsKnownFlowIntoItsSlices()
+        public void NextFitsKnownFlowAndGivesOefFromIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "pra_cbf_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -33,33 +40,41 @@ namespace Valvivio.Vallerix.Tests
                     co2.SetVal(x, 0, 1, t - 1, (float)(pet / 0.033783783783783786));
                 }
             }
-            Volume cbv = new Volume(2, 1, 2).Fill((float)(va * 100));
-            string product = Path.Combine(dir, "CBF.qvd");
-            // Slice 0 holds an earlier task's CBF; the P map starts blank, as calcCbf leaves both.
-            new Volume(2, 1, 2).Fill(5f).SaveTVD(product, false);
-            new Volume(2, 1, 2).SaveTVD(product + "_P", false);
+            co2.SaveTVD(Path.Combine(dir, "co2"));
+            // With CO 0.247 and calib fac 1 the CO image times 100 / 0.85 is CBV: 4 ml/100g.
+            new Volume(2, 1, 2).Fill((float)(va * 0.85)).SaveTVD(Path.Combine(dir, "co"));
+            // O2 23.0991 gives 23.0991 / 37 / 2.081 = 0.3 in the OEF formula.
+            new Volume(2, 1, 2).Fill(23.0991f).SaveTVD(Path.Combine(dir, "o2"));
+            string info = Path.Combine(dir, "info.txt");
+            File.WriteAllLines(info, new[] { "[CO]", "0.247", "[O2]", "9.139", "[calib fac]", "1", "[Hb]", "14", "[SO2 %]", "98",
+                "[COfile]", "co", "[CO2file]", "co2", "[O2file]", "o2", "[CO2]", "1 913.9", "120 913.9", "" });
 
-            CbfTaskItem task = new CbfTaskItem();
-            task.nx = 2;
-            task.ny = 1;
-            task.z = 1;
-            task.nz = 1;
-            task.Co2 = co2;
-            task.Cbv = cbv;
-            task.BloodCo2Times = new double[] { 0, 1, 120 };
-            task.BloodCo2 = new double[] { 0, c * 9.139, c * 9.139 };
-            task.ProductFile = product;
-            task.Do();
+            // Slice 1 only, in one task; the queue closes itself when done.
+            using (var form = new GasSlowBolus())
+            {
+                typeof(GasSlowBolus).GetMethod("CbfTaskPrepareForm_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { info }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
+                field<NumericUpDown>(form, "numFirstSlice").Value = 1;
+                field<NumericUpDown>(form, "numLastSlice").Value = 1;
+                field<CheckBox>(form, "chbOef").Checked = true;
+                typeof(GasSlowBolus).GetMethod("btNext_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
 
-            Volume cbf = new Volume(product, 0);
-            Volume pv = new Volume(product + "_P", 0);
+            Volume cbf = new Volume(Path.Combine(dir, "CBF.qvd"), 0);
+            Volume pv = new Volume(Path.Combine(dir, "CBF.qvd_P"), 0);
+            Volume oef = new Volume(Path.Combine(dir, "OEF.qvd"), 0);
             for (int x = 0; x < 2; x++)
             {
                 Assert.InRange(cbf.GetVal(x, 0, 1, 0), f[x] * 100 * 0.99, f[x] * 100 * 1.01);
                 Assert.InRange(pv.GetVal(x, 0, 1, 0), p[x] * 0.99, p[x] * 1.01);
-                Assert.Equal(5, cbf.GetVal(x, 0, 0, 0));
-                Assert.Equal(0, pv.GetVal(x, 0, 0, 0));
+                // By hand: c = 9.139 / 0.247 / 37 = 1, o2 = 0.3, CBV 0.04, CBF in ml/min/g.
+                double F = cbf.GetVal(x, 0, 1, 0) / 100;
+                Assert.Equal(((F + 0.340278) * (0.3 - 0.04) - F * 0.176) / (F * 0.824), oef.GetVal(x, 0, 1, 0), 4);
+                // Slice 0 was not fitted: no flow, so no OEF.
+                Assert.Equal(0, cbf.GetVal(x, 0, 0, 0));
+                Assert.Equal(0, oef.GetVal(x, 0, 0, 0));
             }
+            Directory.Delete(dir, true);
         }
     }
 }

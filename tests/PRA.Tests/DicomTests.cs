@@ -243,6 +243,28 @@ namespace Valvivio.Vallerix.Tests
             Assert.Equal(17.5, volume.GetVal(2, 1, 2, 0));
         }
 
+        [Fact]
+        public void SorterCopiesEachSeriesIntoAFolderNamedByPatientAndDescription()
+        {
+            // Others > Dicom Sorter: the folder typed in the box, then the button.
+            string dir = TempDir();
+            for (int i = 0; i < 2; i++)
+                WriteSlice(Path.Combine(dir, "a" + i), true, 3, i);
+            for (int i = 0; i < 3; i++)
+                WriteSlice(Path.Combine(dir, "b" + i), false, 7, i);
+            using (var f = new DicomSorter())
+            {
+                ((TextBox)typeof(DicomSorter).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = dir;
+                typeof(DicomSorter).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            }
+            Func<string, string[]> names = d => Directory.GetFiles(d).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "P123Series_3", "P123Series_7" }, Directory.GetDirectories(dir).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "a0", "a1" }, names(Path.Combine(dir, "P123Series_3")));
+            Assert.Equal(new[] { "b0", "b1", "b2" }, names(Path.Combine(dir, "P123Series_7")));
+            Assert.Equal(20, new Dicom(Path.Combine(dir, "P123Series_7", "b1")).PdShort[0]);
+            Directory.Delete(dir, true);
+        }
+
         [Theory]
         [InlineData("tvd")]
         [InlineData("tvd rle")]

@@ -1,11 +1,42 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
 {
     public class SurfaceTests
     {
+        [Fact]
+        public void TestFormSmoothedSpherePhantomKeepsItsCounts()
+        {
+            // Test form, Digital Phantom tab: "Sphere 1 frame" (100 within r = 10 in 32³), plain
+            // and with smoothing ticked; each opens a ViewForm.
+            Func<bool, Volume> press = smoothing =>
+            {
+                using (var f = new Test())
+                {
+                    ((CheckBox)typeof(Test).GetField("cbSmoothing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Checked = smoothing;
+                    typeof(Test).GetMethod("button56_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                }
+                ViewForm view = Application.OpenForms.OfType<ViewForm>().Last();
+                Volume v = ((Volume[])typeof(ViewForm).GetField("vols", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))[0];
+                view.Close();
+                return v;
+            };
+            Volume plain = press(false);
+            Volume smooth = press(true);
+            Assert.Equal(100, plain.GetVal(25, 16, 16, 0));
+            Assert.Equal(0, plain.GetVal(26, 16, 16, 0));
+            // The Gaussian blurs the edge across r = 10 and keeps the total and the centre.
+            Assert.InRange(smooth.GetVal(25, 16, 16, 0), 50, 70);
+            Assert.InRange(smooth.GetVal(26, 16, 16, 0), 30, 50);
+            Assert.Equal(100, smooth.GetVal(16, 16, 16, 0), 3);
+            Assert.Equal(plain.Vd.Sum(), smooth.Vd.Sum(), 0);
+        }
+
         [Fact]
         public void SphereAreaNearFourPiRSquaredAndTheStlHoldsIt()
         {
