@@ -73,6 +73,50 @@ namespace Valvivio.Vallerix.Tests
             Volume r = new Volume(src + "_resliced");
             Assert.Equal(4, r.Nz);
             Assert.Equal(1, r.Pz, 6);
+            // The axis vector is scaled with the spacing, so the file reads back without
+            // "Contravercial Pxyz vs Vxyz".
+            Assert.Equal(1, r.Vz.Length(), 6);
+        }
+
+        [Fact]
+        public void DvConvertorWritesTheDroppedEcatFileAsDrViewNamedByTheRule()
+        {
+            // The ECAT7 writer's template and the naming rules are read beside the exe, here dir.
+            Directory.CreateDirectory(Path.Combine(dir, "samples"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples", "ecat.header"), Path.Combine(dir, "samples", "ecat.header"));
+            File.WriteAllLines(Path.Combine(dir, "DvNamingRule.csv"), new[] { "description,newName", "WholeBody,WB", "BrainFDG,BR" });
+            Volume v = new Volume(4, 3, 2, 1, 2, 2, 3);
+            for (int i = 0; i < v.Length; i++) v.SetVal(i, i * 7 - 20);
+            v.PatientName = "Doe, John";
+            v.StudyDescription = "Brain FDG";
+            // Scan times count seconds from 1970/1/1 9:00.
+            v.ScanStartTime = (int)(new DateTime(2024, 3, 15, 10, 0, 0) - new DateTime(1970, 1, 1, 9, 0, 0)).TotalSeconds;
+            using (new ExeFolder(dir))
+            using (var f = new DvConvertorForm())
+            {
+                v.SaveAsEcat7(Path.Combine(dir, "scan.v"));
+                // "Do you apply ALL the files in this folder?" is answered Yes.
+                var t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    t.Stop();
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                };
+                t.Start();
+                call(f, "DvConvertorForm_DragDrop", f, drop(dir));
+                call(f, "buttonConvert_Click", f, EventArgs.Empty);
+                Assert.Equal("Process was successfully completed.", field<TextBox>(f, "textBox1").Text);
+            }
+            // Name before the comma, month and day, the rule's name for "BrainFDG".
+            Volume r = new Volume(Path.Combine(dir, "Doe0315BR"));
+            Assert.Equal("DrView", r.FileType);
+            Assert.Equal(new[] { 4, 3, 2 }, new[] { r.Nx, r.Ny, r.Nz });
+            // Every voxel, the last row, column and slice too, within the 16-bit steps (141 / 32767)
+            // of the ECAT7 and Dr.View files.
+            for (int i = 0; i < v.Length; i++)
+                Assert.InRange(r.Vd[i], v.Vd[i] - 0.01, v.Vd[i] + 0.01);
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,22 +20,18 @@ namespace Valvivio.Vallerix.Tests
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
         }
 
-        // PetCtForm and MprForm list the tables in CLUT\ beside the exe, which is the SDK's test
-        // host: for each test the exe is said to be PRA.exe in the test output.
-        [DllImport("__Internal")]
-        static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-        readonly string[] args = Environment.GetCommandLineArgs();
+        // PetCtForm and MprForm list the tables in CLUT\ beside the exe: the shipped copies in the
+        // test output.
+        readonly ExeFolder exe = new ExeFolder(AppDomain.CurrentDomain.BaseDirectory);
 
         public ViewerTests()
         {
             Directory.CreateDirectory(dir);
-            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PRA.exe") });
         }
 
         public void Dispose()
         {
-            mono_runtime_set_main_args(args.Length, args);
+            exe.Dispose();
             Directory.Delete(dir, true);
         }
 
