@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Valvivio.Vallerix.Tests
 {
-    public class StartTests
+    public class OpenFileTests
     {
         [Fact]
         public void OpenShowsAVolumeFileAndAMacrosVolumesInViewForm()
