@@ -1,48 +1,170 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
-        [Fact]
-        public void OpenShowsAVolumeFileAndAMacrosVolumesInViewForm()
+        readonly string dir = Path.Combine(Path.GetTempPath(), "prastart" + Guid.NewGuid().ToString("N"));
+        readonly Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+        readonly PRAMain instance = PRAMain.Instance;
+        readonly string configFile = Constants.ConfigFile, tempDir = Constants.TempDir;
+
+        static StartTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            // Volume reads the user file rules first; an empty table holds none.
-            Constants.RenrizaFileRuleCsv = Path.Combine(dir, "UserFileRule.csv");
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraStartUserFileRule.csv");
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
-            new Volume(6, 6, 4).Fill(1f).SaveTVD(Path.Combine(dir, "a.tvd"));
-            new Volume(6, 6, 4).Fill(2f).SaveTVD(Path.Combine(dir, "b.tvd"));
-            // The macro names its files relative to its own folder, one panel a line in file order.
-            File.WriteAllText(Path.Combine(dir, "m.txt"), "PRAMacro\r\nMultiMatrixFusion\r\nb.tvd,0,0,0,0,0,0\r\na.tvd,0,0,0,0,0,0");
+        }
+
+        public StartTests()
+        {
+            Directory.CreateDirectory(dir);
+            // The exe's folder under the test host is the SDK's: config.ini and temp\ are our own.
+            Constants.ConfigFile = Path.Combine(dir, "config.ini");
+            Constants.TempDir = Path.Combine(dir, "temp") + Path.DirectorySeparatorChar;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToArray()) f.Dispose();
+            // PRAMain keeps the last main window for Report; the next test starts without it.
+            PRAMain.Instance = instance;
+            Constants.ConfigFile = configFile;
+            Constants.TempDir = tempDir;
+            Directory.Delete(dir, true);
+        }
+
+        static object call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static DragEventArgs drop(params string[] paths)
+        {
+            return new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+        }
+
+        // The one form of type T the test opened.
+        T opened<T>() where T : Form
+        {
+            return Application.OpenForms.Cast<Form>().Except(before).OfType<T>().Single();
+        }
+
+        static void volume(string path, float value)
+        {
+            new Volume(4, 4, 2).Fill(value).SaveTVD(path);
+        }
+
+        // A ViewForm's panels, left to right, by the value their volume holds.
+        static float[] panelValues(ViewForm f)
+        {
+            return f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<MprPanel>().Select(p => p.Vols[0].GetVal(0)).ToArray();
+        }
+
+        static PRAMain main()
+        {
+            var m = new PRAMain();
+            m.Show();
+            return m;
+        }
+
+        [Fact]
+        public void StartShowsMainWindowThatReadItsConfigBesidePreparationForm()
+        {
+            File.WriteAllText(Constants.ConfigFile, "BoxThickness = 7\r\n");
+            int thickness = Config.BoxThickness;
             try
             {
-                PRAMain.Open(Path.Combine(dir, "a.tvd"));
-                PRAMain.Open(Path.Combine(dir, "m.txt"));
-                var views = Application.OpenForms.OfType<ViewForm>().ToList();
-                Assert.Equal(2, views.Count);
-                Assert.Equal(new float[] { 1 }, centreValues(views[0]));
-                Assert.Equal(new float[] { 2, 1 }, centreValues(views[1]));
+                // Program.Main's steps; Application.Run shows the main window.
+                new PetCtPreparationForm().Show();
+                var m = new PRAMain();
+                m.Show();
+                Assert.StartsWith("Welcome! PRA", field<TextBox>(m, "tbMain").Text);
+                Assert.Equal(7, Config.BoxThickness);
+                Assert.True(Directory.Exists(Constants.TempDir));
+                Assert.True(opened<PetCtPreparationForm>().Visible);
             }
             finally
             {
-                foreach (var f in Application.OpenForms.OfType<ViewForm>().ToList())
-                {
-                    f.Close();
-                }
-                Directory.Delete(dir, true);
+                Config.BoxThickness = thickness;
             }
         }
 
-        static float[] centreValues(ViewForm f)
+        [Fact]
+        public void PreparationOpensNothingWithoutAPetPath()
         {
-            return f.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<MprPanel>()
-                .Select(p => p.Vols[0].GetVal(3, 3, 2, 0)).ToArray();
+            string ct = Path.Combine(dir, "ct.tvd");
+            volume(ct, 1);
+            string shown = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null) return;
+                timer.Stop();
+                // Mono's message box keeps its text in this field.
+                shown = field<string>(box, "msgbox_text");
+                box.Close();
+            };
+            timer.Start();
+            using (var f = new PetCtPreparationForm())
+            {
+                f.Show();
+                field<TextBox>(f, "tbCt").Text = ct;
+                call(f, "btOpen_Click", null, EventArgs.Empty);
+            }
+            timer.Stop();
+            Assert.StartsWith("PET not found", shown);
+            Assert.Empty(Application.OpenForms.OfType<PetCtForm>());
+        }
+
+        [Fact]
+        public void DroppedListFillsFileListInOrderAndClassicalShowsEachEntry()
+        {
+            volume(Path.Combine(dir, "a.tvd"), 1);
+            volume(Path.Combine(dir, "b.tvd"), 2);
+            // Names without a backslash are taken relative to the list's folder.
+            File.WriteAllText(Path.Combine(dir, "list.txt"), "b.tvd\r\na.tvd\r\n");
+            PRAMain m = main();
+            call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "list.txt")));
+            Assert.Equal(new[] { dir + "\\b.tvd", dir + "\\a.tvd" }, field<ListBox>(m, "lbxVolumeFiles").Items.Cast<string>());
+            call(m, "btOpenMulti_Click", null, EventArgs.Empty);
+            Assert.Equal(new float[] { 2, 1 }, panelValues(opened<ViewForm>()));
+        }
+
+        [Fact]
+        public void OpenMultiCbfShowsThePatientsFloatingAndP06Cbf()
+        {
+            string floating = Path.Combine(dir, "FloatingP", "p1"), p06 = Path.Combine(dir, "P06", "p1");
+            Directory.CreateDirectory(floating);
+            Directory.CreateDirectory(p06);
+            volume(Path.Combine(floating, "CBFdata"), 40);
+            volume(Path.Combine(p06, "CBFdata"), 50);
+            PRAMain m = main();
+            call(m, "miOpenMultiCBF_Click", null, EventArgs.Empty);
+            DragDrogForm d = opened<DragDrogForm>();
+            call(d, "DragDrogForm_DragDrop", d, drop(floating));
+            Assert.Equal(new float[] { 40, 50 }, panelValues(opened<ViewForm>()));
+        }
+
+        [Fact]
+        public void ReportReachesMessageAreaAndClearEmptiesIt()
+        {
+            PRAMain m = main();
+            PRAMain.Report("hello");
+            TextBox tb = field<TextBox>(m, "tbMain");
+            Assert.EndsWith("hello\r\n", tb.Text);
+            call(m, "miClear_Click", null, EventArgs.Empty);
+            Assert.Equal("", tb.Text);
         }
     }
 }
