@@ -24,10 +24,14 @@ namespace Valvivio.Vallerix.Tests
             {
                 PRAMain.Open(Path.Combine(dir, "a.tvd"));
                 PRAMain.Open(Path.Combine(dir, "m.txt"));
+                // A file of no known format: Volume reports it, and the viewer shows no panel.
+                File.WriteAllText(Path.Combine(dir, "note.txt"), "This is a plain text note, not a volume.");
+                PRAMain.Open(Path.Combine(dir, "note.txt"));
                 var views = Application.OpenForms.OfType<ViewForm>().ToList();
-                Assert.Equal(2, views.Count);
+                Assert.Equal(3, views.Count);
                 Assert.Equal(new float[] { 1 }, centreValues(views[0]));
                 Assert.Equal(new float[] { 2, 1 }, centreValues(views[1]));
+                Assert.Empty(centreValues(views[2]));
             }
             finally
             {

@@ -18,6 +18,7 @@ namespace Valvivio.Vallerix.Tests
         {
             Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraStartUserFileRule.csv");
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+            Constants.ClutDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLUT") + Path.DirectorySeparatorChar;
         }
 
         public StartTests()
@@ -97,6 +98,27 @@ namespace Valvivio.Vallerix.Tests
             {
                 Config.BoxThickness = thickness;
             }
+        }
+
+        [Fact]
+        public void PreparationOpensTheTwoTypedVolumesInPetCtForm()
+        {
+            string pet = Path.Combine(dir, "pet.tvd"), ct = Path.Combine(dir, "ct.tvd");
+            // PetCtForm takes the coarser volume as PET.
+            new Volume(4, 4, 2, 1, 2, 2, 2).Fill(3f).SaveTVD(pet);
+            new Volume(8, 8, 4, 1, 1, 1, 1).Fill(-100f).SaveTVD(ct);
+            // PetCtForm reads CLUT\ and petctlayouts.txt beside the exe: the shipped copies.
+            using (new ExeFolder(AppDomain.CurrentDomain.BaseDirectory))
+            using (var f = new PetCtPreparationForm())
+            {
+                f.Show();
+                field<TextBox>(f, "tbPet").Text = pet;
+                field<TextBox>(f, "tbCt").Text = ct;
+                call(f, "btOpen_Click", null, EventArgs.Empty);
+            }
+            PetCtForm p = opened<PetCtForm>();
+            Assert.Equal(3f, field<Volume>(p, "Vpet").GetVal(0));
+            Assert.Equal(-100f, field<Volume>(p, "Vct").GetVal(0));
         }
 
         [Fact]
