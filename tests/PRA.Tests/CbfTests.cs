@@ -8,6 +8,13 @@ namespace Valvivio.Vallerix.Tests
 {
     public class CbfTests
     {
+        static CbfTests()
+        {
+            // Volume's file loads read the user file rules first; an empty table holds none.
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraCbfUserFileRule.csv");
+            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+        }
+
         static T field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -18,9 +25,6 @@ namespace Valvivio.Vallerix.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "pra_cbf_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            // Volume's file loads read the user file rules first; an empty table holds none.
-            File.WriteAllText(Path.Combine(dir, "UserFileRule.csv"), "");
-            Constants.RenrizaFileRuleCsv = Path.Combine(dir, "UserFileRule.csv");
             // Blood 100 uCi/ml from 1 s on (counts 9.139 per uCi/ml); frames of 1 s centred on 1..100 s.
             double c = 100, va = 0.04;
             double[] f = { 0.4, 0.8 }, p = { 0.7, 0.9 };

@@ -14,7 +14,7 @@ namespace Valvivio.Vallerix.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             // Volume reads the user file rules first; an empty table holds none.
-            Constants.RenrizaFileRuleCsv = Path.Combine(dir, "UserFileRule.csv");
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraOpenUserFileRule.csv");
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
             new Volume(6, 6, 4).Fill(1f).SaveTVD(Path.Combine(dir, "a.tvd"));
             new Volume(6, 6, 4).Fill(2f).SaveTVD(Path.Combine(dir, "b.tvd"));
