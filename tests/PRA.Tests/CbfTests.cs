@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 namespace Valvivio.Vallerix.Tests
 {
@@ -13,11 +13,6 @@ namespace Valvivio.Vallerix.Tests
             // Volume's file loads read the user file rules first; an empty table holds none.
             Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraCbfUserFileRule.csv");
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
-        }
-
-        static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         [Fact]
@@ -56,12 +51,11 @@ namespace Valvivio.Vallerix.Tests
             // Slice 1 only, in one task; the queue closes itself when done.
             using (var form = new GasSlowBolus())
             {
-                typeof(GasSlowBolus).GetMethod("CbfTaskPrepareForm_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { info }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
+                call(form, "CbfTaskPrepareForm_DragDrop", form, drop(info));
                 field<NumericUpDown>(form, "numFirstSlice").Value = 1;
                 field<NumericUpDown>(form, "numLastSlice").Value = 1;
                 field<CheckBox>(form, "chbOef").Checked = true;
-                typeof(GasSlowBolus).GetMethod("btNext_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+                call(form, "btNext_Click", form, EventArgs.Empty);
             }
 
             Volume cbf = new Volume(Path.Combine(dir, "CBF.qvd"), 0);

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 namespace Valvivio.Vallerix.Tests
 {
@@ -229,8 +229,8 @@ namespace Valvivio.Vallerix.Tests
             timer.Start();
             var form = new DicomConverterForm(dir);
             form.Show();
-            var volume = (Volume)typeof(DicomConverterForm).GetMethod("listViewToVolume", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-            string mes = ((TextBox)typeof(DicomConverterForm).GetField("tbMes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+            var volume = (Volume)call(form, "listViewToVolume");
+            string mes = field<TextBox>(form, "tbMes").Text;
             form.Close();
             timer.Stop();
 
@@ -254,8 +254,8 @@ namespace Valvivio.Vallerix.Tests
                 WriteSlice(Path.Combine(dir, "b" + i), false, 7, i);
             using (var f = new DicomSorter())
             {
-                ((TextBox)typeof(DicomSorter).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = dir;
-                typeof(DicomSorter).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                field<TextBox>(f, "textBox1").Text = dir;
+                call(f, "button1_Click", null, EventArgs.Empty);
             }
             Func<string, string[]> names = d => Directory.GetFiles(d).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { "P123Series_3", "P123Series_7" }, Directory.GetDirectories(dir).Select(Path.GetFileName).OrderBy(n => n));

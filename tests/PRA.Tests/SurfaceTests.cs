@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 namespace Valvivio.Vallerix.Tests
 {
@@ -18,11 +18,11 @@ namespace Valvivio.Vallerix.Tests
             {
                 using (var f = new Test())
                 {
-                    ((CheckBox)typeof(Test).GetField("cbSmoothing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Checked = smoothing;
-                    typeof(Test).GetMethod("button56_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                    field<CheckBox>(f, "cbSmoothing").Checked = smoothing;
+                    call(f, "button56_Click", null, EventArgs.Empty);
                 }
                 ViewForm view = Application.OpenForms.OfType<ViewForm>().Last();
-                Volume v = ((Volume[])typeof(ViewForm).GetField("vols", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))[0];
+                Volume v = field<Volume[]>(view, "vols")[0];
                 view.Close();
                 return v;
             };

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 namespace Valvivio.Vallerix.Tests
 {
@@ -41,25 +41,10 @@ namespace Valvivio.Vallerix.Tests
             return path;
         }
 
-        static object call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        static T field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         // The ViewForm the test's own action opened.
         Volume[] viewed()
         {
             return field<Volume[]>(Application.OpenForms.Cast<Form>().Except(before).Last(x => x is ViewForm), "vols");
-        }
-
-        static DragEventArgs drop(params string[] paths)
-        {
-            return new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
         }
 
         [Fact]

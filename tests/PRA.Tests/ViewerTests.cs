@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 namespace Valvivio.Vallerix.Tests
 {
@@ -109,7 +109,7 @@ namespace Valvivio.Vallerix.Tests
             {
                 f.Show();
                 Application.DoEvents();
-                typeof(PetCtForm).GetMethod("miNewSphericalRoi_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                call(f, "miNewSphericalRoi_Click", null, EventArgs.Empty);
                 ListViewItem row = ((ListView)f.Controls.Find("lvRoi", true)[0]).Items[0];
                 // Max, mean 20/7, sample SD sqrt(1512/49/6), then 7 voxels of 3.375 ml.
                 Assert.Equal(new[] { "8.000", "2.857", "2.268", "23.625" }, new[] { row.SubItems[2].Text, row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[11].Text });
@@ -132,7 +132,7 @@ namespace Valvivio.Vallerix.Tests
             using (MprForm f = new MprForm(vols))
             {
                 f.Show();
-                typeof(MprForm).GetMethod("miRoughCentering_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                call(f, "miRoughCentering_Click", null, EventArgs.Empty);
                 Assert.Equal(new D3(12, 24, 36), vols[1].ToRealCoord(new D3(5, 6, 7)));
             }
         }
