@@ -25,6 +25,8 @@ namespace Valvivio.Vallerix
         	int ny = Vols[0].Ny;
         	int nz = Vols[0].Nz;
         	if(x < 0 || x > nx-1 || y < 0 || y > nz-1) return -1;
+        	// A mouse move can arrive before the first draw has built the projection.
+        	if (mip0 == null) CreateMip();
         	// The projection is laid out with Nx columns and Nz rows, so address = x + y*Nx.
         	return mip0[x+y*nx];
         }

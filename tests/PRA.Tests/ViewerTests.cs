@@ -117,6 +117,18 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void PointerOverTheMipBeforeTheFirstDrawShowsItsValue()
+        {
+            // The window can open under the pointer: a move over the MIP comes before any draw.
+            using (PetCtForm f = new PetCtForm(volume(4, 4, 4, 15, new D3(0, 0, 0), i => 5), volume(1, 1, 1, 1, new D3(0, 0, 0), i => 0)))
+            {
+                MprPanel mip = field<MprPanel>(f, "mipPanel2");
+                call(f, "mprPanel_MouseMove", mip, new MouseEventArgs(MouseButtons.None, 0, mip.Width / 2, mip.Height / 2, 0));
+                Assert.EndsWith("degree   5", field<ToolStripStatusLabel>(f, "lbRealLocation").Text);
+            }
+        }
+
+        [Fact]
         public void RoughCentringMovesTheFloatingVolumesCentreOntoTheReferences()
         {
             // One hot voxel each: the reference's is the real point (12, 24, 36), the floating
