@@ -262,17 +262,15 @@ namespace Valvivio.Vallerix
 		void changeLayoutAxiCorMip()
 		{
 			mprPanelA1.Location = new Point(0, 0);
-			int x = (panel1.Width - 2 * space) / 2;
-			int y = (panel1.Height - 2 * space) / 2;
-			mprPanelA1.Size = mprPanelA3.Size = mprPanelA4.Size = mipPanel2.Size = new Size(x, y);
-			mprPanelA4.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
-			mprPanelA3.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
-			mipPanel2.Location = new Point(mprPanelA4.Left, mprPanelA3.Top);
+			int x = (panel1.Width - 3 * space) / 3;
+			int y = panel1.Height - space;
+			mprPanelA1.Size = mprPanelC1.Size = mipPanel2.Size = new Size(x, y);
+			mprPanelC1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
+			mipPanel2.Location = new Point(mprPanelC1.Right + space, mprPanelA1.Top);
 			foreach (MprPanel m in panels)
 			{
 				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA3)   m.Visible = true;
-				else if (m == mprPanelA4)   m.Visible = true;
+				else if (m == mprPanelC1)   m.Visible = true;
 				else if (m == mipPanel2)    m.Visible = true;
 				else                        m.Visible = false;
 			}
@@ -280,35 +278,31 @@ namespace Valvivio.Vallerix
 		void changeLayoutAxiSagMip()
 		{
 			mprPanelA1.Location = new Point(0, 0);
-			int x = (panel1.Width - 2 * space) / 2;
-			int y = (panel1.Height - 2 * space) / 2;
-			mprPanelA1.Size = mprPanelA3.Size = mprPanelA4.Size = mipPanel2.Size = new Size(x, y);
-			mprPanelA4.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
-			mprPanelA3.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
-			mipPanel2.Location = new Point(mprPanelA4.Left, mprPanelA3.Top);
+			int x = (panel1.Width - 3 * space) / 3;
+			int y = panel1.Height - space;
+			mprPanelA1.Size = mprPanelS1.Size = mipPanel2.Size = new Size(x, y);
+			mprPanelS1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
+			mipPanel2.Location = new Point(mprPanelS1.Right + space, mprPanelA1.Top);
 			foreach (MprPanel m in panels)
 			{
 				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA3)   m.Visible = true;
-				else if (m == mprPanelA4)   m.Visible = true;
+				else if (m == mprPanelS1)   m.Visible = true;
 				else if (m == mipPanel2)    m.Visible = true;
 				else                        m.Visible = false;
 			}
 		}
 		void changeLayoutCorSagMip()
 		{
-			mprPanelA1.Location = new Point(0, 0);
-			int x = (panel1.Width - 2 * space) / 2;
-			int y = (panel1.Height - 2 * space) / 2;
-			mprPanelA1.Size = mprPanelA3.Size = mprPanelA4.Size = mipPanel2.Size = new Size(x, y);
-			mprPanelA4.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
-			mprPanelA3.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
-			mipPanel2.Location = new Point(mprPanelA4.Left, mprPanelA3.Top);
+			mprPanelC1.Location = new Point(0, 0);
+			int x = (panel1.Width - 3 * space) / 3;
+			int y = panel1.Height - space;
+			mprPanelC1.Size = mprPanelS1.Size = mipPanel2.Size = new Size(x, y);
+			mprPanelS1.Location = new Point(mprPanelC1.Right + space, mprPanelC1.Top);
+			mipPanel2.Location = new Point(mprPanelS1.Right + space, mprPanelC1.Top);
 			foreach (MprPanel m in panels)
 			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA3)   m.Visible = true;
-				else if (m == mprPanelA4)   m.Visible = true;
+				if (m == mprPanelC1)        m.Visible = true;
+				else if (m == mprPanelS1)   m.Visible = true;
 				else if (m == mipPanel2)    m.Visible = true;
 				else                        m.Visible = false;
 			}
@@ -318,15 +312,15 @@ namespace Valvivio.Vallerix
 			mprPanelA1.Location = new Point(0, 0);
 			int x = (panel1.Width - 2 * space) / 2;
 			int y = (panel1.Height - 2 * space) / 2;
-			mprPanelA1.Size = mprPanelA3.Size = mprPanelA4.Size = mipPanel2.Size = new Size(x, y);
-			mprPanelA4.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
-			mprPanelA3.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
-			mipPanel2.Location = new Point(mprPanelA4.Left, mprPanelA3.Top);
+			mprPanelA1.Size = mprPanelC1.Size = mprPanelS1.Size = mipPanel2.Size = new Size(x, y);
+			mprPanelC1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
+			mprPanelS1.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
+			mipPanel2.Location = new Point(mprPanelC1.Left, mprPanelS1.Top);
 			foreach (MprPanel m in panels)
 			{
 				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA3)   m.Visible = true;
-				else if (m == mprPanelA4)   m.Visible = true;
+				else if (m == mprPanelS1)   m.Visible = true;
+				else if (m == mprPanelC1)   m.Visible = true;
 				else if (m == mipPanel2)    m.Visible = true;
 				else                        m.Visible = false;
 			}
@@ -453,13 +447,16 @@ namespace Valvivio.Vallerix
 			double? th = InputBox.InputDouble("Threshold", 5, 0.001, 10000);
 			if (th == null) return;
 
-			// minVoxNum is read here, but the loop below only uses the threshold.
 			int? minVoxNum = InputBox.InputInt("Minimum number of voxels that can make up tumor", 4, 1, 10000);
 			if (minVoxNum == null) return;
 
 			// The history is pushed after both prompts, so cancelling either one leaves the undo
 			// stack untouched.
 			pushHistory();
+			// Hits are first marked in a mask padded by one slice at each end, since IslandLabeling
+			// steps to the six neighbours without bounds checks.
+			int pad = Vlabel.Nx * Vlabel.Ny;
+			float[] hits = new float[Vlabel.Length + 2 * pad];
 			for (int i=0; i<Vlabel.Length; i++)
 			{
 				// Only labels in the open range 0 to 1000 are candidates, so voxels already
@@ -469,9 +466,15 @@ namespace Valvivio.Vallerix
 				{
 					if (Vpet.Vd[i] >= th)
 					{
-						Vlabel.Vd[i] = (float)th.Value * 1000;
+						hits[i + pad] = 1;
 					}
 				}
+			}
+			// Connected hits fewer than minVoxNum are dropped; the rest are labelled.
+			int[] islands = new IslandLabeling(hits, 1, new int[] { -1, 1, -Vlabel.Nx, Vlabel.Nx, -pad, pad }, minVoxNum.Value).SearchWholeVolume().Item1;
+			for (int i=0; i<Vlabel.Length; i++)
+			{
+				if (islands[i + pad] > 0) Vlabel.Vd[i] = (float)th.Value * 1000;
 			}
 
 			drawWithRenewingMip();

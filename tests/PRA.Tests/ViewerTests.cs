@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Valvivio.Vallerix.Tests.Ui;
@@ -125,6 +127,23 @@ namespace Valvivio.Vallerix.Tests
                 MprPanel mip = field<MprPanel>(f, "mipPanel2");
                 call(f, "mprPanel_MouseMove", mip, new MouseEventArgs(MouseButtons.None, 0, mip.Width / 2, mip.Height / 2, 0));
                 Assert.EndsWith("degree   5", field<ToolStripStatusLabel>(f, "lbRealLocation").Text);
+            }
+        }
+
+        [Fact]
+        public void LayoutsShowThePlanesTheyAreNamedFor()
+        {
+            using (PetCtForm f = new PetCtForm(volume(4, 4, 4, 15, new D3(0, 0, 0), i => 5), volume(1, 1, 1, 1, new D3(0, 0, 0), i => 0)))
+            {
+                f.Show();
+                // The Layout menu is built from petctlayouts.txt; these are the form's fixed layouts.
+                foreach (var layout in new[] { Tuple.Create("AxiCorMip", "Axial Coronal MIP"), Tuple.Create("AxiSagMip", "Axial Sagittal MIP"),
+                                               Tuple.Create("CorSagMip", "Coronal Sagittal MIP"), Tuple.Create("AxiCorSagMip", "Axial Coronal Sagittal MIP") })
+                {
+                    call(f, "changeLayout" + layout.Item1);
+                    var shown = field<List<MprPanel>>(f, "panels").Where(p => p.Visible).Select(p => p.Type).Distinct().OrderBy(t => t);
+                    Assert.Equal(layout.Item2, string.Join(" ", shown));
+                }
             }
         }
 
