@@ -244,6 +244,7 @@ namespace Valvivio.Vallerix
                 panelOnWhichPolygonIsDrawing = p;
                 PolygonVertexes.Add((e.Location));
             }
+            graphics.Dispose();
         }
         private void mouseDbClickInPolygonMode(MprPanel p, System.Windows.Forms.MouseEventArgs e)
         {
@@ -448,8 +449,9 @@ namespace Valvivio.Vallerix
                 // Redraws the committed edges and then a rubber-band line from the last vertex to
                 // the cursor.
                 drawIncompletePolygon(p);
-                var graphics = p.CreateGraphics();
-                graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.White, 3), PolygonVertexes[PolygonVertexes.Count - 1], e.Location);
+                using (var graphics = p.CreateGraphics())
+                using (var pen = new System.Drawing.Pen(System.Drawing.Color.White, 3))
+                    graphics.DrawLine(pen, PolygonVertexes[PolygonVertexes.Count - 1], e.Location);
             }
         }
         private void markAsTumorOrNS(MprPanel p, System.Windows.Forms.MouseEventArgs e)
@@ -567,10 +569,10 @@ namespace Valvivio.Vallerix
             }
             if (HistoryForRedo.Count > 0)
             {
-                // The popped snapshot is pushed back onto undo and also decoded as the current
-                // labels.
+                // The current labels go onto undo, so an undo can return to them, and the popped
+                // snapshot is decoded as the current labels.
                 var rle = HistoryForRedo.Pop();
-                HistoryForUndo.Push(rle);
+                HistoryForUndo.Push(RunLengthEncoding.Encode(Vlabel.Vd));
                 Vlabel.Vd = rle.Decode();
             }
             else
@@ -730,10 +732,9 @@ namespace Valvivio.Vallerix
                         {
                             // This holds the index of the nearest peak, not a distance. Each voxel
                             // of label 255 gets the index of its nearest peak by squared voxel
-                            // distance, and ties go to the lower index. The first peak gets index
-                            // 0, which is the same value as unlabelled. With no peaks, every such
-                            // voxel is set to 0.
-                            var minDistance = 0;
+                            // distance, plus one, as labels start from 1; ties go to the lower
+                            // index. With no peaks, every such voxel is set to 0.
+                            var minDistance = -1;
                             double min = Double.MaxValue;
                             var point = new I3(x, y, z);
                             for (int i = 0; i < peaks.Count; ++i)
@@ -745,7 +746,7 @@ namespace Valvivio.Vallerix
                                     minDistance = i;
                                 }
                             }
-                            Vlabel.SetVal(point, 0, minDistance);
+                            Vlabel.SetVal(point, 0, minDistance + 1);
                         }
                     }
                 }

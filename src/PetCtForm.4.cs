@@ -433,9 +433,8 @@ namespace Valvivio.Vallerix
 
         private void miLoadMarking_Click(object sender, EventArgs e)
         {
-            // The dialog result is not checked, so on Cancel the previous FileName is loaded again
-            // or the load fails into the message box.
-            openFileDialog1.ShowDialog();
+            // Cancelling the dialog leaves the current marks and the history as they are.
+            if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
             try
             {
                 // History is pushed before loading, so a load can be undone.
@@ -660,10 +659,11 @@ namespace Valvivio.Vallerix
                 // Only voxels that already carry a label are rewritten; zero means unmarked.
                 if (Vlabel.Vd[i] > 0)
                 {
-                    // The & binds tighter than |, so this keeps only the TUMOR bit of the old
-                    // label and ORs in the new one. For example 1025 becomes (1025 & 1024) |
-                    // label. Voxels at 0 stay unmarked because the test above skips them.
-                    float d = (int)Vlabel.Vd[i] & TUMOR | label;
+                    // The & binds tighter than |, so this clears the TUMOR bit of the old label,
+                    // keeps its other bits and ORs in the new one. For example 1025 becomes
+                    // (1025 & ~1024) | label. Voxels at 0 stay unmarked because the test above
+                    // skips them.
+                    float d = (int)Vlabel.Vd[i] & ~TUMOR | label;
                     Vlabel.Vd[i] = d;
                 }
             }

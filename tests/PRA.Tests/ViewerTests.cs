@@ -148,6 +148,50 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void MarkingAllAsTumourOrNotKeepsTheLabelsAndRedoneMarksUndoAgain()
+        {
+            using (PetCtForm f = new PetCtForm(volume(4, 4, 4, 15, new D3(0, 0, 0), i => 5), volume(1, 1, 1, 1, new D3(0, 0, 0), i => 0)))
+            {
+                f.Show();
+                // Label 1, and label 1 with the tumour bit (1024).
+                Volume label = field<Volume>(f, "Vlabel");
+                label.SetVal(0, 1);
+                label.SetVal(1, 1025);
+                Func<string> marks = () => label.GetVal(0) + " " + label.GetVal(1);
+                call(f, "miMarkTumor4All_Click", null, EventArgs.Empty);
+                Assert.Equal("1025 1025", marks());
+                call(f, "miMarkNS4All_Click", null, EventArgs.Empty);
+                Assert.Equal("1 1", marks());
+                // Undo, redo (toolStripMenuItem1_Click), undo: back before the non-tumour marking,
+                // then once more to the start.
+                call(f, "miUndo_Click", null, EventArgs.Empty);
+                call(f, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+                Assert.Equal("1 1", marks());
+                call(f, "miUndo_Click", null, EventArgs.Empty);
+                Assert.Equal("1025 1025", marks());
+                call(f, "miUndo_Click", null, EventArgs.Empty);
+                Assert.Equal("1 1025", marks());
+            }
+        }
+
+        [Fact]
+        public void PickedUpPeaksLabelTheirRegionsFromOne()
+        {
+            // One row of label-255 voxels over PET 1 5 1 1 3: peaks at x = 1 and x = 4.
+            Volume pet = volume(5, 5, 5, 15, new D3(0, 0, 0), i => 0);
+            float[] row = { 1, 5, 1, 1, 3 };
+            for (int x = 0; x < 5; x++) pet.SetVal(x, 2, 2, 0, row[x]);
+            using (PetCtForm f = new PetCtForm(pet, volume(1, 1, 1, 1, new D3(0, 0, 0), i => 0)))
+            {
+                f.Show();
+                Volume label = field<Volume>(f, "Vlabel");
+                for (int x = 0; x < 5; x++) label.SetVal(x, 2, 2, 0, 255);
+                call(f, "miPickUpPeaks_Click", null, EventArgs.Empty);
+                Assert.Equal(new float[] { 1, 1, 1, 2, 2 }, Enumerable.Range(0, 5).Select(x => label.GetVal(x, 2, 2, 0)));
+            }
+        }
+
+        [Fact]
         public void RoughCentringMovesTheFloatingVolumesCentreOntoTheReferences()
         {
             // One hot voxel each: the reference's is the real point (12, 24, 36), the floating
