@@ -52,15 +52,14 @@ namespace Valvivio.Vallerix
             // The stored bitmap is copied back first so that earlier rubber-band lines are erased
             // before the current outline is drawn.
             p.transferBmp2ToScreen();
-            var g = p.CreateGraphics();
-
-            // DrawLines needs at least two points, so a single vertex draws nothing beyond the
-            // restored bitmap.
-            if (PolygonVertexes.Count > 1)
+            using (var g = p.CreateGraphics())
             {
-                // The Pen and Graphics are never disposed, so each redraw leaves them to the
-                // finalizer.
-                g.DrawLines(new Pen(Color.White, 3), PolygonVertexes.ToArray());
+                // DrawLines needs at least two points, so a single vertex draws nothing beyond the
+                // restored bitmap.
+                if (PolygonVertexes.Count > 1)
+                {
+                    using (var pen = new Pen(Color.White, 3)) g.DrawLines(pen, PolygonVertexes.ToArray());
+                }
             }
         }
 
@@ -93,15 +92,15 @@ namespace Valvivio.Vallerix
             var x = InputBox.InputInt("Window center (window level)", 0, -10000, 10000);
             if (x == null) return;
 
-            // The width is not checked for sign, so a negative entry makes max fall below min and
-            // inverts the grey scale.
-            var w = InputBox.InputInt("Window width", 0, -10000, 10000);
+            // The width must be positive, else max falls to or below min and the grey scale is
+            // inverted or flat.
+            var w = InputBox.InputInt("Window width", 400, 1, 10000);
             if (w == null) return;
 
-            // Integer halving truncates odd widths, so level 40 and width 401 give max 240 and min
-            // -160, one unit narrower than the typed width.
-            var max = x + w / 2;
-            var min = x - w / 2;
+            // Halving in doubles keeps odd widths whole, so level 40 and width 401 give max 240.5
+            // and min -160.5.
+            var max = x + w / 2.0;
+            var min = x - w / 2.0;
             changeCTwindow((double)max, (double)min);
 
             btCtScaleSub(sender);
@@ -235,8 +234,8 @@ namespace Valvivio.Vallerix
 
         private void toolStripMenuItem7_Click(object sender, EventArgs e)
         {
-            // Reads the check state of toolStripMenuItem1, which is the redo item, and not the
-            // state of this item.
+            // toolStripMenuItem1 is the MIP animation item itself (CheckOnClick), whose check
+            // state has already flipped when this runs.
             tmrMip.Enabled = toolStripMenuItem1.Checked;
         }
 
@@ -278,8 +277,12 @@ namespace Valvivio.Vallerix
         private void toolStripMenuItem9_Click(object sender, EventArgs e)
         {
             string input = InputBox.InputString("X,Y,Z axes", "10 20 30");
-            // Entries that D3.Parse cannot read are not caught here.
-            CurrentEllipsoidAxes = D3.Parse(input);
+            if (input == null) return;
+            D3 axes;
+            try { axes = D3.Parse(input); }
+            catch { MessageBox.Show("Three numbers are needed."); return; }
+            // Each axis is held within 1 to 300, as the increment and decrement buttons hold it.
+            CurrentEllipsoidAxes = new D3(Math.Min(Math.Max(axes.X, 1), 300), Math.Min(Math.Max(axes.Y, 1), 300), Math.Min(Math.Max(axes.Z, 1), 300));
             drawAll();
         }
 
