@@ -67,9 +67,9 @@ namespace Valvivio.Vallerix
 		}
 
 		/// <summary>
-		/// In this overload and the next two double-array overloads, theta_Im is +sin, so the
-		/// kernel is e^(+iπ/halfN). That is the opposite sign to FFT_innercomplex and to the
-		/// real-input FFT_standard.
+		/// In this overload and the next two double-array overloads, theta_Im is -sin, so the
+		/// kernel is e^(-iπ/halfN), the forward kernel of FFT_innercomplex and of the real-input
+		/// FFT_standard.
 		/// </summary>
 		public static Complex[] FFT_standard(Complex[] input, int bitSize)
 		{
@@ -98,9 +98,9 @@ namespace Valvivio.Vallerix
 				double stepBase_Im = 0;
 
 				double theta_Re = Math.Cos(Math.PI / halfN);
-				// The positive sine sets the transform direction for every caller of this
+				// The negative sine sets the transform direction for every caller of this
 				// overload, including IFFT and the 2D and 3D Complex methods.
-				double theta_Im = Math.Sin(Math.PI / halfN);
+				double theta_Im = -Math.Sin(Math.PI / halfN);
 
 				for (int j = 0; j < halfStep; j++)
 				{
@@ -163,7 +163,7 @@ namespace Valvivio.Vallerix
 				double stepBase_Im = 0;
 
 				double theta_Re = Math.Cos(Math.PI / halfN);
-				double theta_Im = Math.Sin(Math.PI / halfN);
+				double theta_Im = -Math.Sin(Math.PI / halfN);
 
 				for (int j = 0; j < halfStep; j++)
 				{
@@ -222,7 +222,7 @@ namespace Valvivio.Vallerix
 				double stepBase_Im = 0;
 
 				double theta_Re = Math.Cos(Math.PI / halfN);
-				double theta_Im = Math.Sin(Math.PI / halfN);
+				double theta_Im = -Math.Sin(Math.PI / halfN);
 
 				for (int j = 0; j < halfStep; j++)
 				{
@@ -318,7 +318,7 @@ namespace Valvivio.Vallerix
 		/// <param name="bitSize">一次元データ変換要素数の二進数ビット数</param>
 		public static Complex[] IFFT(Complex[] input, int bitSize)
 		{
-			// Inverse computed as conj(FFT(conj(x)))/N, using the +sin FFT_standard overload.
+			// Inverse computed as conj(FFT(conj(x)))/N, using the -sin FFT_standard overload.
 			int N = 1 << bitSize;
 			Complex[] inputCopy = new Complex[input.Length];
 			// 複素共役

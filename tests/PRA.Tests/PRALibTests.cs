@@ -118,5 +118,20 @@ namespace Valvivio.Vallerix.Tests
                 Assert.True(d >= 0 && d < 1);
             }
         }
+
+        [Fact]
+        public void FftOverloadsShareTheForwardSignAndIfftUndoesThem()
+        {
+            // Test form's btFft1dn8 compares these; an impulse at 1 gives e^(-2πik/8), -i at k = 2.
+            double[] d = { 0, 1, 0, 0, 0, 0, 0, 0 };
+            Complex[] c = d.Select(x => new Complex(x, 0)).ToArray();
+            Assert.Equal(-1, FFTCLASS.FFT_standard(d, 3)[2].Im, 12);
+            Assert.Equal(-1, FFTCLASS.FFT_innercomplex(c, 3)[2].Im, 12);
+            Assert.Equal(-1, FFTCLASS.FFT_standard(c, 3)[2].Im, 12);
+            Assert.Equal(-1, FFTCLASS.FFT_standard(d, new double[8], 3).Item2[2], 12);
+            Complex[] back = FFTCLASS.IFFT(FFTCLASS.FFT_standard(d, 3), 3);
+            Assert.Equal(1, back[1].Re, 12);
+            Assert.Equal(0, back[7].Re, 12);
+        }
     }
 }
