@@ -468,15 +468,15 @@ namespace Valvivio.Vallerix
                 double x, y, z;
                 rand360(out x, out y, out z); //単位球殻から一様サンプリング
 
-                // Line parameter where the direction meets the plane z = sqrt(R²-r²). The sign of
-                // z decides which side of the point that crossing lies on.
+                // Line parameter where the direction meets the plane z = sqrt(R²-r²). A negative
+                // one is a crossing behind the point, which the direction never reaches.
                 double minus_ok_d = (System.Math.Sqrt(R * R - r * r) - z1) / z;
                 double d_x = x1 + minus_ok_d * x;
                 double d_y = y1 + minus_ok_d * y;
 
-                // A crossing within radius r of the axis counts as outside. Every sample lands in
-                // exactly one count, so Item1 + Item2 = 1.
-                if (d_x * d_x + d_y * d_y < r * r) { outside++; }
+                // A forward crossing within radius r of the axis counts as outside. Every sample
+                // lands in exactly one count, so Item1 + Item2 = 1.
+                if (minus_ok_d > 0 && d_x * d_x + d_y * d_y < r * r) { outside++; }
                 else { inside++; }
             }
             return new Tuple<double, double>((double)inside / spam, (double)outside / spam);

@@ -2076,7 +2076,7 @@ namespace Valvivio.Vallerix
                     int j = i % Math.Max(1, (int)N / 100);
                     if (j == 0)
                     {
-                        f.Bgw.ReportProgress(i * 100 / (int)N);
+                        f.Bgw.ReportProgress((int)(i * 100L / (int)N));
                     }
                     e2.Cancel = f.Bgw.CancellationPending;
                     if (e2.Cancel) break;
@@ -2623,7 +2623,7 @@ namespace Valvivio.Vallerix
             {
                 FFTCLASS.FFT_innercomplex(c, n);
             }
-            Complex[] c2 = FFTCLASS.FFT_standard(c, n);
+            Complex[] c2 = FFTCLASS.FFT_innercomplex(c, n);
             sw.Stop();
             PRAMain.Report("Optimized: " + sw.ElapsedMilliseconds);
 
@@ -3803,41 +3803,50 @@ namespace Valvivio.Vallerix
         }
 
         /// <summary>
-        /// Recursive flood fill over the six face neighbours. result serves as both the label
-        /// output and the visited marker.
+        /// Flood fill over the six face neighbours, kept on a stack of labelled voxels whose
+        /// neighbours are still to be looked at, so a large island cannot overflow the call stack.
+        /// result serves as both the label output and the visited marker. No step crosses the
+        /// volume's edge.
         /// </summary>
         private void countIslandsSub(Volume v, float[] result, int ad, float th, int label)
         {
             result[ad] = label;
-            int ad_back = ad - 1;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
+            Stack<int> todo = new Stack<int>();
+            todo.Push(ad);
+            while (todo.Count > 0)
             {
-                countIslandsSub(v, result, ad_back, th, label);
-            }
-            ad_back = ad + 1;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
-            {
-                countIslandsSub(v, result, ad_back, th, label);
-            }
-            ad_back = ad - v.Nx;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
-            {
-                countIslandsSub(v, result, ad_back, th, label);
-            }
-            ad_back = ad + v.Nx;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
-            {
-                countIslandsSub(v, result, ad_back, th, label);
-            }
-            ad_back = ad - v.Nx * v.Ny;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
-            {
-                countIslandsSub(v, result, ad_back, th, label);
-            }
-            ad_back = ad + v.Nx * v.Ny;
-            if (result[ad_back] == 0 && v.GetVal(ad_back) > th)
-            {
-                countIslandsSub(v, result, ad_back, th, label);
+                ad = todo.Pop();
+                int x = ad % v.Nx, y = ad / v.Nx % v.Ny, z = ad / (v.Nx * v.Ny) % v.Nz;
+                int ad_back = ad - 1;
+                if (x > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
+                ad_back = ad + 1;
+                if (x < v.Nx - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
+                ad_back = ad - v.Nx;
+                if (y > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
+                ad_back = ad + v.Nx;
+                if (y < v.Ny - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
+                ad_back = ad - v.Nx * v.Ny;
+                if (z > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
+                ad_back = ad + v.Nx * v.Ny;
+                if (z < v.Nz - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                {
+                    result[ad_back] = label; todo.Push(ad_back);
+                }
             }
         }
 

@@ -38,6 +38,41 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void TestFormIslandLabelsStopAtTheVolumeEdges()
+        {
+            // Test form's button27 labels each island above 3 with countIslandsSub.
+            Volume v = new Volume(4, 4, 2, 1, 1, 1, 1);
+            v.SetVal(0, 0, 0, 0, 5);
+            v.SetVal(3, 1, 0, 0, 5);
+            v.SetVal(0, 2, 0, 0, 5);
+            float[] a = new float[v.Length];
+            using (var f = new Test())
+            {
+                call(f, "countIslandsSub", v, a, 0, 3f, 1);
+                call(f, "countIslandsSub", v, a, 7, 3f, 2);
+            }
+            Assert.Equal(1, a[0]);
+            // (3, 1, 0) and (0, 2, 0) are next to each other in memory only.
+            Assert.Equal(2, a[7]);
+            Assert.Equal(0, a[8]);
+        }
+
+        [Fact]
+        public void CountRateSphereCountsOnlyForwardCrossingsOfTheHole()
+        {
+            // From the centre of R = 10, the hole of r = 6 in the cap plane z = 8 takes
+            // (1 - 8 / 10) / 2 = 10% of the directions.
+            using (var f = new CountRateForm())
+            {
+                field<TextBox>(f, "tbR").Text = "6";
+                field<TextBox>(f, "tbLargeR").Text = "10";
+                field<TextBox>(f, "tbx").Text = field<TextBox>(f, "tby").Text = field<TextBox>(f, "tbz").Text = "0";
+                call(f, "button4_Click", null, EventArgs.Empty);
+                Assert.InRange(double.Parse(field<TextBox>(f, "tbAns").Text), 0.89, 0.91);
+            }
+        }
+
+        [Fact]
         public void SphereAreaNearFourPiRSquaredAndTheStlHoldsIt()
         {
             // Test form's miStl phantom: a sphere of r = 10 in 50³.
