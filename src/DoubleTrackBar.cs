@@ -94,7 +94,7 @@ namespace Valvivio.Vallerix
                     return;
                 }
                 High = v;
-                ValueChanged(this, e);
+                if (ValueChanged != null) ValueChanged(this, e);
             }
         }
         #region ayesetcode
@@ -109,7 +109,7 @@ namespace Valvivio.Vallerix
                     return;
                 }
                 Low = v;
-                ValueChanged(this, e);
+                if (ValueChanged != null) ValueChanged(this, e);
             }
         }
         #endregion
@@ -118,7 +118,7 @@ namespace Valvivio.Vallerix
         {
             barToDouble();
             doubleToText();
-            ValueChanged(this, e);
+            if (ValueChanged != null) ValueChanged(this, e);
         }
         private void barToDouble()
         {

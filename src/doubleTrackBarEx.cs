@@ -52,7 +52,7 @@ namespace Valvivio.Vallerix
             // High is measured down from the top. For example, with maximum 200, minimum 0, height
             // 98 and 36-pixel buttons, perPixel is 200/27, about 7.41, and High 150 gives Top 6.
             btHigh.Top = (int)((maximum-high) / perPixel());
-            btLow.Top = this.Height - btLow.Height - (int)((low - minimum) / perPixel());
+            btLow.Top = this.ClientSize.Height - btLow.Height - (int)((low - minimum) / perPixel());
             reflectText();
         }
         public void reflectText()
@@ -65,6 +65,7 @@ namespace Valvivio.Vallerix
         public doubleTrackBarEx()
         {
             InitializeComponent();
+            reflect();
         }
 
         Point prevMousePosition;
@@ -107,9 +108,9 @@ namespace Valvivio.Vallerix
                 int p = btLow.Top + this.PointToClient(Control.MousePosition).Y - prevMousePosition.Y;
                 // Keeps a one-pixel gap below the high button.
                 if (p < btHigh.Bottom) p = btHigh.Bottom + 1;
-                if (p + btLow.Height > this.Height) p = this.Height - btLow.Height;
+                if (p + btLow.Height > this.ClientSize.Height) p = this.ClientSize.Height - btLow.Height;
                 btLow.Top = p;
-                low = minimum + (this.Height-btLow.Bottom) * perPixel();
+                low = minimum + (this.ClientSize.Height-btLow.Bottom) * perPixel();
                 reflectText();
                 if (ValueChanged != null) ValueChanged(this, e);
             }

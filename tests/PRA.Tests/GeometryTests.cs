@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
+using static Valvivio.Vallerix.Tests.Ui;
 
 // The forms under test share Windows Forms' one UI state: run the tests one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -75,6 +77,20 @@ namespace Valvivio.Vallerix.Tests
             // Test form's button53: the plane x + y + z = 1 and a sphere centred at (2, 2, 2).
             Sphere s = new Sphere(2, 2, 2, 2);
             Assert.Equal(5 / Math.Sqrt(3), s.DistanceFromPlane(new D3(1, 0, 0), new D3(0, 1, 0), new D3(0, 0, 1)), 9);
+        }
+
+        [Fact]
+        public void DoubleTrackBarWithNoSubscriberTakesTypedAndDraggedValues()
+        {
+            using (var bar = new DoubleTrackBar())
+            {
+                field<TextBox>(bar, "tbLow").Text = "2.5";
+                call(bar, "tbLow_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(2.5, bar.Low);
+                field<TrackBar>(bar, "barHigh").Value = 5000;
+                call(bar, "barScroll", null, EventArgs.Empty);
+                Assert.Equal(5, bar.High, 9);
+            }
         }
     }
 }
