@@ -442,9 +442,9 @@ namespace Valvivio.Vallerix
             }
 
             // Centres from CenterG.prn are divided by 1.3333 and rounded half-up before the shift;
-            // e.g. rcx - dcx = 8 gives (int)(6.0 + 0.5) = 6 voxels. The same shift is applied to
-            // all three drug-challenge volumes so they stay aligned with each other.
-            TMatrix tm = TMatrix.Move((int)((rcx - dcx) / 1.3333f + 0.5f), (int)((rcy - dcy) / 1.3333f + 0.5f), 0);
+            // e.g. rcx - dcx = 8 gives floor(6.0 + 0.5) = 6 voxels, and -8 gives -6. The same shift
+            // is applied to all three drug-challenge volumes so they stay aligned with each other.
+            TMatrix tm = TMatrix.Move((int)Math.Floor((rcx - dcx) / 1.3333f + 0.5f), (int)Math.Floor((rcy - dcy) / 1.3333f + 0.5f), 0);
             diaCBF = diaCBF.Transform(tm);
             diaCBV = diaCBV.Transform(tm);
             diaP = diaP.Transform(tm);
@@ -502,6 +502,8 @@ namespace Valvivio.Vallerix
         private void miConfigulation_Click(object sender, EventArgs e)
         {
             var p = System.Diagnostics.Process.Start(Constants.ConfigFile);
+            // No new process when a running editor takes the file: nothing to wait for.
+            if (p == null) return;
             p.EnableRaisingEvents = true;
             p.SynchronizingObject = this;
             // Config is reloaded when the process opened for the config file exits;
@@ -551,7 +553,7 @@ namespace Valvivio.Vallerix
         {
             folderBrowserDialog1.SelectedPath = @"M:\DiamoxP2\DC_11Patients";
             folderBrowserDialog1.Description = "Multi-Matrix Form: Select Rest Folder";
-            folderBrowserDialog1.ShowDialog();
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
             string restPath = folderBrowserDialog1.SelectedPath + @"\";
             Volume restCBF = new Volume(restPath + "CBFdata");
             Volume restP = new Volume(restPath + "Pdata");

@@ -164,6 +164,26 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void SimplyOpenAGasStudyOpensNothingWhenTheFolderDialogIsCancelled()
+        {
+            PRAMain m = main();
+            int dialogs = 0;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null) return;
+                dialogs++;
+                box.Close();
+            };
+            timer.Start();
+            call(m, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            timer.Stop();
+            Assert.Equal(1, dialogs);
+            Assert.Empty(Application.OpenForms.OfType<ViewForm>());
+        }
+
+        [Fact]
         public void ReportReachesMessageAreaAndClearEmptiesIt()
         {
             PRAMain m = main();
