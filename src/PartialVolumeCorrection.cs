@@ -57,11 +57,11 @@ namespace Valvivio.Vallerix
             for (int i = 0; i < nF; i++)
             {
                 PRAMain.Report("frame# "+(i+fromF).ToString());
-                // The result is stored at block i, whatever fromF is.
-                Volume res = smoothingFitting(i);
+                // Frame i + fromF is fitted and stored at its own block, as in Analyze23_33.
+                Volume res = smoothingFitting(i + fromF);
                 for (int j = 0; j < res.Length; j++)
                 {
-                    Result.Vd[pl * i + j] = res.Vd[j];
+                    Result.Vd[pl * (i + fromF) + j] = res.Vd[j];
                 }
             }
 
@@ -97,13 +97,14 @@ namespace Valvivio.Vallerix
             string s = "\"";
             string rPath = s + PRALib.GetRPath() + s;
             string parameter = " --vanilla -f " + 
-                s + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R\" +s;
+                s + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R" +s;
             parameter += " "+
                  s + Constants.TempDir.Replace(@"\",@"/") + s +" "+ n.ToString();
 
             Process p = Process.Start(rPath, parameter);
             // Blocks until the script exits, so clusterResults.csv is complete before it is read.
             p.WaitForExit();
+            p.Dispose();
             // conversion from clusterResults.csv
             cluster = new List<int>();
             string line;
