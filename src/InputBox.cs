@@ -28,6 +28,7 @@ namespace Valvivio.Vallerix
                     String.Format("{0} ({1}~{2})", mes, min, max),
                     Default.ToString());
                 f.ShowDialog();
+                f.Dispose();
                 // result stays null on Cancel and also when the form is closed from the title bar,
                 // so both count as cancel.
                 if (f.result == null)
@@ -60,6 +61,7 @@ namespace Valvivio.Vallerix
                     String.Format("{0} ({1}~{2})", mes, min, max),
                     Default.ToString());
                 f.ShowDialog();
+                f.Dispose();
                 if (f.result == null)
                 {
                     return null;
@@ -86,6 +88,7 @@ namespace Valvivio.Vallerix
         {
             InputBox f = new InputBox("Input a string", String.Format("{0}", mes), Default);
             f.ShowDialog();
+            f.Dispose();
             return f.result;
         }
         public static Roi InputRoi(string mes, Roi Default)
@@ -96,6 +99,7 @@ namespace Valvivio.Vallerix
                 // Roi.Parse.
                 InputBox f = new InputBox("Input a ROI information", String.Format("{0}", mes), Default.ToString());
                 f.ShowDialog();
+                f.Dispose();
                 if (f.result == null)
                 {
                     return null;

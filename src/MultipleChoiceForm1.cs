@@ -54,7 +54,8 @@ namespace Valvivio.Vallerix
                 bt.Click += new EventHandler(bt_Click);
                 Controls.Add(bt);
 
-                // Comparing by text means a choice literally named "Cancel" also acts as cancel.
+                // A choice literally named "Cancel" is set here too, but the real Cancel comes
+                // last and takes its place.
                 if (bt.Text == "Cancel") CancelButton = bt;
             }
 
@@ -67,7 +68,7 @@ namespace Valvivio.Vallerix
             string choice = ((Button)sender).Text;
             int howManyth = (int)((Button)sender).Tag;
 
-            if(choice=="Cancel")
+            if(sender == CancelButton)
             {
                 // An empty Results list is how callers tell a cancel apart from an answer.
                 Results.Clear();

@@ -19,10 +19,9 @@ namespace Valvivio.Vallerix
             Volume v = new Volume(1,1,1,1,1,1,1);
             try
             {
-                // CRLF and lone CR both end a line. A lone LF does not, so such text is read as
-                // one command.
+                // CRLF, lone CR and lone LF each end a line.
                 string lines = protocol.Replace("\r\n", "\r");
-                string[] ls = lines.Split('\r');//for multi-platform
+                string[] ls = lines.Split('\r', '\n');//for multi-platform
                 foreach (string l in ls)
                 {
                     string line = l;
