@@ -25,6 +25,7 @@ namespace Valvivio.Vallerix
                 // Widens the range so the bar position stays within 0..10000. Setting High or Low
                 // never raises ValueChanged.
                 if (maximum < high) maximum = high;
+                if (minimum > high) minimum = high;
                 doubleToBar();
                 doubleToText();
             }
@@ -39,8 +40,9 @@ namespace Valvivio.Vallerix
             set
             {
                 low = value;
-                // Lowers Minimum instead so Low stays on the bar.
+                // Lowers Minimum (or raises Maximum) so Low stays on the bar.
                 if (minimum > low) minimum = low;
+                if (maximum < low) maximum = low;
                 doubleToBar();
                 doubleToText();
             }

@@ -90,6 +90,10 @@ namespace Valvivio.Vallerix.Tests
                 field<TrackBar>(bar, "barHigh").Value = 5000;
                 call(bar, "barScroll", null, EventArgs.Empty);
                 Assert.Equal(5, bar.High, 9);
+                // A High below Minimum widens the range, as one above Maximum does.
+                field<TextBox>(bar, "tbHigh").Text = "-5";
+                call(bar, "tbHigh_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(-5, bar.Minimum);
             }
         }
     }
