@@ -392,11 +392,12 @@ namespace Valvivio.Vallerix
         }
         private void miCopy_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(this.tbMain.SelectedText);
+            // Clipboard.SetText throws on empty text, so an empty selection copies nothing.
+            if (this.tbMain.SelectionLength > 0) Clipboard.SetText(this.tbMain.SelectedText);
         }
         private void miCopyAll_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(this.tbMain.Text);
+            if (this.tbMain.TextLength > 0) Clipboard.SetText(this.tbMain.Text);
         }
 
         private void miTopMost_Click(object sender, EventArgs e)

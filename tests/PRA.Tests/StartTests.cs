@@ -192,6 +192,9 @@ namespace Valvivio.Vallerix.Tests
             Assert.EndsWith("hello\r\n", tb.Text);
             call(m, "miClear_Click", null, EventArgs.Empty);
             Assert.Equal("", tb.Text);
+            // Copy and Copy All with nothing to copy leave the clipboard alone.
+            call(m, "miCopy_Click", null, EventArgs.Empty);
+            call(m, "miCopyAll_Click", null, EventArgs.Empty);
         }
     }
 }
