@@ -87,8 +87,8 @@ namespace Valvivio.Vallerix
                     }
                     // When the first line holds no backslash, all lines are taken as names
                     // relative to the list file's folder; the decision is made once for the whole
-                    // file. An empty list file throws here.
-                    if (lines[0].Contains('\\') == false)
+                    // file. An empty list file adds nothing.
+                    if (lines.Count > 0 && lines[0].Contains('\\') == false)
                     {
                         dir = Path.GetDirectoryName(paths[0]) + "\\";
                     }

@@ -141,7 +141,9 @@ namespace Valvivio.Vallerix.Tests
             volume(Path.Combine(dir, "b.tvd"), 2);
             // Names without a backslash are taken relative to the list's folder.
             File.WriteAllText(Path.Combine(dir, "list.txt"), "b.tvd\r\na.tvd\r\n");
+            File.WriteAllText(Path.Combine(dir, "empty.txt"), "");
             PRAMain m = main();
+            call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "empty.txt")));
             call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "list.txt")));
             Assert.Equal(new[] { dir + "\\b.tvd", dir + "\\a.tvd" }, field<ListBox>(m, "lbxVolumeFiles").Items.Cast<string>());
             call(m, "btOpenMulti_Click", null, EventArgs.Empty);
