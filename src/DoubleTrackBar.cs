@@ -25,6 +25,7 @@ namespace Valvivio.Vallerix
                 // Widens the range so the bar position stays within 0..10000. Setting High or Low
                 // never raises ValueChanged.
                 if (maximum < high) maximum = high;
+                if (minimum > high) minimum = high;
                 doubleToBar();
                 doubleToText();
             }
@@ -39,8 +40,9 @@ namespace Valvivio.Vallerix
             set
             {
                 low = value;
-                // Lowers Minimum instead so Low stays on the bar.
+                // Lowers Minimum (or raises Maximum) so Low stays on the bar.
                 if (minimum > low) minimum = low;
+                if (maximum < low) maximum = low;
                 doubleToBar();
                 doubleToText();
             }
@@ -94,7 +96,7 @@ namespace Valvivio.Vallerix
                     return;
                 }
                 High = v;
-                ValueChanged(this, e);
+                if (ValueChanged != null) ValueChanged(this, e);
             }
         }
         #region ayesetcode
@@ -109,7 +111,7 @@ namespace Valvivio.Vallerix
                     return;
                 }
                 Low = v;
-                ValueChanged(this, e);
+                if (ValueChanged != null) ValueChanged(this, e);
             }
         }
         #endregion
@@ -118,7 +120,7 @@ namespace Valvivio.Vallerix
         {
             barToDouble();
             doubleToText();
-            ValueChanged(this, e);
+            if (ValueChanged != null) ValueChanged(this, e);
         }
         private void barToDouble()
         {

@@ -87,8 +87,8 @@ namespace Valvivio.Vallerix
                     }
                     // When the first line holds no backslash, all lines are taken as names
                     // relative to the list file's folder; the decision is made once for the whole
-                    // file. An empty list file throws here.
-                    if (lines[0].Contains('\\') == false)
+                    // file. An empty list file adds nothing.
+                    if (lines.Count > 0 && lines[0].Contains('\\') == false)
                     {
                         dir = Path.GetDirectoryName(paths[0]) + "\\";
                     }
@@ -392,11 +392,12 @@ namespace Valvivio.Vallerix
         }
         private void miCopy_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(this.tbMain.SelectedText);
+            // Clipboard.SetText throws on empty text, so an empty selection copies nothing.
+            if (this.tbMain.SelectionLength > 0) Clipboard.SetText(this.tbMain.SelectedText);
         }
         private void miCopyAll_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(this.tbMain.Text);
+            if (this.tbMain.TextLength > 0) Clipboard.SetText(this.tbMain.Text);
         }
 
         private void miTopMost_Click(object sender, EventArgs e)
@@ -442,9 +443,9 @@ namespace Valvivio.Vallerix
             }
 
             // Centres from CenterG.prn are divided by 1.3333 and rounded half-up before the shift;
-            // e.g. rcx - dcx = 8 gives (int)(6.0 + 0.5) = 6 voxels. The same shift is applied to
-            // all three drug-challenge volumes so they stay aligned with each other.
-            TMatrix tm = TMatrix.Move((int)((rcx - dcx) / 1.3333f + 0.5f), (int)((rcy - dcy) / 1.3333f + 0.5f), 0);
+            // e.g. rcx - dcx = 8 gives floor(6.0 + 0.5) = 6 voxels, and -8 gives -6. The same shift
+            // is applied to all three drug-challenge volumes so they stay aligned with each other.
+            TMatrix tm = TMatrix.Move((int)Math.Floor((rcx - dcx) / 1.3333f + 0.5f), (int)Math.Floor((rcy - dcy) / 1.3333f + 0.5f), 0);
             diaCBF = diaCBF.Transform(tm);
             diaCBV = diaCBV.Transform(tm);
             diaP = diaP.Transform(tm);
@@ -502,6 +503,8 @@ namespace Valvivio.Vallerix
         private void miConfigulation_Click(object sender, EventArgs e)
         {
             var p = System.Diagnostics.Process.Start(Constants.ConfigFile);
+            // No new process when a running editor takes the file: nothing to wait for.
+            if (p == null) return;
             p.EnableRaisingEvents = true;
             p.SynchronizingObject = this;
             // Config is reloaded when the process opened for the config file exits;
@@ -551,7 +554,7 @@ namespace Valvivio.Vallerix
         {
             folderBrowserDialog1.SelectedPath = @"M:\DiamoxP2\DC_11Patients";
             folderBrowserDialog1.Description = "Multi-Matrix Form: Select Rest Folder";
-            folderBrowserDialog1.ShowDialog();
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
             string restPath = folderBrowserDialog1.SelectedPath + @"\";
             Volume restCBF = new Volume(restPath + "CBFdata");
             Volume restP = new Volume(restPath + "Pdata");

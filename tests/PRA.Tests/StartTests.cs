@@ -141,7 +141,9 @@ namespace Valvivio.Vallerix.Tests
             volume(Path.Combine(dir, "b.tvd"), 2);
             // Names without a backslash are taken relative to the list's folder.
             File.WriteAllText(Path.Combine(dir, "list.txt"), "b.tvd\r\na.tvd\r\n");
+            File.WriteAllText(Path.Combine(dir, "empty.txt"), "");
             PRAMain m = main();
+            call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "empty.txt")));
             call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "list.txt")));
             Assert.Equal(new[] { dir + "\\b.tvd", dir + "\\a.tvd" }, field<ListBox>(m, "lbxVolumeFiles").Items.Cast<string>());
             call(m, "btOpenMulti_Click", null, EventArgs.Empty);
@@ -164,6 +166,26 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void SimplyOpenAGasStudyOpensNothingWhenTheFolderDialogIsCancelled()
+        {
+            PRAMain m = main();
+            int dialogs = 0;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null) return;
+                dialogs++;
+                box.Close();
+            };
+            timer.Start();
+            call(m, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            timer.Stop();
+            Assert.Equal(1, dialogs);
+            Assert.Empty(Application.OpenForms.OfType<ViewForm>());
+        }
+
+        [Fact]
         public void ReportReachesMessageAreaAndClearEmptiesIt()
         {
             PRAMain m = main();
@@ -172,6 +194,9 @@ namespace Valvivio.Vallerix.Tests
             Assert.EndsWith("hello\r\n", tb.Text);
             call(m, "miClear_Click", null, EventArgs.Empty);
             Assert.Equal("", tb.Text);
+            // Copy and Copy All with nothing to copy leave the clipboard alone.
+            call(m, "miCopy_Click", null, EventArgs.Empty);
+            call(m, "miCopyAll_Click", null, EventArgs.Empty);
         }
     }
 }
