@@ -279,7 +279,7 @@ namespace Valvivio.Vallerix
             Nf = getShort(48);
             if(Nf == 0) Nf = 1;
 
-            short dimUnits = getShort(70);
+            short datatype = getShort(70);
 
             Px = getFloat(80);
             Py = getFloat(84);
@@ -288,7 +288,7 @@ namespace Valvivio.Vallerix
             int voxOffset = (int)getFloat(108);
             float sclSlope = getFloat(112);
             if(sclSlope == 0) sclSlope = 1;
-            char sclInter = getChar(123);
+            float sclInter = getFloat(116);
             string descrip = getString(148, 80);
             short qform_code = getShort(254);
             float quaternion_b = getFloat(256);
@@ -317,12 +317,14 @@ namespace Valvivio.Vallerix
             float r34 = getFloat(324);
             string intent = getString(344, 4);
 
-            checkDataLength(voxOffset + (double)Nx * Ny * Nz * Nf * 4, BA.Length);
+            //datatype 4: signed short, otherwise float
+            int bytes = datatype == 4 ? 2 : 4;
+            checkDataLength(voxOffset + (double)Nx * Ny * Nz * Nf * bytes, BA.Length);
             Vd = new float[Nx * Ny * Nz * Nf];
 
             for(int i = 0; i < Vd.Length; i++)
                 {
-                Vd[i] = getFloat(voxOffset + i * 4);
+                Vd[i] = (bytes == 2 ? getShort(voxOffset + i * 2) : getFloat(voxOffset + i * 4)) * sclSlope + sclInter;
                 }
 
             //左右反転する必要があるかどうか
@@ -395,6 +397,10 @@ namespace Valvivio.Vallerix
                     {
                     string line = sr.ReadLine();
                     string[] buf = line.Replace(":=", "$").Split('$');
+                    if(buf.Length < 2)
+                        {
+                        continue;
+                        }
                     string a = buf[0].Trim();
                     string b = buf[1].Trim();
                     if(a.Contains("imagedata byte order"))
@@ -1792,10 +1798,10 @@ namespace Valvivio.Vallerix
             i += 4;
             this.put(i, 0x100010);
             i += 4;
-            this.put(i, PatientName.Length);
+            this.put(i, Enc.GetByteCount(PatientName));
             i += 4;
             this.put(i, PatientName);
-            i += PatientName.Length;
+            i += Enc.GetByteCount(PatientName);
             this.put(i, 0x210100);
             i += 4;
             this.put(i, 4);
@@ -1991,7 +1997,7 @@ namespace Valvivio.Vallerix
             put(80, (float)this.Px);
             put(84, (float)this.Py);
             put(88, (float)this.Pz);
-            put(112, 1);
+            put(112, 1f);
             put(140, Vd.Max());//maxvalはいらないが
 
 
@@ -2045,7 +2051,8 @@ namespace Valvivio.Vallerix
             put(84, (float)this.Py);
             put(88, (float)this.Pz);
             put(108, (float)352); //v
-            put(112, (float)1);
+            ShortArrayAndFloat sp = PRALib.FloatArrayToShort(Vd);
+            put(112, type == 1 ? sp.Float : 1f); //scl_slope
             put(124, (float)10); //v
             put(128, (float)0); //v
 
@@ -2087,8 +2094,6 @@ namespace Valvivio.Vallerix
                 //save as short image
                 else if(type == 1)
                     {
-                    ShortArrayAndFloat sp = PRALib.FloatArrayToShort(Vd);
-
                     foreach(short v in sp.Shortarray)
                         {
                         //Little Endian

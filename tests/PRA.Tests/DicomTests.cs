@@ -270,29 +270,49 @@ namespace Valvivio.Vallerix.Tests
         [InlineData("tvd rle")]
         [InlineData("analyze")]
         [InlineData("drview")]
+        [InlineData("analyze float")]
+        [InlineData("nifti int16")]
+        [InlineData("neurostat")]
         public void WrittenVolumeReadsBack(string format)
         {
             noFileRules();
             Volume v = new Volume(4, 3, 2, 1, 2, 3, 4);
             for (int i = 0; i < v.Length; i++)
                 v.SetVal(i, i * 0.5f - 3);
-            v.PatientName = "Doe";
+            // A name with double-byte characters, as the header text is written in code page 932.
+            v.PatientName = "Doe \u5C71\u7530";
             string path = Path.Combine(TempDir(), "v");
+            // TVD and Dr.View write the path itself; the others add their extensions.
+            string read = format.StartsWith("tvd") || format == "drview" ? path : format == "nifti int16" ? path + ".nii" : path + ".img";
             if (format == "tvd")
                 v.SaveTVD(path);
             else if (format == "tvd rle")
                 v.SaveTVD(path, true);
             else if (format == "analyze")
                 v.SaveAsAnalyzeInt16(path);
+            else if (format == "analyze float")
+            {
+                v.SaveAsAnalyzeFloat32(path);
+                // The scale factor other programs multiply by: 1.0 as a float.
+                Assert.Equal(1f, BitConverter.ToSingle(File.ReadAllBytes(path + ".hdr"), 112));
+            }
+            else if (format == "nifti int16")
+                v.SaveAsNifti(path, 1);
+            else if (format == "neurostat")
+            {
+                v.SaveAsNeurostat(path);
+                // A blank line, as a header edited by hand may hold.
+                File.WriteAllText(path + ".hdr", "\r\n" + File.ReadAllText(path + ".hdr"));
+            }
             else
                 v.SaveAsDrView(path);
 
-            Volume r = new Volume(format == "analyze" ? path + ".img" : path);
+            Volume r = new Volume(read);
             Assert.Equal(new double[] { 2, 3, 4 }, new double[] { r.Px, r.Py, r.Pz });
             for (int i = 0; i < v.Length; i++)
                 Assert.Equal(v.Vd[i], r.Vd[i], 2);
-            if (format != "analyze")
-                Assert.Equal("Doe", r.PatientName);
+            if (read == path)
+                Assert.Equal(v.PatientName, r.PatientName);
         }
     }
 }
