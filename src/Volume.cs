@@ -2610,7 +2610,6 @@ namespace Valvivio.Vallerix
             target.CreateBlankVd();
             for(int f = 0; f < Nf; f++)
                 {
-                f = Nf - 1;
                 for(int z = 0; z < Nz; z++)
                     {
                     for(int y = 0; y < Ny; y++)
@@ -3003,7 +3002,7 @@ namespace Valvivio.Vallerix
                             for(int x = 0; x < V.Nx; x++)
                                 {
                                 Dicom d = dcms[V.Ny - y - 1];
-                                V.SetVal(p, d.PdShort[z * V.Nx + x] * (float)d.RescaleSlope);
+                                V.SetVal(p, d.PdShort[z * V.Nx + x] * (float)d.RescaleSlope + (float)d.RescaleIntercept);
                                 p++;
                                 }
                             }
@@ -3338,7 +3337,7 @@ namespace Valvivio.Vallerix
                     //sinarの正負を入れ替えた
                     int add = (int)nx + (int)ny * Nx;
 
-                    if(add >= 0 && add < (Nx * Ny))
+                    if(0 <= nx && nx < Nx && 0 <= ny && ny < Ny)
                         {
                         table[adr]=add;
                         }
@@ -3471,7 +3470,7 @@ namespace Valvivio.Vallerix
             TMatrix.RotateY(-rotY / rad) *
             TMatrix.RotateX(-rotX / rad) *
             TMatrix.Move(-Nx / 2, -Ny / 2, -Nz / 2) *
-            TMatrix.Move((float)(-shiftX) / Px, (float)(-shiftY) / Px, (float)shiftZ / Px);
+            TMatrix.Move((float)(-shiftX) / Px, (float)(-shiftY) / Py, (float)shiftZ / Pz);
 
             I3 start = new I3(startx, starty, startz);
             I3 end = new I3(endx, endy, endz);

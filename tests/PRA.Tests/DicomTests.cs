@@ -314,5 +314,31 @@ namespace Valvivio.Vallerix.Tests
             if (read == path)
                 Assert.Equal(v.PatientName, r.PatientName);
         }
+
+        [Fact]
+        public void CoronalSlicesKeepTheirRescaleIntercept()
+        {
+            // BuildVolume along axis 1, as the converter builds coronal slices; CT values are
+            // stored with an intercept of -1024.
+            string dir = TempDir();
+            var dcms = new List<Dicom>();
+            for (int i = 0; i < 2; i++)
+            {
+                WriteSlice(Path.Combine(dir, "c" + i), false, 1, i);
+                dcms.Add(new Dicom(Path.Combine(dir, "c" + i)) { RescaleIntercept = -1024 });
+            }
+            Volume v = Volume.BuildVolume(dcms, 1);
+            Assert.Equal(10 * 0.5f - 1024, v.GetVal(0, 1, 0, 0));
+        }
+
+        [Fact]
+        public void RotatingLeavesBlankWhatComesFromOutsideTheMatrix()
+        {
+            // PetCtForm's MIP polygon turns its columns with RotateZFast: by -90 degrees, row 0
+            // comes from x = 4, past the right edge, and must not wrap to the start of a row.
+            Volume v = new Volume(4, 4, 1).Fill(1f).RotateZFast(-90);
+            Assert.Equal(new float[] { 0, 0, 0, 0 }, v.Vd.Take(4));
+            Assert.Equal(12, v.Vd.Sum());
+        }
     }
 }

@@ -18,8 +18,10 @@ namespace Valvivio.Vallerix.Tests
             File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
             new Volume(6, 6, 4).Fill(1f).SaveTVD(Path.Combine(dir, "a.tvd"));
             new Volume(6, 6, 4).Fill(2f).SaveTVD(Path.Combine(dir, "b.tvd"));
+            // Voxels of 1 x 2 x 3 mm holding 10 y + 100 z, shifted by 2 mm in y and 3 mm in z.
+            new Volume(6, 6, 6, 1, 1, 2, 3).XyzfLoop((x, y, z, f) => 10 * y + 100 * z).SaveTVD(Path.Combine(dir, "c.tvd"));
             // The macro names its files relative to its own folder, one panel a line in file order.
-            File.WriteAllText(Path.Combine(dir, "m.txt"), "PRAMacro\r\nMultiMatrixFusion\r\nb.tvd,0,0,0,0,0,0\r\na.tvd,0,0,0,0,0,0");
+            File.WriteAllText(Path.Combine(dir, "m.txt"), "PRAMacro\r\nMultiMatrixFusion\r\nb.tvd,0,0,0,0,0,0\r\na.tvd,0,0,0,0,0,0\r\nc.tvd,0,2,3,0,0,0");
             try
             {
                 PRAMain.Open(Path.Combine(dir, "a.tvd"));
@@ -30,7 +32,8 @@ namespace Valvivio.Vallerix.Tests
                 var views = Application.OpenForms.OfType<ViewForm>().ToList();
                 Assert.Equal(3, views.Count);
                 Assert.Equal(new float[] { 1 }, centreValues(views[0]));
-                Assert.Equal(new float[] { 2, 1 }, centreValues(views[1]));
+                // The shifted panel's centre (3, 3, 2) shows the voxel at (3, 2, 3).
+                Assert.Equal(new float[] { 2, 1, 320 }, centreValues(views[1]));
                 Assert.Empty(centreValues(views[2]));
             }
             finally
@@ -41,6 +44,25 @@ namespace Valvivio.Vallerix.Tests
                 }
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void TransformMacroSmoothsEveryFrame()
+        {
+            // TLE preparation's macro: "Gaussian5mm file" writes the smoothed volume as file + "g5".
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraOpenUserFileRule.csv");
+            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+            Volume v = new Volume(12, 12, 1, 2).XyzfLoop((x, y, z, f) => 100 * (f + 1));
+            v.FrameDuration = v.FrameStartTime = new double[2];
+            v.SaveTVD(Path.Combine(dir, "a.tvd"));
+            File.WriteAllText(Path.Combine(dir, "m.txt"), "PRAMacro\r\nTransform\r\nGaussian5mm a.tvd");
+            PRAMain.Open(Path.Combine(dir, "m.txt"));
+            Volume g = new Volume(Path.Combine(dir, "a.tvdg5"));
+            Assert.Equal(100, g.GetVal(6, 6, 0, 0), 1);
+            Assert.Equal(200, g.GetVal(6, 6, 0, 1), 1);
+            Directory.Delete(dir, true);
         }
 
         static float[] centreValues(ViewForm f)
