@@ -270,29 +270,75 @@ namespace Valvivio.Vallerix.Tests
         [InlineData("tvd rle")]
         [InlineData("analyze")]
         [InlineData("drview")]
+        [InlineData("analyze float")]
+        [InlineData("nifti int16")]
+        [InlineData("neurostat")]
         public void WrittenVolumeReadsBack(string format)
         {
             noFileRules();
             Volume v = new Volume(4, 3, 2, 1, 2, 3, 4);
             for (int i = 0; i < v.Length; i++)
                 v.SetVal(i, i * 0.5f - 3);
-            v.PatientName = "Doe";
+            // A name with double-byte characters, as the header text is written in code page 932.
+            v.PatientName = "Doe \u5C71\u7530";
             string path = Path.Combine(TempDir(), "v");
+            // TVD and Dr.View write the path itself; the others add their extensions.
+            string read = format.StartsWith("tvd") || format == "drview" ? path : format == "nifti int16" ? path + ".nii" : path + ".img";
             if (format == "tvd")
                 v.SaveTVD(path);
             else if (format == "tvd rle")
                 v.SaveTVD(path, true);
             else if (format == "analyze")
                 v.SaveAsAnalyzeInt16(path);
+            else if (format == "analyze float")
+            {
+                v.SaveAsAnalyzeFloat32(path);
+                // The scale factor other programs multiply by: 1.0 as a float.
+                Assert.Equal(1f, BitConverter.ToSingle(File.ReadAllBytes(path + ".hdr"), 112));
+            }
+            else if (format == "nifti int16")
+                v.SaveAsNifti(path, 1);
+            else if (format == "neurostat")
+            {
+                v.SaveAsNeurostat(path);
+                // A blank line, as a header edited by hand may hold.
+                File.WriteAllText(path + ".hdr", "\r\n" + File.ReadAllText(path + ".hdr"));
+            }
             else
                 v.SaveAsDrView(path);
 
-            Volume r = new Volume(format == "analyze" ? path + ".img" : path);
+            Volume r = new Volume(read);
             Assert.Equal(new double[] { 2, 3, 4 }, new double[] { r.Px, r.Py, r.Pz });
             for (int i = 0; i < v.Length; i++)
                 Assert.Equal(v.Vd[i], r.Vd[i], 2);
-            if (format != "analyze")
-                Assert.Equal("Doe", r.PatientName);
+            if (read == path)
+                Assert.Equal(v.PatientName, r.PatientName);
+        }
+
+        [Fact]
+        public void CoronalSlicesKeepTheirRescaleIntercept()
+        {
+            // BuildVolume along axis 1, as the converter builds coronal slices; CT values are
+            // stored with an intercept of -1024.
+            string dir = TempDir();
+            var dcms = new List<Dicom>();
+            for (int i = 0; i < 2; i++)
+            {
+                WriteSlice(Path.Combine(dir, "c" + i), false, 1, i);
+                dcms.Add(new Dicom(Path.Combine(dir, "c" + i)) { RescaleIntercept = -1024 });
+            }
+            Volume v = Volume.BuildVolume(dcms, 1);
+            Assert.Equal(10 * 0.5f - 1024, v.GetVal(0, 1, 0, 0));
+        }
+
+        [Fact]
+        public void RotatingLeavesBlankWhatComesFromOutsideTheMatrix()
+        {
+            // PetCtForm's MIP polygon turns its columns with RotateZFast: by -90 degrees, row 0
+            // comes from x = 4, past the right edge, and must not wrap to the start of a row.
+            Volume v = new Volume(4, 4, 1).Fill(1f).RotateZFast(-90);
+            Assert.Equal(new float[] { 0, 0, 0, 0 }, v.Vd.Take(4));
+            Assert.Equal(12, v.Vd.Sum());
         }
     }
 }
