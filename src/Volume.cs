@@ -1727,7 +1727,8 @@ namespace Valvivio.Vallerix
                 {
                 fs.Read(BA, 0, 512 * 3);
                 }
-            Func<string, int, string> memberinsert = (x, y) => (x + new String('\0', y)).Substring(0, y);
+            // Each field is padded or cut to its length in bytes, as double-byte text takes two a character.
+            Func<string, int, string> memberinsert = (x, y) => Enc.GetString(Enc.GetBytes(x + new String('\0', y)), 0, y);
 
             put(62, ScanStartTime);//time
             put(66, memberinsert(IsotopeName, 8));
