@@ -62,17 +62,10 @@ namespace Valvivio.Vallerix
 
             string filename = this.ProductFile;
 
-            // A busy-wait on a static flag: the check and the set are not atomic, so two workers
-            // can still pass together.
-            while (updating)
-            {
-                Thread.Sleep(100);
-            }
-
+            // One worker at a time loads, fills and saves the shared product files.
+            Monitor.Enter(fileLock);
             try
             {
-                updating = true;
- 
                 // CBF 保存
                 var vol_cbf = new Volume(filename, 0);
                 int q = 0;
@@ -111,11 +104,11 @@ namespace Valvivio.Vallerix
             }
             finally
             {
-                updating = false;
+                Monitor.Exit(fileLock);
             }
         }
 
-        static bool updating = false;
+        static readonly object fileLock = new object();
     }
 
     public class FmzTaskItem : TaskItem
