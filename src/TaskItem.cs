@@ -99,8 +99,9 @@ namespace Valvivio.Vallerix
                 }
                 vol_cbf.SaveTVD(filename + "_P", false);
             }
-            catch
+            catch (Exception ex)
             {
+                PRAMain.Report(Name + " failed: " + ex.Message);
             }
             finally
             {

@@ -74,5 +74,34 @@ namespace Valvivio.Vallerix.Tests
             }
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void CbfTaskThatCannotStoreItsMapsSaysSoInTheMessageArea()
+        {
+            PRAMain instance = PRAMain.Instance;
+            string tempDir = Constants.TempDir;
+            // A main window whose temp folder already exists; its handle lets workers report.
+            Constants.TempDir = Path.GetTempPath();
+            PRAMain m = new PRAMain();
+            try
+            {
+                IntPtr handle = m.Handle;
+                Volume co2 = new Volume(1, 1, 1, 2);
+                co2.FrameDuration = new double[] { 1000, 1000 };
+                co2.FrameStartTime = new double[] { 500, 1500 };
+                // The blank CBF map the task fills in was never made.
+                CbfTaskItem task = new CbfTaskItem { Name = "CBF00-00", nx = 1, ny = 1, nz = 1, Co2 = co2, Cbv = new Volume(1, 1, 1),
+                    BloodCo2Times = new double[] { 0, 1, 120 }, BloodCo2 = new double[] { 0, 913.9, 913.9 },
+                    ProductFile = Path.Combine(Path.GetTempPath(), "pra_none_" + Guid.NewGuid().ToString("N"), "CBF.qvd") };
+                task.Do();
+                Assert.Contains("CBF00-00 failed", field<TextBox>(m, "tbMain").Text);
+            }
+            finally
+            {
+                m.Dispose();
+                PRAMain.Instance = instance;
+                Constants.TempDir = tempDir;
+            }
+        }
     }
 }
