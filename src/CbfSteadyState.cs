@@ -143,7 +143,7 @@ namespace Valvivio.Vallerix
 			// Each line of the text box is one field, in the order shown by the side label:
 			// directory, CO, O2 and CO2 file names, then eight numbers. A missing line throws an
 			// index error and text that is not a number throws a format error.
-			string[] lines = tbData.Text.Replace("\r\n", "$").Split('$');
+			string[] lines = tbData.Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
 			int il = 0;
 			string dir = lines[il++];
 			string co = lines[il++];
@@ -185,9 +185,8 @@ namespace Valvivio.Vallerix
 			vCMRO2.Pz = 4.85f;
 			voco.GetVdAddress(128, 128, 30, 0);
 			for (int z = 0; z < voco.Nz; z++) {
-				// The window y 5..59 and x 3..57 spans 55 voxels on each axis. With the -1 shift
-				// below it writes output indices 2..56 and 4..58, and these overrun a 55-wide
-				// output at the top end.
+				// The window y 5..59 and x 3..57 spans 55 voxels on each axis; the shift below
+				// puts it at output indices 0..54.
 				for (int y = 5; y <= 59; y++) {
 					for (int x = 3; x <= 57; x++) {
 						double co_val = voco.GetVal(x, y, z, 0);
@@ -228,7 +227,7 @@ namespace Valvivio.Vallerix
 						// forced to 0 so low-flow voxels give no OEF or CMRO2.
 						if (OA * 100 < 10) oef = 0;
 						double cmr = OA * oef * 1.39 * hb * sao2 * 0.01;
-						int ix = -1, iy = -1;
+						int ix = -3, iy = -5;
 						// Volume names differ from what they hold: vOEF gets OB * 100 and is saved
 						// as CBV.vol, and vCBV gets oef and is saved as OEF.vol.
 						vOEF.SetVal(x + ix, y + iy, z, 0, (float)(OB * 100));
@@ -250,7 +249,7 @@ namespace Valvivio.Vallerix
 		}
 		private void btCalc_Click(object sender, System.EventArgs e)
 		{
-			string[] lines = tbData.Text.Replace("\r\n", "$").Split('$');
+			string[] lines = tbData.Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
 			int il = 0;
 			string dir = lines[il++];
 			string co = lines[il++];
@@ -346,6 +345,7 @@ namespace Valvivio.Vallerix
             // Only the first dropped item is used. A folder is searched for scans, and anything
             // else is read as a saved info text.
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (files == null) return;
             string fp = files[0];
             DirectoryInfo dinfo = new DirectoryInfo(fp);
             if (dinfo.Exists)

@@ -234,21 +234,51 @@ namespace Valvivio.Vallerix.Tests
         [Fact]
         public void CbfSteadyStateWritesFourResultVolumes()
         {
-            volume("co", 2, 2, 1, i => 1000);
-            volume("o2", 2, 2, 1, i => 2000);
-            volume("co2", 2, 2, 1, i => 3000);
+            // A folder whose name holds a dollar sign, as an administrative share's does.
+            string d = Directory.CreateDirectory(Path.Combine(dir, "c$")).FullName;
+            volume("c$/co", 2, 2, 1, i => 1000);
+            volume("c$/o2", 2, 2, 1, i => 2000);
+            volume("c$/co2", 2, 2, 1, i => 3000);
             using (var f = new CbfSteadyState())
             {
-                field<TextBox>(f, "tbData").Text = dir + "\r\nco\r\no2\r\nco2\r\n5244.37\r\n4038.68\r\n768.32\r\n6112.12\r\n6599.34\r\n13.6\r\n97.9\r\n1.15";
+                field<TextBox>(f, "tbData").Text = d + "\r\nco\r\no2\r\nco2\r\n5244.37\r\n4038.68\r\n768.32\r\n6112.12\r\n6599.34\r\n13.6\r\n97.9\r\n1.15";
                 call(f, "btCalc_Click", f, EventArgs.Empty);
             }
             // CBF = 100 A / (blood CO2 / 0.247 / (CO2 * mbr / 2.081) - 1).
             double pco2 = 3000 * 1.15 / 2.081;
-            Assert.Equal(100 * 0.340278 / (6112.12 / 0.247 / pco2 - 1), new Volume(Path.Combine(dir, "CBF.vol")).GetVal(3), 2);
+            Assert.Equal(100 * 0.340278 / (6112.12 / 0.247 / pco2 - 1), new Volume(Path.Combine(d, "CBF.vol")).GetVal(3), 2);
             foreach (string r in new[] { "CBV.vol", "OEF.vol", "CMRO2.vol" })
             {
-                Assert.Equal(4, new Volume(Path.Combine(dir, r)).Length);
+                Assert.Equal(4, new Volume(Path.Combine(d, r)).Length);
             }
+        }
+
+        [Fact]
+        public void CbfSteadyStateMedianFillsTheWhole55By55Output()
+        {
+            volume("co", 128, 128, 63, i => 1000);
+            volume("o2", 128, 128, 63, i => 2000);
+            volume("co2", 128, 128, 63, i => 3000);
+            using (var f = new CbfSteadyState())
+            {
+                field<TextBox>(f, "tbData").Text = dir + "\r\nco\r\no2\r\nco2\r\n5244.37\r\n4038.68\r\n768.32\r\n6112.12\r\n6599.34\r\n13.6\r\n97.9\r\n1.15";
+                // "Input volume files require 128*128*63" is answered Yes.
+                var t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    t.Stop();
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                };
+                t.Start();
+                call(f, "btCalcKato_Click", f, EventArgs.Empty);
+            }
+            // Uniform input: the corners of the output hold the same flow as its middle.
+            Volume cbf = new Volume(Path.Combine(dir, "CBF.vol"));
+            Assert.NotEqual(0, cbf.GetVal(27, 27, 15, 0));
+            Assert.Equal(cbf.GetVal(27, 27, 15, 0), cbf.GetVal(0, 0, 0, 0));
+            Assert.Equal(cbf.GetVal(27, 27, 15, 0), cbf.GetVal(54, 54, 30, 0));
         }
 
         [Fact]
