@@ -130,10 +130,12 @@ namespace Valvivio.Vallerix
             ymax = Math.Max(ymax1, ymax2);
             ymin = Math.Min(ymin1, ymin2);
 
-            xmax = PRALib.UpperRound(xmax);
-            xmin = PRALib.UpperRound(xmin);
-            ymax = PRALib.UpperRound(ymax);
-            ymin = PRALib.UpperRound(ymin);
+            // UpperRound rounds away from zero, so a minimum above zero (a maximum below zero)
+            // takes zero instead, and every point stays inside the plot.
+            xmax = Math.Max(0, PRALib.UpperRound(xmax));
+            xmin = Math.Min(0, PRALib.UpperRound(xmin));
+            ymax = Math.Max(0, PRALib.UpperRound(ymax));
+            ymin = Math.Min(0, PRALib.UpperRound(ymin));
             }
 
             // A new bitmap is made on every call. Draw assigns it to Image.
@@ -157,9 +159,11 @@ namespace Valvivio.Vallerix
             //軸の上の部分の描写
             //値の描写
             int sabun;
-            // Labels are scaled by a power of ten taken from ymax. Worked: ymax 2500 gives
-            // exponent 3, so 1250 shows as "1.25" under "x10^3".
-            sabun = (int)Math.Log10(ymax);
+            // Labels are scaled by a power of ten taken from ymax, or from -ymin when no value is
+            // above zero, and 0 when all are zero. Worked: ymax 2500 gives exponent 3, so 1250
+            // shows as "1.25" under "x10^3".
+            double ya = ymax > 0 ? ymax : -ymin;
+            sabun = ya > 0 ? (int)Math.Log10(ya) : 0;
             grp.DrawString("x10^" + sabun, fn, brush, 0, 0);
             int numberOfAxis = 5;
             for (int j = 0; j <= numberOfAxis; j++)

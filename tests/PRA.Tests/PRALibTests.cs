@@ -23,6 +23,15 @@ namespace Valvivio.Vallerix.Tests
                 Assert.Equal(0, g.Xmin, 9);
                 Assert.Equal(2000, g.Ymax, 9);
                 Assert.Equal(-30, g.Ymin, 9);
+
+                // X from 12 on and Y all below zero: the axes still hold every point.
+                g.X1 = new double[] { 12, 360 };
+                g.Y1 = new double[] { -7, -20 };
+                g.X2 = new double[] { 12, 50 };
+                g.Y2 = new double[] { -8, -12 };
+                g.Draw();
+                Assert.Equal(0, g.Xmin, 9);
+                Assert.Equal(0, g.Ymax, 9);
             }
         }
 
