@@ -42,7 +42,7 @@ namespace Valvivio.Vallerix
             }
             // Stored so the names under the [..file] headers can be resolved against this file's
             // folder.
-            path = Path.GetDirectoryName(filename);
+            path = Path.GetDirectoryName(Path.GetFullPath(filename));
             GetCo();
             GetCo2();
             GetO2();

@@ -290,7 +290,7 @@ namespace Valvivio.Vallerix
         private void calcCbv()
         {
             Volume vol;
-            FileInfo inf = new FileInfo(cbvfile);
+            FileInfo inf = new FileInfo(reader.Directory + "\\" + cbvfile);
             // Answering Yes keeps the existing CBV file and skips recomputing it.
             if (inf.Exists && DialogResult.Yes == MessageBox.Show("CBV file exists. Do you use it?", "PRA, PET Research Assistant", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
             {
@@ -435,6 +435,7 @@ namespace Valvivio.Vallerix
         {
             Activate();
             string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (fileNames == null) return;
             // Only the first dropped file is used.
             cbInfoFile.Text = fileNames[0];
         }
