@@ -605,14 +605,15 @@ namespace Valvivio.Vallerix
             StringBuilder sb = new StringBuilder();
             int div = int.Parse(tbNumOfDivision.Text);
             double interval = 1.0 / div;
-            // div x div grid over [0, 1): rows vary f and columns vary p. Values are log10 of the
-            // error, so an error of 0 or less gives a non-finite entry.
+            // div x div grid: rows vary f over [0, 1) and columns p over (0, 1], as the models
+            // divide by p. Values are log10 of the error, so an error of 0 or less gives a
+            // non-finite entry.
             for (int i = 0; i < div; i++)
             {
                 double f = interval * i;
                 for (int j = 0; j < div; j++)
                 {
-                    double p = interval * j;
+                    double p = interval * (j + 1);
 
                     tbCbf.Text = f.ToString();
                     tbP.Text = p.ToString();
@@ -735,9 +736,11 @@ namespace Valvivio.Vallerix
             alglib.minlbfgssetcond(state, epsg, epsf, epsx, maxits);
             alglib.minlbfgsoptimize(state, new alglib.ndimensional_func(brigdeForLBFGSfunc), (alglib.ndimensional_rep)null, (object)null);
             alglib.minlbfgsreport rep;
-            // The text boxes keep the last point the optimiser evaluated, which may differ from
-            // the reported x.
             alglib.minlbfgsresults(state, out x, out rep);//結果をxに返す
+            // The text boxes and the graph show the fitted point, not the last one evaluated.
+            tbCbf.Text = x[0].ToString();
+            tbP.Text = x[1].ToString();
+            draw();
         }
 
         private void btCopyCalculatedTac_Click(object sender, EventArgs e)
