@@ -29,6 +29,7 @@ namespace Valvivio.Vallerix
 			D3 Bdy = B.ToMatrixCoord(A.ToRealCoord(new D3(0, 1, 0))) - B000;
 			D3 Bdz = B.ToMatrixCoord(A.ToRealCoord(new D3(0, 0, 1))) - B000;
 			int tdiv = 1;
+			int n = 0;
 
 			int z = 0;
 			while (z < A.Nz)
@@ -53,6 +54,7 @@ namespace Valvivio.Vallerix
 						JH[indexA + indexB * nBin]++;
 						AH[indexA]++;
 						BH[indexB]++;
+						n++;
 
 						x += tdiv;
 					}
@@ -68,9 +70,8 @@ namespace Valvivio.Vallerix
 				{
 					if (AH[i] == 0 || BH[j] == 0 || JH[i + j * nBin] == 0) continue;
 
-					// Probabilities are divided by A.Length, so with tdiv > 1 they do not sum to
-					// 1.
-					double p = ((double)JH[i + j * nBin]) / A.Length;
+					// Probabilities are divided by the number of sampled voxels, n.
+					double p = ((double)JH[i + j * nBin]) / n;
 					H -= p * Math.Log(p, 2.0);
 				}
 			}
@@ -80,12 +81,12 @@ namespace Valvivio.Vallerix
 			{
 				if (AH[i] != 0)
 				{
-					double pA = (double)(AH[i]) / A.Length;
+					double pA = (double)(AH[i]) / n;
 					HA -= pA * Math.Log(pA, 2.0);
 				}
 				if (BH[i] != 0)
 				{
-					double pB = (double)(BH[i]) / A.Length;
+					double pB = (double)(BH[i]) / n;
 					HB -= pB * Math.Log(pB, 2.0);
 				}
 			}
@@ -113,6 +114,7 @@ namespace Valvivio.Vallerix
 			D3 Bdy = B.ToMatrixCoord(A.ToRealCoord(new D3(0, 1, 0))) - B000;
 			D3 Bdz = B.ToMatrixCoord(A.ToRealCoord(new D3(0, 0, 1))) - B000;
 			int tdiv = 4;
+			int n = 0;
 
 			int z = 0;
 			while (z < A.Nz)
@@ -135,6 +137,7 @@ namespace Valvivio.Vallerix
 						JH[indexA + indexB * nBin]++;
 						AH[indexA]++;
 						BH[indexB]++;
+						n++;
 
 						x += tdiv;
 					}
@@ -150,7 +153,7 @@ namespace Valvivio.Vallerix
 				{
 					if (AH[i] == 0 || BH[j] == 0 || JH[i + j * nBin] == 0) continue;
 
-					double p = ((double)JH[i + j * nBin]) / A.Length;
+					double p = ((double)JH[i + j * nBin]) / n;
 					H -= p * Math.Log(p, 2.0);
 				}
 			}
@@ -160,12 +163,12 @@ namespace Valvivio.Vallerix
 			{
 				if (AH[i] != 0)
 				{
-					double pA = (double)(AH[i]) / A.Length;
+					double pA = (double)(AH[i]) / n;
 					HA -= pA * Math.Log(pA, 2.0);
 				}
 				if (BH[i] != 0)
 				{
-					double pB = (double)(BH[i]) / A.Length;
+					double pB = (double)(BH[i]) / n;
 					HB -= pB * Math.Log(pB, 2.0);
 				}
 			}

@@ -148,5 +148,22 @@ namespace Valvivio.Vallerix.Tests
                 Assert.Equal(new D3(12, 24, 36), vols[1].ToRealCoord(new D3(5, 6, 7)));
             }
         }
+
+        [Fact]
+        public void ShiftFitMovesTheFloatingBarOntoTheReferences()
+        {
+            // Bars along X of 0.25 mm voxels: the reference's on x 2 to 41, the floating one's
+            // 2 mm further (x 10 to 49) with a hot left half. The fit tries -10 to 9 mm on
+            // every 4th voxel and takes the best score; 2 mm back lays the bars on each other.
+            Volume reference = volume(64, 64, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 2 && i % 64 < 42 ? 1 : 0);
+            Volume floating = volume(64, 64, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 10 && i % 64 < 50 ? (i % 64 < 30 ? 3 : 1) : 0);
+            Volume[] vols = { reference, floating };
+            using (MprForm f = new MprForm(vols))
+            {
+                f.Show();
+                call(f, "miFit_Click", field<ToolStripMenuItem>(f, "miFitShiftX"), EventArgs.Empty);
+                Assert.Equal(-2, vols[1].Position.X, 6);
+            }
+        }
     }
 }
