@@ -313,8 +313,9 @@ namespace Valvivio.Vallerix
 
         protected override Tuple<float, float, float> drawSphereRetired(Sphere sp, Pen pen, Drawing_.Graphics g = null)
         {
-            // Draws onto Bmp2 when no graphics object is given.
-            if (g == null) g = Drawing_.Graphics.FromImage(Bmp2);
+            // Draws onto Bmp2 when no graphics object is given, through one disposed here.
+            Drawing_.Graphics own = null;
+            if (g == null) g = own = Drawing_.Graphics.FromImage(Bmp2);
             var unitVecInterslice = VecInterslice / VecInterslice.Length();
             var d = RotateRealpointByAngle(sp.Center, true);
             // Solves for the point's coordinates in the panel basis relative to the field-of-view
@@ -327,11 +328,14 @@ namespace Valvivio.Vallerix
             // pixels.
             float r2 = r / (float)VecX.Length();
             g.DrawEllipse(pen, x - r2, y - r2, r2 * 2, r2 * 2);
+            if (own != null) own.Dispose();
             return new Tuple<float, float, float>(x, y, r2);
         }
         protected override Tuple<float, float, float, float> drawEllipsoid(Ellipsoid el, Pen pen, Drawing_.Brush brush = null, Drawing_.Graphics g = null)
         {
-            if (g == null) g = Drawing_.Graphics.FromImage(Bmp2);
+            // A graphics object opened here is disposed here.
+            Drawing_.Graphics own = null;
+            if (g == null) g = own = Drawing_.Graphics.FromImage(Bmp2);
             var unitVecInterslice = VecInterslice / VecInterslice.Length();
             var d = RotateRealpointByAngle(el.Center, true);
             var v = PRALib.Solve(VecX, VecY, unitVecInterslice, d - FovCenter);
@@ -363,6 +367,7 @@ namespace Valvivio.Vallerix
             float rz = z / (float)VecX.Length();
             g.DrawEllipse(pen, x - ry, y - rz, ry * 2, rz * 2);
             if (brush != null) g.FillEllipse(brush, x - ry, y - rz, ry * 2, rz * 2);
+            if (own != null) own.Dispose();
 
             return new Tuple<float, float, float, float>(x, y, ry, rz);
         }

@@ -206,8 +206,8 @@ void _____writeDiagnosticRecord()
 
 public void transferBmp2ToScreen()
 {
-    System.Drawing.Graphics g = this.CreateGraphics();
-    g.DrawImageUnscaled(this.Bmp2, 0, 0);
+    using (System.Drawing.Graphics g = this.CreateGraphics())
+        g.DrawImageUnscaled(this.Bmp2, 0, 0);
 }
 
 
@@ -732,6 +732,7 @@ this.createImageFastestDualVolume();
                 g.DrawLine(pen, 0, cy, cx - rx, cy);//左右
                 g.DrawLine(pen, cx + rx, cy, Width, cy);//左右
             }
+            pen.Dispose();
         }
 
         private void drawAllEllipsoids()
@@ -753,6 +754,7 @@ this.createImageFastestDualVolume();
                         p = new Pen(c);
                     }
                     this.drawEllipsoid(el,p,null,g);
+                    p.Dispose();
                 }
             }
             
@@ -760,9 +762,11 @@ this.createImageFastestDualVolume();
 
         protected virtual Tuple<float,float,float> drawSphereRetired(Sphere sp, Pen pen,Graphics g =null)
         {
+            // A Graphics opened here is disposed here.
+            Graphics own = null;
             if (g == null)
             {
-                g = Graphics.FromImage(this.Bmp2);
+                g = own = Graphics.FromImage(this.Bmp2);
             }
             D3 interslice =  VecInterslice / VecInterslice.Length();
             D3 ps = PRALib.Solve(this.VecX,this.VecY, interslice, sp.Center-FovCenter);
@@ -776,15 +780,17 @@ this.createImageFastestDualVolume();
             float r = a2 / (float)VecX.Length();
 
             g.DrawEllipse(pen,cx-r,cy-r,r*2,r*2);
+            if (own != null) own.Dispose();
 
             return new Tuple<float,float,float>(cx,cy,r);
         }
         protected virtual Tuple<float,float,float,float >  drawEllipsoid( Ellipsoid el, Pen pen, Brush brush=null,Graphics g = null)
         {
-
+            // A Graphics opened here is disposed here.
+            Graphics own = null;
             if (g == null)
             {
-                g = Graphics.FromImage(this.Bmp2);
+                g = own = Graphics.FromImage(this.Bmp2);
             }
         D3 interslice =  VecInterslice / VecInterslice.Length();
         // The ellipsoid centre offset is expressed in the (VecX, VecY, unit interslice) basis. X
@@ -836,6 +842,7 @@ this.createImageFastestDualVolume();
         {
             g.FillEllipse(brush, cx - rx, cy - ry, rx * 2, ry * 2);
         }
+        if (own != null) own.Dispose();
         return new Tuple<float,float,float,float>(cx,cy,rx,ry);
         }
 
@@ -853,13 +860,15 @@ this.createImageFastestDualVolume();
             
             Color lc = determineAppropreateLetterColor();
             using (Graphics g = Graphics.FromImage(Bmp2))
+            using (SolidBrush b = new SolidBrush(lc))
             {
                 for (int i = 0; i < this.LeftTopTexts.Count; i++)
                 {
-                    g.DrawString(this.LeftTopTexts[i], f, new SolidBrush(lc), new PointF(0, i*f.Height));
+                    g.DrawString(this.LeftTopTexts[i], f, b, new PointF(0, i*f.Height));
                 }
             
             }
+            f.Dispose();
 
         }
 
