@@ -779,7 +779,10 @@ this.createImageFastestDualVolume();
             float a2 = (float)Math.Sqrt(sp.Radius *sp.Radius-ps.Z*ps.Z);
             float r = a2 / (float)VecX.Length();
 
-            g.DrawEllipse(pen,cx-r,cy-r,r*2,r*2);
+            // A slice farther from the centre than the radius misses the sphere (the root is
+            // NaN): nothing is drawn and the radius is 0.
+            if (float.IsNaN(r)) r = 0;
+            else g.DrawEllipse(pen,cx-r,cy-r,r*2,r*2);
             if (own != null) own.Dispose();
 
             return new Tuple<float,float,float>(cx,cy,r);
@@ -837,8 +840,12 @@ this.createImageFastestDualVolume();
         float rx = a2 / (float)VecX.Length();
         float ry = b2 / (float)VecX.Length();
 
-        g.DrawEllipse(pen, cx - rx, cy - ry, rx * 2, ry * 2);
-        if (brush != null)  
+        // A slice that misses the ellipsoid (NaN above) has no cut: nothing is drawn and the
+        // radii are 0.
+        bool missed = float.IsNaN(rx) || float.IsNaN(ry);
+        if (missed) rx = ry = 0;
+        else g.DrawEllipse(pen, cx - rx, cy - ry, rx * 2, ry * 2);
+        if (brush != null && !missed)  
         {
             g.FillEllipse(brush, cx - rx, cy - ry, rx * 2, ry * 2);
         }
