@@ -261,7 +261,7 @@ namespace Valvivio.Vallerix {
                 // 2. The click is mapped to voxel coordinates around the image centre.
                 double c = Math.Min((double)pbFloProjX.Width / tFlo.Ny, (double)pbFloProjX.Height / tFlo.Nz);
                 double mx = (x - pbFloProjX.Width / 2d) / c + tFlo.Ny / 2d;
-                double my = (y - pbFloProjY.Width / 2d) / c + tFlo.Nz / 2d;
+                double my = (y - pbFloProjX.Height / 2d) / c + tFlo.Nz / 2d;
 
                 int px = (int)(mx + 0.5);
                 int py = (int)(my + 0.5);
