@@ -65,7 +65,8 @@ namespace Valvivio.Vallerix {
             }
             runBatch(Constants.TempDir + "coreg_batch.bat");
             // The tool's output is read back and given the floating volume's axis vectors, then it
-            // replaces the reference volume whether or not the save dialog is confirmed.
+            // replaces the reference volume whether or not the save dialog is confirmed, in the
+            // mip panel's own array too.
             Volume RI = new Volume(Constants.TempDir + "coregimgRI.img", 0);
             RI.Vx = vols[1].Vx; RI.Vy = vols[1].Vy; RI.Vz = vols[1].Vz;
             FileInfo fi1 = new FileInfo(vols[0].Fullpath ?? Constants.TempDir + "temp.tvd");
@@ -76,6 +77,7 @@ namespace Valvivio.Vallerix {
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 RI.SaveTVD(saveFileDialog1.FileName, false);
             vols[0] = RI;
+            mipPanel1.ChangeVols(0, RI);
         }
 
         #region form-construction
@@ -606,6 +608,10 @@ namespace Valvivio.Vallerix {
         private void miPasteDisplayStatus_Click(object sender, EventArgs e) {
             // The pasted text must have the four lines in the order written by the copy command.
             string[] rows = Clipboard.GetText().Replace("\r\n", "\r").Split(new char[] { '\r' });
+            if (rows.Length < 4) {
+                MessageBox.Show("Illegal values");
+                return;
+            }
             tbFovCenter.Text = rows[0];
             tbVectorXY.Text = rows[1];
             tbColorLevel.Text = rows[2];
