@@ -24,11 +24,12 @@ namespace Valvivio.Vallerix
         	int nx = Vols[0].Nx;
         	int ny = Vols[0].Ny;
         	int nz = Vols[0].Nz;
-        	if(x < 0 || x > nx-1 || y < 0 || y > nz-1) return -1;
+        	if(x < 0 || x > ny-1 || y < 0 || y > nz-1) return -1;
         	// A mouse move can arrive before the first draw has built the projection.
         	if (mip0 == null) CreateMip();
-        	// The projection is laid out with Nx columns and Nz rows, so address = x + y*Nx.
-        	return mip0[x+y*nx];
+        	// The projection is laid out with Ny columns (one per row of the rotated matrix) and Nz
+        	// rows, so address = x + y*Ny.
+        	return mip0[x+y*ny];
         }
         /// <summary>
         /// The +90 offset is applied before rotating about Z and projecting along X.
@@ -95,7 +96,8 @@ namespace Valvivio.Vallerix
             var e_02_x = e.X;
             var e_02_z = e.Z;
             var trilinear = Trilinear[0];
-            var myNx = Vols[0].Nx;
+            // The projection's rows are Ny long (see getMip).
+            var myNx = Vols[0].Ny;
             var myNz = Vols[0].Nz;
             var xLen = Vols[0].Nx;
             var yLen = Vols[0].Ny;
@@ -143,9 +145,9 @@ namespace Valvivio.Vallerix
                         }
                         else
                         {
-                            if (!(x < 0 || x >= (vol.Nx - 1) || z < 0 || z >= (vol.Nz - 1)))
+                            if (!(x < 0 || x >= (myNx - 1) || z < 0 || z >= (vol.Nz - 1)))
                             {
-                                index = (int)((mip0[(int)(x + 0.5) + (int)(z + 0.5) * vol.Nx] - m) * c);
+                                index = (int)((mip0[(int)(x + 0.5) + (int)(z + 0.5) * myNx] - m) * c);
                             }
                         }
                         if (index > len - 1) index = len - 1;
@@ -208,7 +210,8 @@ namespace Valvivio.Vallerix
             var e_02_z = e.Z;
             var trilinearPet = Trilinear[0];
             var trilinearCt = Trilinear[1];
-            var nx = Vols[0].Nx;
+            // The projection's rows are Ny long (see getMip).
+            var nx = Vols[0].Ny;
             var nz = Vols[0].Nz;
             var nx2 = Vols[0].Nx;
             var nz2 = Vols[0].Ny;
@@ -257,7 +260,7 @@ namespace Valvivio.Vallerix
                             {
                                 // Adding 0.5 before truncating rounds to the nearest sample, which
                                 // is valid because coordinates here are not negative.
-                                var idx = (int)(x + 0.5) + (int)(z + 0.5) * Vols[0].Nx;
+                                var idx = (int)(x + 0.5) + (int)(z + 0.5) * nx;
                                 value1 = (int)((mip0[idx] - m0) * c0);
                             }
                         }
@@ -282,7 +285,7 @@ namespace Valvivio.Vallerix
                         {
                             if (!(x < 0 || x >= nx - 1 || z < 0 || z >= nz - 1))
                             {
-                                var idx = (int)(x + 0.5) + (int)(z + 0.5) * Vols[0].Nx;
+                                var idx = (int)(x + 0.5) + (int)(z + 0.5) * nx;
                                 value2 = (int)((mip1[idx] - m1) * c1);
                             }
                         }

@@ -218,8 +218,9 @@ namespace Valvivio.Vallerix.Tests
             // Bars along X of 0.25 mm voxels: the reference's on x 2 to 41, the floating one's
             // 2 mm further (x 10 to 49) with a hot left half. The fit tries -10 to 9 mm on
             // every 4th voxel and takes the best score; 2 mm back lays the bars on each other.
-            Volume reference = volume(64, 64, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 2 && i % 64 < 42 ? 1 : 0);
-            Volume floating = volume(64, 64, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 10 && i % 64 < 50 ? (i % 64 < 30 ? 3 : 1) : 0);
+            // The matrix is 64 wide and 32 deep, which the MIP panel draws on opening.
+            Volume reference = volume(64, 32, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 2 && i % 64 < 42 ? 1 : 0);
+            Volume floating = volume(64, 32, 4, 0.25, new D3(0, 0, 0), i => i % 64 >= 10 && i % 64 < 50 ? (i % 64 < 30 ? 3 : 1) : 0);
             Volume[] vols = { reference, floating };
             using (MprForm f = new MprForm(vols))
             {
