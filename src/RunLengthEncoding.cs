@@ -22,9 +22,9 @@ namespace Valvivio.Vallerix
     		{
     			var val = data[pos];
     			var len = 0;
-    			// NaN never equals itself, so each NaN becomes its own run of length 0 and this
-    			// loop does not advance past it.
-    			while(pos < data.Length && val == data[pos])
+    			// Equals, unlike ==, takes NaN as equal to NaN, so a run of NaN is counted like any
+    			// other value.
+    			while(pos < data.Length && val.Equals(data[pos]))
     			{
     				pos++;
     				len++;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
@@ -105,6 +106,17 @@ namespace Valvivio.Vallerix.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void RunLengthEncodingCountsARunOfNaNOnce()
+        {
+            // PetCtForm's undo history and SaveTVD's RLE encode the voxels, NaN too.
+            float[] data = { 1, float.NaN, float.NaN, 2 };
+            var encode = Task.Run(() => RunLengthEncoding.Encode(data));
+            Assert.True(encode.Wait(10000));
+            Assert.Equal(new[] { 1, 2, 1 }, encode.Result.Len);
+            Assert.Equal(data, encode.Result.Decode());
         }
 
         [Fact]
