@@ -210,7 +210,9 @@ namespace Valvivio.Vallerix
 
         private void button1_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(tbResult.Text);
+            // SetText throws on empty text: with nothing listed there is nothing to copy.
+            if (tbResult.Text != "")
+                Clipboard.SetText(tbResult.Text);
         }
     }
 

@@ -177,6 +177,23 @@ namespace Valvivio.Vallerix.Tests
             Assert.Contains(got, o => o is List<int> && ((List<int>)o).Contains(0x0028));
             Assert.Contains(got, o => o is DicomTag && o.ToString().StartsWith("0020 0032 DS"));
         }
+
+        [Fact]
+        public void DiagnoseCopyAllCopiesTheListAndNothingAfterClear()
+        {
+            string path = Path.Combine(TempDir(), "a.dcm");
+            WriteSlice(path, false, 1, 0);
+            using (var f = new DiagnoseDicomFile())
+            {
+                call(f, "DiagnoseDicomFile_DragDrop", f, drop(path));
+                call(f, "button1_Click", f, EventArgs.Empty);
+                Assert.Contains("0020 0032 DS", Clipboard.GetText());
+                // Copy All after Clear leaves the clipboard as it was.
+                call(f, "btClear_Click", f, EventArgs.Empty);
+                call(f, "button1_Click", f, EventArgs.Empty);
+                Assert.Contains("0020 0032 DS", Clipboard.GetText());
+            }
+        }
         /// <summary>
         /// Volume's file loads read the user file rules first; an empty table holds no rule.
         /// </summary>
