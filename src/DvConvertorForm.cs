@@ -26,6 +26,7 @@ namespace Valvivio.Vallerix
             // Only the first dropped path is used. If it is a file, its containing folder is used
             // for the "all files" choice.
             string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (fileNames == null) return;
             DirectoryInfo di = new DirectoryInfo(fileNames[0]);
             if (!di.Exists)
             {
@@ -60,23 +61,35 @@ namespace Valvivio.Vallerix
          }
         /// <summary>
         /// True only when the first 7 bytes read as "MATRIX7". A shorter file leaves zero bytes in
-        /// the buffer, so it never matches.
+        /// the buffer, so it never matches, and a path that cannot be read as a file (a folder, a
+        /// locked file) is no ECAT file either.
         /// </summary>
         private bool IsEcatFile(string filename)
         {
-            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+            try
             {
-                byte[] buff = new byte[7];
-                fs.Read(buff, 0, 7);
-                string first7bytes = "";
-                for (int i = 0; i < buff.Length; i++)
+                using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
                 {
-                    first7bytes += (char)buff[i];
+                    byte[] buff = new byte[7];
+                    fs.Read(buff, 0, 7);
+                    string first7bytes = "";
+                    for (int i = 0; i < buff.Length; i++)
+                    {
+                        first7bytes += (char)buff[i];
+                    }
+                    if (first7bytes == "MATRIX7")
+                    {
+                        return true;
+                    }
+                    return false;
                 }
-                if (first7bytes == "MATRIX7")
-                {
-                    return true;
-                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
                 return false;
             }
         }
@@ -131,13 +144,12 @@ namespace Valvivio.Vallerix
                 {
                     pname = baseVol.PatientName;
                 }
-                string studyName = "";
+                // With no matching rule (or none at all) the normalized description is kept, with
+                // spaces removed and "\" turned into "_".
+                string studyName = baseVol.StudyDescription.Replace(" ", "").Replace(@"\", "_");
                 int j;
-                // With no matching rule the normalized description is kept, with spaces removed
-                // and "\" turned into "_". With an empty rule file the study part is "".
                 for (j = 0; j < dvRule.Length; j++)
                 {
-                    studyName = baseVol.StudyDescription.Replace(" ", "").Replace(@"\", "_");
                     // First CSV column is compared case-sensitively; the second column replaces
                     // the description.
                     if (dvRule[j].Split(',')[0] == studyName)

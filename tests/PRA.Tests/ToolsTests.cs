@@ -80,15 +80,21 @@ namespace Valvivio.Vallerix.Tests
             using (var f = new DvConvertorForm())
             {
                 v.SaveAsEcat7(Path.Combine(dir, "scan.v"));
-                // "Do you apply ALL the files in this folder?" is answered Yes.
+                // "Do you apply ALL the files in this folder?" is answered No, then Yes.
+                string answer = "No";
                 var t = new Timer { Interval = 50 };
                 t.Tick += (s, e) =>
                 {
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
                     if (box == null) return;
                     t.Stop();
-                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains(answer)).PerformClick();
                 };
+                t.Start();
+                // No takes the dropped folder alone, which is no ECAT file.
+                call(f, "DvConvertorForm_DragDrop", f, drop(dir));
+                Assert.Empty(field<ListBox>(f, "listBox1").Items);
+                answer = "Yes";
                 t.Start();
                 call(f, "DvConvertorForm_DragDrop", f, drop(dir));
                 call(f, "buttonConvert_Click", f, EventArgs.Empty);
