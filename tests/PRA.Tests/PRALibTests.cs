@@ -109,14 +109,15 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
-        public void RunLengthEncodingCountsARunOfNaNOnce()
+        public async Task RunLengthEncodingCountsARunOfNaNOnce()
         {
             // PetCtForm's undo history and SaveTVD's RLE encode the voxels, NaN too.
             float[] data = { 1, float.NaN, float.NaN, 2 };
             var encode = Task.Run(() => RunLengthEncoding.Encode(data));
-            Assert.True(encode.Wait(10000));
-            Assert.Equal(new[] { 1, 2, 1 }, encode.Result.Len);
-            Assert.Equal(data, encode.Result.Decode());
+            Assert.Same(encode, await Task.WhenAny(encode, Task.Delay(10000)));
+            RunLengthEncoding rle = await encode;
+            Assert.Equal(new[] { 1, 2, 1 }, rle.Len);
+            Assert.Equal(data, rle.Decode());
         }
 
         [Fact]
