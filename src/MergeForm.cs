@@ -15,6 +15,7 @@ namespace Valvivio.Vallerix
         {
             this.Activate();
             string[] s = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (s == null) return;
             // Paths are appended without a duplicate check, so a file dropped twice is added
             // twice.
             lb1.Items.AddRange(s);
@@ -57,9 +58,14 @@ namespace Valvivio.Vallerix
             }
             
             // Adds every later volume into vol[0] voxel by voxel. Sizes come from vol[0], so the
-            // other files must be at least as large.
+            // other files must be at least as large; a smaller one stops the merge unsaved.
             for (int f = 1; f < vol.Length; f++)
             {
+                if (vol[f].Nx < vol[0].Nx || vol[f].Ny < vol[0].Ny || vol[f].Nz < vol[0].Nz || vol[f].Nf < vol[0].Nf)
+                {
+                    PRAMain.Report(lb1.Items[f] + " is smaller than " + lb1.Items[0] + ". Nothing was merged.");
+                    return;
+                }
                 for (int k = 0; k < vol[0].Nf; k++)
                 {
                     for (int z = 0; z < vol[0].Nz; z++)
@@ -77,12 +83,13 @@ namespace Valvivio.Vallerix
                 }
             }
             vol[0].SaveTVD(s, false);
-            // Source files are deleted only after SaveTVD returns.
+            // Source files are deleted only after SaveTVD returns, all but the one saved over.
             if (chbEraseParents.Checked)
             {
                 foreach (string fp in lb1.Items)
                 {
-                    System.IO.File.Delete(fp);
+                    if (!string.Equals(System.IO.Path.GetFullPath(fp), System.IO.Path.GetFullPath(s), StringComparison.OrdinalIgnoreCase))
+                        System.IO.File.Delete(fp);
                 }
             }
         }

@@ -218,10 +218,23 @@ namespace Valvivio.Vallerix.Tests
             {
                 call(f, "MergeForm_DragDrop", f, drop(a, b, c));
                 call(f, "mergeAs", merged);
+                // Saved over the first source with Erase parents: the sum stays, the others go.
+                field<CheckBox>(f, "chbEraseParents").Checked = true;
+                call(f, "mergeAs", a);
             }
             Volume m = new Volume(merged);
             Assert.Equal(10f, m.GetVal(0));
             Assert.Equal(7 + 10 + 700f, m.GetVal(7));
+            Assert.Equal(m.Vd, new Volume(a).Vd);
+            Assert.False(File.Exists(b) || File.Exists(c));
+            // A smaller volume stops the merge before anything is saved.
+            string d = volume("d", 2, 2, 1, i => 1);
+            using (var f = new MergeForm())
+            {
+                call(f, "MergeForm_DragDrop", f, drop(merged, d));
+                call(f, "mergeAs", c);
+            }
+            Assert.False(File.Exists(c));
         }
 
         [Fact]
