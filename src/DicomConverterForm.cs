@@ -276,6 +276,15 @@ namespace Valvivio.Vallerix
                 return;
             }
 
+            // The trim is read before the frame loop turns reporting off, so a blank or
+            // non-numeric entry stops the process here.
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+                return;
+            }
+
             Volume v;
             int iorg;
             if (rbAllTheFrames.Checked)
@@ -323,10 +332,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                // tbTrimHeadside is parsed with int.Parse, so a blank or non-numeric entry throws
-                // here. That happens partway through the frame loop, after WriteLineEnabled was
-                // set to false and before it is set back to true.
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -369,6 +375,13 @@ namespace Valvivio.Vallerix
                 return;
             }
 
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+                return;
+            }
+
             Volume v;
             int iorg;
             v = new Volume(128, 128, 63, nTFrame, 1, 1, 1);
@@ -401,7 +414,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -436,6 +449,13 @@ namespace Valvivio.Vallerix
             if (listView1.Items.Count != 3996)
             {
                 MessageBox.Show("The Number of dicom files are not 148*27. Process aborted.");
+                return;
+            }
+
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
                 return;
             }
 
@@ -479,7 +499,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -600,6 +620,7 @@ namespace Valvivio.Vallerix
             // Only the first dropped path is used, and it is read right away.
             Activate();
             string[] items = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (items == null) return;
             tbPath.Text = items[0];
             btRead.PerformClick();
         }

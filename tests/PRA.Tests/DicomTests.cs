@@ -12,11 +12,11 @@ namespace Valvivio.Vallerix.Tests
     public class DicomTests
     {
         /// <summary>
-        /// Writes a small DICOM slice: 3 x 2 pixels of value (slice + 1) * 10 + index, at z = 5 +
-        /// 2.5 * slice, with a radiopharmaceutical sequence and, in explicit VR, a nested private
+        /// Writes a small DICOM slice: 3 x 2 pixels (or columns x rows) of value (slice + 1) * 10 +
+        /// index, at z = 5 + 2.5 * slice, with a radiopharmaceutical sequence and, in explicit VR, a nested private
         /// sequence of undefined length.
         /// </summary>
-        internal static void WriteSlice(string path, bool implicitVR, int series, int slice)
+        internal static void WriteSlice(string path, bool implicitVR, int series, int slice, int columns = 3, int rows = 2)
         {
             var ds = new MemoryStream();
             Action<int, int, string, byte[]> el = (g, e, vr, v) => writeElement(ds, implicitVR, g, e, vr, v);
@@ -32,8 +32,8 @@ namespace Valvivio.Vallerix.Tests
             el(0x0020, 0x0013, "IS", text((slice + 1).ToString()));
             el(0x0020, 0x0032, "DS", text("-10\\-20\\" + (5 + 2.5 * slice)));
             el(0x0020, 0x0037, "DS", text("1\\0\\0\\0\\1\\0"));
-            el(0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)2));
-            el(0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)3));
+            el(0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)rows));
+            el(0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)columns));
             el(0x0028, 0x0030, "DS", text("2\\1.5"));
             el(0x0028, 0x0100, "US", BitConverter.GetBytes((ushort)16));
             el(0x0028, 0x1053, "DS", text("0.5"));
@@ -53,9 +53,9 @@ namespace Valvivio.Vallerix.Tests
                 writeElement(ds, false, 0x0009, 0x1000, "SQ", sequence(inner.ToArray(), true), true);
             }
 
-            short[] pixels = Enumerable.Range(0, 6).Select(i => (short)((slice + 1) * 10 + i)).ToArray();
-            byte[] pd = new byte[12];
-            Buffer.BlockCopy(pixels, 0, pd, 0, 12);
+            short[] pixels = Enumerable.Range(0, rows * columns).Select(i => (short)((slice + 1) * 10 + i)).ToArray();
+            byte[] pd = new byte[pixels.Length * 2];
+            Buffer.BlockCopy(pixels, 0, pd, 0, pd.Length);
             el(0x7FE0, 0x0010, "OW", pd);
 
             var meta = new MemoryStream();
@@ -258,6 +258,34 @@ namespace Valvivio.Vallerix.Tests
             Assert.Equal(new D3(-10, -20, 5), volume.Position);
             Assert.Equal(5, volume.GetVal(0, 0, 0, 0));
             Assert.Equal(17.5, volume.GetVal(2, 1, 2, 0));
+        }
+
+        [Fact]
+        public void ConverterDasbStopsOnABlankTrimWithReportingOn()
+        {
+            // 109 slices of 128 x 128 make one DASB frame. The save dialog opens in the folder
+            // above, a fresh one.
+            string dir = Path.Combine(TempDir(), "dasb");
+            Directory.CreateDirectory(dir);
+            WriteSlice(Path.Combine(dir, "s0"), false, 1, 0, 128, 128);
+            for (int i = 1; i < 109; i++)
+                File.Copy(Path.Combine(dir, "s0"), Path.Combine(dir, "s" + i));
+
+            var timer = new Timer { Interval = 200 };
+            // Saves under the offered name; the message is closed.
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "OK").PerformClick();
+            };
+            timer.Start();
+            var form = new DicomConverterForm(dir);
+            form.Show();
+            field<TextBox>(form, "tbTrimHeadside").Text = "";
+            call(form, "btDasb128_Click", form, EventArgs.Empty);
+            form.Close();
+            timer.Stop();
+            Assert.True(PRAMain.WriteLineEnabled);
         }
 
         [Fact]
