@@ -31,7 +31,7 @@ namespace Valvivio.Vallerix
 
         private void brRead_Click(object sender, EventArgs e)
         {
-            if (tbPath.Text == "")
+            if (!Directory.Exists(tbPath.Text))
                 return;
 
             List<Dicom> dcms = new List<Dicom>();
@@ -188,9 +188,13 @@ namespace Valvivio.Vallerix
             }
             writeLine("[Single study and single series test]: OK");
 
-            // The first interslice step is the reference, so at least two slices are needed or
-            // dcms[1] throws. Every later step must differ from it by no more than 0.1 in length
-            // (compared squared, 0.01).
+            // The first interslice step is the reference, so at least two slices are needed. Every
+            // later step must differ from it by no more than 0.1 in length (compared squared, 0.01).
+            if (dcms.Count < 2)
+            {
+                writeLine("Less than two slices. No interslice vector.");
+                return -1;
+            }
             D3 v = dcms[1].ImagePosition - dcms[0].ImagePosition;
             for (int i = 2; i < dcms.Count; i++)
             {
