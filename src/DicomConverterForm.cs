@@ -31,7 +31,7 @@ namespace Valvivio.Vallerix
 
         private void brRead_Click(object sender, EventArgs e)
         {
-            if (tbPath.Text == "")
+            if (!Directory.Exists(tbPath.Text))
                 return;
 
             List<Dicom> dcms = new List<Dicom>();
@@ -188,9 +188,13 @@ namespace Valvivio.Vallerix
             }
             writeLine("[Single study and single series test]: OK");
 
-            // The first interslice step is the reference, so at least two slices are needed or
-            // dcms[1] throws. Every later step must differ from it by no more than 0.1 in length
-            // (compared squared, 0.01).
+            // The first interslice step is the reference, so at least two slices are needed. Every
+            // later step must differ from it by no more than 0.1 in length (compared squared, 0.01).
+            if (dcms.Count < 2)
+            {
+                writeLine("Less than two slices. No interslice vector.");
+                return -1;
+            }
             D3 v = dcms[1].ImagePosition - dcms[0].ImagePosition;
             for (int i = 2; i < dcms.Count; i++)
             {
@@ -276,6 +280,15 @@ namespace Valvivio.Vallerix
                 return;
             }
 
+            // The trim is read before the frame loop turns reporting off, so a blank or
+            // non-numeric entry stops the process here.
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+                return;
+            }
+
             Volume v;
             int iorg;
             if (rbAllTheFrames.Checked)
@@ -323,10 +336,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                // tbTrimHeadside is parsed with int.Parse, so a blank or non-numeric entry throws
-                // here. That happens partway through the frame loop, after WriteLineEnabled was
-                // set to false and before it is set back to true.
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -369,6 +379,13 @@ namespace Valvivio.Vallerix
                 return;
             }
 
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+                return;
+            }
+
             Volume v;
             int iorg;
             v = new Volume(128, 128, 63, nTFrame, 1, 1, 1);
@@ -401,7 +418,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -436,6 +453,13 @@ namespace Valvivio.Vallerix
             if (listView1.Items.Count != 3996)
             {
                 MessageBox.Show("The Number of dicom files are not 148*27. Process aborted.");
+                return;
+            }
+
+            int trimHeadside;
+            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+            {
+                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
                 return;
             }
 
@@ -479,7 +503,7 @@ namespace Valvivio.Vallerix
                 v1 = v1.Reslice2(1, 1.716);
                 v1 = v1.Reslice2(2, 2.425);
                 v1 = v1.Trim(128);
-                v1 = v1.TrimZ2(v1.Nz - int.Parse(this.tbTrimHeadside.Text));
+                v1 = v1.TrimZ2(v1.Nz - trimHeadside);
                 v1 = v1.TrimZ(64);
 
                 for (int z = 0; z < v1.Nz; z++)
@@ -600,6 +624,7 @@ namespace Valvivio.Vallerix
             // Only the first dropped path is used, and it is read right away.
             Activate();
             string[] items = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (items == null) return;
             tbPath.Text = items[0];
             btRead.PerformClick();
         }

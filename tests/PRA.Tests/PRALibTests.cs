@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Valvivio.Vallerix.Tests
@@ -114,6 +115,18 @@ namespace Valvivio.Vallerix.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public async Task RunLengthEncodingCountsARunOfNaNOnce()
+        {
+            // PetCtForm's undo history and SaveTVD's RLE encode the voxels, NaN too.
+            float[] data = { 1, float.NaN, float.NaN, 2 };
+            var encode = Task.Run(() => RunLengthEncoding.Encode(data));
+            Assert.Same(encode, await Task.WhenAny(encode, Task.Delay(10000)));
+            RunLengthEncoding rle = await encode;
+            Assert.Equal(new[] { 1, 2, 1 }, rle.Len);
+            Assert.Equal(data, rle.Decode());
         }
 
         [Fact]

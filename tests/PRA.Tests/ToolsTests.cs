@@ -80,15 +80,21 @@ namespace Valvivio.Vallerix.Tests
             using (var f = new DvConvertorForm())
             {
                 v.SaveAsEcat7(Path.Combine(dir, "scan.v"));
-                // "Do you apply ALL the files in this folder?" is answered Yes.
+                // "Do you apply ALL the files in this folder?" is answered No, then Yes.
+                string answer = "No";
                 var t = new Timer { Interval = 50 };
                 t.Tick += (s, e) =>
                 {
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
                     if (box == null) return;
                     t.Stop();
-                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains(answer)).PerformClick();
                 };
+                t.Start();
+                // No takes the dropped folder alone, which is no ECAT file.
+                call(f, "DvConvertorForm_DragDrop", f, drop(dir));
+                Assert.Empty(field<ListBox>(f, "listBox1").Items);
+                answer = "Yes";
                 t.Start();
                 call(f, "DvConvertorForm_DragDrop", f, drop(dir));
                 call(f, "buttonConvert_Click", f, EventArgs.Empty);
@@ -212,10 +218,23 @@ namespace Valvivio.Vallerix.Tests
             {
                 call(f, "MergeForm_DragDrop", f, drop(a, b, c));
                 call(f, "mergeAs", merged);
+                // Saved over the first source with Erase parents: the sum stays, the others go.
+                field<CheckBox>(f, "chbEraseParents").Checked = true;
+                call(f, "mergeAs", a);
             }
             Volume m = new Volume(merged);
             Assert.Equal(10f, m.GetVal(0));
             Assert.Equal(7 + 10 + 700f, m.GetVal(7));
+            Assert.Equal(m.Vd, new Volume(a).Vd);
+            Assert.False(File.Exists(b) || File.Exists(c));
+            // A smaller volume stops the merge before anything is saved.
+            string d = volume("d", 2, 2, 1, i => 1);
+            using (var f = new MergeForm())
+            {
+                call(f, "MergeForm_DragDrop", f, drop(merged, d));
+                call(f, "mergeAs", c);
+            }
+            Assert.False(File.Exists(c));
         }
 
         [Fact]
