@@ -2052,7 +2052,8 @@ namespace Valvivio.Vallerix
             put(84, (float)this.Py);
             put(88, (float)this.Pz);
             put(108, (float)352); //v
-            ShortArrayAndFloat sp = PRALib.FloatArrayToShort(Vd);
+            // Only the short type is quantised; its slope goes into scl_slope.
+            ShortArrayAndFloat sp = type == 1 ? PRALib.FloatArrayToShort(Vd) : null;
             put(112, type == 1 ? sp.Float : 1f); //scl_slope
             put(124, (float)10); //v
             put(128, (float)0); //v
