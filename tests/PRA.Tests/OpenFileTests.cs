@@ -8,14 +8,18 @@ namespace Valvivio.Vallerix.Tests
 {
     public class OpenFileTests
     {
+        static OpenFileTests()
+        {
+            // Volume reads the user file rules first; an empty table holds none.
+            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraOpenUserFileRule.csv");
+            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
+        }
+
         [Fact]
         public void OpenShowsAVolumeFileAndAMacrosVolumesInViewForm()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            // Volume reads the user file rules first; an empty table holds none.
-            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraOpenUserFileRule.csv");
-            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
             new Volume(6, 6, 4).Fill(1f).SaveTVD(Path.Combine(dir, "a.tvd"));
             new Volume(6, 6, 4).Fill(2f).SaveTVD(Path.Combine(dir, "b.tvd"));
             // Voxels of 1 x 2 x 3 mm holding 10 y + 100 z, shifted by 2 mm in y and 3 mm in z.
@@ -52,8 +56,6 @@ namespace Valvivio.Vallerix.Tests
             // TLE preparation's macro: "Gaussian5mm file" writes the smoothed volume as file + "g5".
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            Constants.RenrizaFileRuleCsv = Path.Combine(Path.GetTempPath(), "PraOpenUserFileRule.csv");
-            File.WriteAllText(Constants.RenrizaFileRuleCsv, "");
             Volume v = new Volume(12, 12, 1, 2).XyzfLoop((x, y, z, f) => 100 * (f + 1));
             v.FrameDuration = v.FrameStartTime = new double[2];
             v.SaveTVD(Path.Combine(dir, "a.tvd"));
