@@ -1679,7 +1679,6 @@ namespace Valvivio.Vallerix
 
             BigEndian = true;
             BA = new byte[1024 + (512 + memberLen * 2) * Nf];
-            var hoge = this.BA;
             using(FileStream fs = new FileStream(Application.StartupPath + @"\samples\ecat.header", FileMode.Open, FileAccess.Read))
                 {
                 fs.Read(BA, 0, 512 * 3);
@@ -1706,13 +1705,13 @@ namespace Valvivio.Vallerix
                 for(int i = 0; i < memberLen; i++)
                     {
                     short val = sa.Shortarray[ad++];
-                    hoge[hi++] = (byte)((val / 256) % 256);
-                    hoge[hi++] = (byte)((val % 256));
+                    BA[hi++] = (byte)((val / 256) % 256);
+                    BA[hi++] = (byte)((val % 256));
                     }
                 }
             using(FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
                 {
-                fs.Write(hoge, 0, hoge.Length);
+                fs.Write(BA, 0, BA.Length);
                 }
             }
 
@@ -1722,7 +1721,6 @@ namespace Valvivio.Vallerix
 
             BigEndian = true;
             BA = new byte[1024 + (512 + memberLen * 2) * Nf];
-            var hoge = this.BA;
             using(FileStream fs = new FileStream(Application.StartupPath + @"\samples\ecat.header", FileMode.Open, FileAccess.Read))
                 {
                 fs.Read(BA, 0, 512 * 3);
@@ -1768,13 +1766,13 @@ namespace Valvivio.Vallerix
                 for(int i = 0; i < memberLen; i++)
                     {
                     byte[] b = BitConverter.GetBytes(sa.Shortarray[ad++]);
-                    hoge[hi++] = b[1];
-                    hoge[hi++] = b[0];
+                    BA[hi++] = b[1];
+                    BA[hi++] = b[0];
                     }
                 }
             using(FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
                 {
-                fs.Write(hoge, 0, hoge.Length);
+                fs.Write(BA, 0, BA.Length);
                 }
             }
 
