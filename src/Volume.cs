@@ -47,7 +47,7 @@ namespace Valvivio.Vallerix
         public string Unit = "undefined";
         public float[] Vd; //VoxelData
         public D3 Vx, Vy, Vz;
-        public System.Text.Encoding Enc = System.Text.Encoding.GetEncoding(932);
+        public Encoding Enc = Encoding.GetEncoding(932);
 
         public Volume(int nx, int ny, int nz, int nf = 1, double px = 1.0, double py = 1.0, double pz = 1.0)
             {
@@ -977,10 +977,10 @@ namespace Valvivio.Vallerix
             string PixelFrameDurationString = "";
             while(group != 0x7FE0)
                 {
-                int group1 = (int)BA[pos];
-                int group2 = (int)BA[pos + 1];
-                int element1 = (int)BA[pos + 2];
-                int element2 = (int)BA[pos + 3];
+                int group1 = BA[pos];
+                int group2 = BA[pos + 1];
+                int element1 = BA[pos + 2];
+                int element2 = BA[pos + 3];
                 group = (group1 * 256) + group2;
                 element = (element1 * 256) + element2;
                 fullelement = (group * 65536) + element;
@@ -1898,7 +1898,7 @@ namespace Valvivio.Vallerix
                 sw.WriteLine("!number of bytes per pixel :=" + (isFloat ? "4" : "2"));
                 sw.WriteLine("scaling factor (mm/pixel) [1] :=" + Px);
                 sw.WriteLine("scaling factor (mm/pixel) [2] :=" + Py);
-                sw.WriteLine("!pixel scaling value :=" + (isFloat ? "32700" : ((float)sp.Float * 32700).ToString()));
+                sw.WriteLine("!pixel scaling value :=" + (isFloat ? "32700" : (sp.Float * 32700).ToString()));
                 sw.WriteLine("!number of slices :=" + Nz);
                 sw.WriteLine("!slice thickness (mm/pixel) :=" + Pz);
                 sw.WriteLine("!the right brain on the left   :=1");
@@ -1923,8 +1923,7 @@ namespace Valvivio.Vallerix
                         {
                         foreach(float v in this.Vd)
                             {
-                            float f = (float)v;
-                            bw.Write(f);
+                            bw.Write(v);
                             }
                         }
                     }
@@ -2010,8 +2009,7 @@ namespace Valvivio.Vallerix
                 BinaryWriter bw = new BinaryWriter(fs2);
                 foreach(float v in targetVolume.Vd)
                     {
-                    float f = (float)v;
-                    bw.Write(f);
+                    bw.Write(v);
                     }
                 }
             }
@@ -2087,8 +2085,7 @@ namespace Valvivio.Vallerix
                     //write float to img
                     foreach(float v in Vd)
                         {
-                        float f = (float)v;
-                        bw.Write(f);
+                        bw.Write(v);
                         }
                     }
                 //save as short image
@@ -2594,8 +2591,7 @@ namespace Valvivio.Vallerix
             double sum = 0;
             foreach(var v in A)
                 {
-                double d = (double)v;
-                sum += d;
+                sum += v;
                 }
             //規格化
             for(int i = 0; i < (int)Math.Sqrt(A.Length); i++)
@@ -2909,7 +2905,7 @@ namespace Valvivio.Vallerix
                         }
                     }
                 pixels.Sort();
-                return pixels[(int)(pixels.Count / 2)];
+                return pixels[pixels.Count / 2];
             }
                 );
             }
@@ -2950,7 +2946,7 @@ namespace Valvivio.Vallerix
 
         private double getBqmlPerSUV()
             {
-            return GetCorrectedDosage() / ((float)BodyWeight * 1000);
+            return GetCorrectedDosage() / (BodyWeight * 1000);
             }
 
         public Volume ResclieCorrespondingTo(Volume c)
@@ -3142,7 +3138,7 @@ namespace Valvivio.Vallerix
             switch(axis)
                 {
                 case 0:
-                    int newnx = (int)((double)Nx / ratio + 0.5);
+                    int newnx = (int)(Nx / ratio + 0.5);
                         bufin= new float[Nx];
                         res= new float[Nf * newnx * Ny * Nz];
                         for (int f= 0;f < Nf;f++)
@@ -3172,7 +3168,7 @@ namespace Valvivio.Vallerix
                         V2.Vx = Vx * ratio;
                         break;
                     case 1:
-                    int newny = (int)((double)Ny / ratio + 0.5);
+                    int newny = (int)(Ny / ratio + 0.5);
                         bufin= new float[Ny];
                         res= new float[Nf * Nx * newny * Nz];
                         for (int f= 0;f < Nf;f++)
@@ -3199,7 +3195,7 @@ namespace Valvivio.Vallerix
                         V2.Vy = Vy * ratio;
                         break;
                     case 2:
-                    int newnz = (int)((double)Nz / ratio + 0.5);
+                    int newnz = (int)(Nz / ratio + 0.5);
                         bufin= new float[Nz];
                         res= new float[Nf * Nx * Ny * newnz];
                         for (int f= 0;f < Nf;f++)
@@ -3330,8 +3326,8 @@ namespace Valvivio.Vallerix
                 for(int xx = 0; xx < Nx; xx++)
                     {
                     //回転運動
-                    double ofsx = (double)(xx - Nx / 2);
-                    double ofsy = (double)(yy - Ny / 2);
+                    double ofsx = xx - Nx / 2;
+                    double ofsy = yy - Ny / 2;
                     double nx = (ofsx * cosar) - (ofsy * sinar) + Nx / 2;
                     double ny = (ofsx * sinar) + (ofsy * cosar) + Ny / 2;
                     //sinarの正負を入れ替えた
@@ -3386,8 +3382,8 @@ namespace Valvivio.Vallerix
                 for(int xx = 0; xx < Nx; xx++)
                     {
                     //回転運動
-                    double ofsx = (double)(xx - Nx / 2);
-                    double ofsy = (double)(yy - Ny / 2);
+                    double ofsx = xx - Nx / 2;
+                    double ofsy = yy - Ny / 2;
                     double nx = (ofsx * cosar) - (ofsy * sinar) + Nx / 2;
                     double ny = (ofsx * sinar) + (ofsy * cosar) + Ny / 2;
                     //sinarの正負を入れ替えた
