@@ -729,10 +729,10 @@ namespace Valvivio.Vallerix
             string headerString = "";
             for(int i = 0; i < 10000; i++)
                 {
-                string s = getString(i, "HEADER_END".Length);
-                if(s == "HEADER_END")
+                string s = getString(i, Constants.HeaderEndOfHUNMformat.Length);
+                if(s == Constants.HeaderEndOfHUNMformat)
                     {
-                    headerString = getString(0, i + "HEADER_END".Length);
+                    headerString = getString(0, i + Constants.HeaderEndOfHUNMformat.Length);
                     break;
                     }
                 }
@@ -814,12 +814,12 @@ namespace Valvivio.Vallerix
 
             string splitter = ";;";
 
-            int headerEndAdr = Enumerable.Range(0, 10000).FirstOrDefault(i => getString(i, "HEADER_END".Length) == "HEADER_END");
+            int headerEndAdr = Enumerable.Range(0, 10000).FirstOrDefault(i => getString(i, Constants.HeaderEndOfTVDformat.Length) == Constants.HeaderEndOfTVDformat);
             if(headerEndAdr == 0)
                 {
                 throw new Exception("No HEADER_END found in the file");
                 }
-            string headerString = getString(0, headerEndAdr + "HEADER_END".Length);
+            string headerString = getString(0, headerEndAdr + Constants.HeaderEndOfTVDformat.Length);
             bool isRle = false;
 
             foreach(string line in headerString.Split(new string[] { splitter }, StringSplitOptions.None))
@@ -1638,7 +1638,7 @@ namespace Valvivio.Vallerix
                 nl();
                 }
 
-            header.Append("HEADER_END");
+            header.Append(Constants.HeaderEndOfTVDformat);
 
             string hdr = header.ToString();
             int headerlen = Enc.GetByteCount(hdr);
