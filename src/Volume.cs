@@ -956,11 +956,11 @@ namespace Valvivio.Vallerix
                 FrameStartTime[j] = getInt(hi + 50);
 
                 float slopefactor = getFloat(hi + 26) * scalefactor;
-                int slope = hi + 512;
+                int pixelStart = hi + 512;
 
-                PRALib.ByteToShortToFloat(BA, slope, Vd, ad, memberLen, slopefactor, true);
+                PRALib.ByteToShortToFloat(BA, pixelStart, Vd, ad, memberLen, slopefactor, true);
                 ad += memberLen;
-                slope += memberLen * 2;
+                pixelStart += memberLen * 2;
                 }
             }
 
@@ -1086,8 +1086,8 @@ namespace Valvivio.Vallerix
             FileType = "Renriza";
             int ofs = 0;
             float val = 0;
-            List<string[]> List = PRALib.ReadTextTable(Constants.RenrizaFileRuleCsv, ',');
-            string[] rule = List.Find(x => new Regex(x[0]).IsMatch(core));
+            List<string[]> rules = PRALib.ReadTextTable(Constants.RenrizaFileRuleCsv, ',');
+            string[] rule = rules.Find(x => new Regex(x[0]).IsMatch(core));
 
             Nx = int.Parse(rule[1]);
             Ny = int.Parse(rule[2]);
