@@ -55,7 +55,7 @@ namespace Valvivio.Vallerix
                     if (ret == 0)
                     {
                         // CompareTo on strings is a culture-sensitive comparison.
-                        ret = (double)dx.FileName.CompareTo(dy.FileName);//Filename
+                        ret = dx.FileName.CompareTo(dy.FileName);//Filename
                     }
                     break;
 
@@ -65,7 +65,7 @@ namespace Valvivio.Vallerix
                     ret = (double)dx.SeriesID - (double)dy.SeriesID;//ID of series
                     if (ret == 0)
                     {
-                        ret = (double)dx.SliceLocation - (double)dy.SliceLocation;//SliceLocation
+                        ret = dx.SliceLocation - dy.SliceLocation;//SliceLocation
                     }
                     if (ret == 0)
                     {
@@ -74,7 +74,7 @@ namespace Valvivio.Vallerix
                     break;
 
                 case 2:
-                    ret = (double)dx.SliceLocation - (double)dy.SliceLocation;//SliceLocation
+                    ret = dx.SliceLocation - dy.SliceLocation;//SliceLocation
                     if (ret == 0)
                     {
                         ret = (double)dx.SeriesID - (double)dy.SeriesID;//ID of series
