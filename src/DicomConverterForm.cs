@@ -559,7 +559,7 @@ namespace Valvivio.Vallerix
             saveFileDialog1.FileName = "ecat-style_voldata";
             if(saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                if (System.Windows.Forms.MessageBox.Show("2010/7/31 SaveAsEcat7 method renewed. If you'd like to use the old version, click NO.", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
+                if (MessageBox.Show("2010/7/31 SaveAsEcat7 method renewed. If you'd like to use the old version, click NO.", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                     == DialogResult.Yes)
                 {
                     v.SaveAsEcat7(saveFileDialog1.FileName);

@@ -11,7 +11,7 @@ namespace Valvivio.Vallerix
     /// Copies each file directly inside the folder into a subfolder named from patient ID and
     /// series description.
     /// </summary>
-    public class DicomSorter : System.Windows.Forms.Form
+    public class DicomSorter : Form
     {
         private IContainer components;
         private TextBox textBox1;

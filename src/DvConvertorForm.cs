@@ -13,14 +13,14 @@ namespace Valvivio.Vallerix
     /// shifted, zoomed 4/3 if it is 256 x 256 and this is enabled, and named from patient, study
     /// date and DvNamingRule.csv.
     /// </summary>
-    public class DvConvertorForm : System.Windows.Forms.Form
+    public class DvConvertorForm : Form
     {
         private System.ComponentModel.IContainer components;
         public DvConvertorForm()
         {
             InitializeComponent();
 		}
-        private void DvConvertorForm_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+        private void DvConvertorForm_DragDrop(object sender, DragEventArgs e)
         {
             this.Activate();
             // Only the first dropped path is used. If it is a file, its containing folder is used
@@ -55,7 +55,7 @@ namespace Valvivio.Vallerix
             }
         }
 
-        private void DvConvertorForm_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+        private void DvConvertorForm_DragEnter(object sender, DragEventArgs e)
         {
             e.Effect = DragDropEffects.All;
          }
