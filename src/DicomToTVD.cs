@@ -112,7 +112,5 @@ namespace Valvivio.Vallerix
                 v.SaveTVD(@"C:\Users\user\Desktop\新しいフォルダー\" + patient.Name, false);
             }
         }
-
-        private static Comparison<Dicom> nk;
     }
 }
