@@ -53,8 +53,7 @@ namespace Valvivio.Vallerix
             Volume[] vol = new Volume[lb1.Items.Count];
             for (int i = 0; i < lb1.Items.Count; i++)
             {
-                string ss= lb1.Items[i].ToString();
-                vol[i] = new Volume(ss, 0);
+                vol[i] = new Volume(lb1.Items[i].ToString(), 0);
             }
             
             // Adds every later volume into vol[0] voxel by voxel. Sizes come from vol[0], so the
