@@ -587,7 +587,7 @@ namespace Valvivio.Vallerix
             double x0 = 0.5;
             double y0 = 0.8;
 
-            PRALib.RaderHexagon(temp, ref x0, ref y0, 0.1, 0.001, 100);
+            PRALib.RaderHexagon(errorForRader, ref x0, ref y0, 0.1, 0.001, 100);
         }
 
         private void btPastePetCount_Click(object sender, EventArgs e)
@@ -645,7 +645,7 @@ namespace Valvivio.Vallerix
         /// <param name="f"></param>
         /// <param name="p"></param>
         /// <returns></returns>
-        double temp(double f, double p)
+        double errorForRader(double f, double p)
         {
             tbCbf.Text = f.ToString();
             tbP.Text = p.ToString();
@@ -657,7 +657,7 @@ namespace Valvivio.Vallerix
         /// </summary>
         /// <param name="k"></param>
         /// <returns></returns>
-        double temp2(double[] k)
+        double errorForPowellOld(double[] k)
         {
             // This is the 1-based form used with PowellOld: k[0] is not used, CBF is k[1], and P
             // is k[2].
@@ -669,7 +669,7 @@ namespace Valvivio.Vallerix
             tbCounter.Text = (c + 1).ToString();
             return d;
         }
-        double temp3(double[] k)
+        double errorForPowell(double[] k)
         {
             // This is the 0-based form used with Powell: CBF is k[0] and P is k[1].
             PRAMain.Report(string.Format("{0} {1}", k[0], k[1]));
@@ -699,7 +699,7 @@ namespace Valvivio.Vallerix
             double[] x = new double[2];
             x[0] = double.Parse(tbCbf.Text);
             x[1] = double.Parse(tbP.Text);
-            var powell = new Powell(temp3);
+            var powell = new Powell(errorForPowell);
             powell.PowellStart(x, 0.00001);
         }
         private void btPowell_Click(object sender, EventArgs e)
@@ -711,7 +711,7 @@ namespace Valvivio.Vallerix
             x[1] = double.Parse(tbCbf.Text);
             x[2] = double.Parse(tbP.Text);
 
-            powell = new PowellOld(new PowellFunc(temp2));
+            powell = new PowellOld(new PowellFunc(errorForPowellOld));
             powell.PowellStart(2, x, 0.00001);
         }
 
