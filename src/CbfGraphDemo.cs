@@ -121,7 +121,7 @@ namespace Valvivio.Vallerix
             {
                 cbArteries[i] /= 9.139;//以後cbは[uCi/ml]
             }
-            double[] dAif = Vallerix.PRALib.Interpolate(ctArteries, cbArteries);
+            double[] dAif = PRALib.Interpolate(ctArteries, cbArteries);
 
             //PET Count Rate [kBq/g]
             double PEVcorrection = double.Parse(tbPve.Text);
@@ -129,7 +129,7 @@ namespace Valvivio.Vallerix
             {
                 cbPet[i] *= 0.033783783783783786 * PEVcorrection; //以後単位時間あたりのカウント数を全て[μCi/g/min]の値にしておく
             }
-            double[] dCt = Vallerix.PRALib.Interpolate(ctPet, cbPet);
+            double[] dCt = PRALib.Interpolate(ctPet, cbPet);
 
             //delay correction
             double[] dCt2 = new double[dCt.Length];
@@ -222,7 +222,7 @@ namespace Valvivio.Vallerix
             if (chbRedraw.Checked)
             {
                 double[] px = new double[ct1.Length];
-                for (int i = 0; i < px.Length; i++) px[i] = (double)i;
+                for (int i = 0; i < px.Length; i++) px[i] = i;
                 double[] rx = new double[r.Length];
                 for (int i = 0; i < rx.Length; i++) rx[i] = i;
                 graphPanel1.X1 = rx;
@@ -298,7 +298,7 @@ namespace Valvivio.Vallerix
             if (chbRedraw.Checked)
             {
                 double[] px = new double[ct1.Length];
-                for (int i = 0; i < px.Length; i++) px[i] = (double)i;
+                for (int i = 0; i < px.Length; i++) px[i] = i;
                 double[] rx = new double[r.Length];
                 for (int i = 0; i < rx.Length; i++) rx[i] = i;
                 graphPanel1.X1 = rx;
@@ -734,7 +734,7 @@ namespace Valvivio.Vallerix
             // correction pairs L-BFGS keeps.
             alglib.minlbfgscreatef(1, x, diffstep, out state);
             alglib.minlbfgssetcond(state, epsg, epsf, epsx, maxits);
-            alglib.minlbfgsoptimize(state, new alglib.ndimensional_func(brigdeForLBFGSfunc), (alglib.ndimensional_rep)null, (object)null);
+            alglib.minlbfgsoptimize(state, new alglib.ndimensional_func(brigdeForLBFGSfunc), null, null);
             alglib.minlbfgsreport rep;
             alglib.minlbfgsresults(state, out x, out rep);//結果をxに返す
             // The text boxes and the graph show the fitted point, not the last one evaluated.
