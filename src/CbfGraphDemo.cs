@@ -124,10 +124,10 @@ namespace Valvivio.Vallerix
             double[] dAif = PRALib.Interpolate(ctArteries, cbArteries);
 
             //PET Count Rate [kBq/g]
-            double PEVcorrection = double.Parse(tbPve.Text);
+            double pveCorrection = double.Parse(tbPve.Text);
             for (int i = 0; i < cbPet.Length; i++)
             {
-                cbPet[i] *= 0.033783783783783786 * PEVcorrection; //以後単位時間あたりのカウント数を全て[μCi/g/min]の値にしておく
+                cbPet[i] *= 0.033783783783783786 * pveCorrection; //以後単位時間あたりのカウント数を全て[μCi/g/min]の値にしておく
             }
             double[] dCt = PRALib.Interpolate(ctPet, cbPet);
 
