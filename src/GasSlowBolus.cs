@@ -312,7 +312,7 @@ namespace Valvivio.Vallerix
             int ls = (int)numLastSlice.Value;
             int np = (int)numSlicesPerTask.Value;
 
-            Volume o21 = new Volume(reader.CO2File, 0);
+            Volume co2 = new Volume(reader.CO2File, 0);
 
             // CBF tasks read CBV from reader.Directory, so CBV must already exist there; btNext
             // runs CBV before CBF for this reason.
@@ -328,12 +328,12 @@ namespace Valvivio.Vallerix
                 t.x = 0;
                 t.y = 0;
                 t.z = i;
-                t.nx = o21.Nx;
-                t.ny = o21.Ny;
+                t.nx = co2.Nx;
+                t.ny = co2.Ny;
                 // This keeps the final chunk from running past ls.
                 t.nz = Math.Min(np, ls - i + 1);
                 t.Cbv = cbv;
-                t.Co2 = o21;
+                t.Co2 = co2;
                 t.BloodCo2Times = reader.CO2time;
                 t.BloodCo2 = reader.CO2count;
                 string p = String.Format("{0:00}-{1:00}", t.z, t.z + t.nz - 1);
@@ -341,7 +341,7 @@ namespace Valvivio.Vallerix
                 t.ProductFile = reader.Directory + "\\CBF.qvd";
                 // Every task shares one product file, so the blank single-frame CBF volume is
                 // rewritten on each pass before the queue is shown.
-                Volume cbf = o21.CloneWithoutVd();
+                Volume cbf = co2.CloneWithoutVd();
                 cbf.Nf = 1;
                 cbf.StudyDescription = "CBF";
                 cbf.Unit = "ml/100mg";
@@ -363,13 +363,13 @@ namespace Valvivio.Vallerix
             // in btNext.
             Volume cbv0 = new Volume(reader.Directory + "\\CBV.qvd", 0);
             Volume cbf = new Volume(reader.Directory + "\\CBF.qvd", 0);
-            Volume o21 = new Volume(reader.O2File, 0);
-            Volume oef = o21.CloneWithoutVd();
+            Volume o2Vol = new Volume(reader.O2File, 0);
+            Volume oef = o2Vol.CloneWithoutVd();
             oef.Nf = 1;
             oef.StudyDescription = "OEF";
             oef.Unit = "---";
             oef.CreateBlankVd();
-            Volume cmro2 = o21.CloneWithoutVd();
+            Volume cmro2 = o2Vol.CloneWithoutVd();
             cmro2.Nf = 1;
             cmro2.StudyDescription = "CMRO2";
             cmro2.Unit = "ml/min/100g";
@@ -398,7 +398,7 @@ namespace Valvivio.Vallerix
                         // they enter the OEF formula.
                         double cbv = cbv0.GetVal(x, y, z, 0) / 100f;
                         double CBF = cbf.GetVal(x, y, z, 0) / 100f;
-                        double o2 = o21.GetVal(x, y, z, 0) * (1 / 37.0) *
+                        double o2 = o2Vol.GetVal(x, y, z, 0) * (1 / 37.0) *
                             (reader.CalibFac / Hk) / 2.081;
                         double noe;
                         // Voxels with CBF at or below 0.05 after rescaling get OEF 0, which avoids
