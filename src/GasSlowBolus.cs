@@ -289,7 +289,6 @@ namespace Valvivio.Vallerix
         }
         private void calcCbv()
         {
-            Volume vol;
             FileInfo inf = new FileInfo(reader.Directory + "\\" + cbvfile);
             // Answering Yes keeps the existing CBV file and skips recomputing it.
             if (inf.Exists && DialogResult.Yes == MessageBox.Show("CBV file exists. Do you use it?", "PRA, PET Research Assistant", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
@@ -303,8 +302,7 @@ namespace Valvivio.Vallerix
             co.Multiply((float)(reader.CalibFac / (reader.CO / 0.247) / 0.85 * 100));
             co.StudyDescription = "CBV";
             co.Unit = "ml/100g";
-            vol = co;
-            vol.SaveTVD(reader.Directory + "\\CBV.qvd", false);
+            co.SaveTVD(reader.Directory + "\\CBV.qvd", false);
         }
         private void calcCbf()
         {
