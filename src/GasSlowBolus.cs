@@ -302,7 +302,7 @@ namespace Valvivio.Vallerix
             co.Multiply((float)(reader.CalibFac / (reader.CO / 0.247) / 0.85 * 100));
             co.StudyDescription = "CBV";
             co.Unit = "ml/100g";
-            co.SaveTVD(reader.Directory + "\\CBV.qvd", false);
+            co.SaveTVD(reader.Directory + "\\" + cbvfile, false);
         }
         private void calcCbf()
         {
@@ -314,7 +314,7 @@ namespace Valvivio.Vallerix
 
             // CBF tasks read CBV from reader.Directory, so CBV must already exist there; btNext
             // runs CBV before CBF for this reason.
-            Volume cbv = new Volume(reader.Directory + "\\CBV.qvd", 0);
+            Volume cbv = new Volume(reader.Directory + "\\" + cbvfile, 0);
             List<CbfTaskItem> ts = new List<CbfTaskItem>();
 
             // Slices fs..ls are split into chunks of np, and the last chunk is shortened. For
@@ -336,7 +336,7 @@ namespace Valvivio.Vallerix
                 t.BloodCo2 = reader.CO2count;
                 string p = String.Format("{0:00}-{1:00}", t.z, t.z + t.nz - 1);
                 t.Name = "CBF" + p;
-                t.ProductFile = reader.Directory + "\\CBF.qvd";
+                t.ProductFile = reader.Directory + "\\" + cbffile;
                 // Every task shares one product file, so the blank single-frame CBF volume is
                 // rewritten on each pass before the queue is shown.
                 Volume cbf = co2.CloneWithoutVd();
@@ -359,8 +359,8 @@ namespace Valvivio.Vallerix
         {
             // OEF needs both the CBV and CBF maps in reader.Directory, which is why it runs last
             // in btNext.
-            Volume cbv0 = new Volume(reader.Directory + "\\CBV.qvd", 0);
-            Volume cbf = new Volume(reader.Directory + "\\CBF.qvd", 0);
+            Volume cbv0 = new Volume(reader.Directory + "\\" + cbvfile, 0);
+            Volume cbf = new Volume(reader.Directory + "\\" + cbffile, 0);
             Volume o2Vol = new Volume(reader.O2File, 0);
             Volume oef = o2Vol.CloneWithoutVd();
             oef.Nf = 1;
@@ -424,8 +424,8 @@ namespace Valvivio.Vallerix
                     }
                 }
             }
-            oef.SaveTVD(reader.Directory + "\\OEF.qvd", false);
-            cmro2.SaveTVD(reader.Directory + "\\CMRO2.qvd", false);
+            oef.SaveTVD(reader.Directory + "\\" + oeffile, false);
+            cmro2.SaveTVD(reader.Directory + "\\" + cmro2file, false);
 
         }
         #region ドラッグアンドドロップ
