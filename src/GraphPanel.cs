@@ -158,13 +158,13 @@ namespace Valvivio.Vallerix
 
             //軸の上の部分の描写
             //値の描写
-            int sabun;
+            int exponent;
             // Labels are scaled by a power of ten taken from ymax, or from -ymin when no value is
             // above zero, and 0 when all are zero. Worked: ymax 2500 gives exponent 3, so 1250
             // shows as "1.25" under "x10^3".
             double ya = ymax > 0 ? ymax : -ymin;
-            sabun = ya > 0 ? (int)Math.Log10(ya) : 0;
-            grp.DrawString("x10^" + sabun, fn, brush, 0, 0);
+            exponent = ya > 0 ? (int)Math.Log10(ya) : 0;
+            grp.DrawString("x10^" + exponent, fn, brush, 0, 0);
             int numberOfAxis = 5;
             for (int j = 0; j <= numberOfAxis; j++)
             {
@@ -172,22 +172,22 @@ namespace Valvivio.Vallerix
                 int px = GA.Y + (int)((numberOfAxis - j) * ((double)GA.Height / (double)numberOfAxis));
                 int py = (int)0;
                 double w = (ymax - ymin) * (double)j / (double)numberOfAxis + ymin;
-                string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, sabun));
+                string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, exponent));
                 grp.DrawString(s, fn, brush, py, px - fn.Height / 2);
                 grp.DrawLine(pen00, GA.X, px, GA.X + 2, px);
             }
 
             //軸の右の部分の描写
             //値の描写
-            sabun =  (int)Math.Log10(xmax);
-            grp.DrawString("x10^" + sabun, fn, brush, GA.Right - 20, GA.Bottom + 20);
+            exponent =  (int)Math.Log10(xmax);
+            grp.DrawString("x10^" + exponent, fn, brush, GA.Right - 20, GA.Bottom + 20);
 
             for (int i = 0; i <= numberOfAxis; i++)
             {
                 int px = GA.X + (int)(i * ((double)GA.Width / (double)numberOfAxis));
                 int py = GA.Bottom + 2;
                 double w = (xmax - xmin) * (double)i / (double)numberOfAxis + xmin;
-                string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, sabun));
+                string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, exponent));
                 grp.DrawString(s, fn, brush, px - 20, py);
                 grp.DrawLine(pen00, px, GA.Bottom, px, GA.Bottom - 2);
             }
