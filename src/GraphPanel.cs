@@ -169,12 +169,12 @@ namespace Valvivio.Vallerix
             for (int j = 0; j <= numberOfAxis; j++)
             {
                 // Six ticks mark five intervals. j = 0 is at the bottom edge and j = 5 at the top.
-                int px = GA.Y + (int)((numberOfAxis - j) * ((double)GA.Height / (double)numberOfAxis));
-                int py = (int)0;
+                int py = GA.Y + (int)((numberOfAxis - j) * ((double)GA.Height / (double)numberOfAxis));
+                int px = 0;
                 double w = (ymax - ymin) * (double)j / (double)numberOfAxis + ymin;
                 string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, exponent));
-                grp.DrawString(s, fn, brush, py, px - fn.Height / 2);
-                grp.DrawLine(pen00, GA.X, px, GA.X + 2, px);
+                grp.DrawString(s, fn, brush, px, py - fn.Height / 2);
+                grp.DrawLine(pen00, GA.X, py, GA.X + 2, py);
             }
 
             //軸の右の部分の描写
