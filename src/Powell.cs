@@ -77,14 +77,14 @@ namespace Valvivio.Vallerix
 
             double[] pt = new double[p.Length];
             double[] ptt = new double[p.Length];
-            // buf2 holds the n directions as columns: element n*k + i is component k of direction
-            // i. They start as the unit vectors. buf1 is the scratch direction passed to linmin.
-            double[] buf1 = new double[n * n];
-            double[] buf2 = new double[n * n];
+            // directionSet holds the n directions as columns: element n*k + i is component k of direction
+            // i. They start as the unit vectors. lineDirection is the scratch direction passed to linmin.
+            double[] lineDirection = new double[n * n];
+            double[] directionSet = new double[n * n];
 
             for (i = 0; i < n; i++)
             {
-                buf2[n  * i + i] = 1.0;
+                directionSet[n  * i + i] = 1.0;
             }
             fp = func(p);
             for (j = 0; j < n; j++)
@@ -101,13 +101,13 @@ namespace Valvivio.Vallerix
                 {
                     for (int k= 0;k<n;k++)
                     {
-                        buf1[k] = buf2[n * k + i];
+                        lineDirection[k] = directionSet[n * k + i];
                     }
                     fptt = fp;
 
-                    // linmin moves p along buf1 and updates fp. del and ibig record the direction
+                    // linmin moves p along lineDirection and updates fp. del and ibig record the direction
                     // that gave the largest single drop.
-                    linmin(p, buf1, n, out fp);
+                    linmin(p, lineDirection, n, out fp);
 
 
                     if (Math.Abs(fptt - fp) > del)
@@ -125,10 +125,10 @@ namespace Valvivio.Vallerix
                 if (iter == ITMAX) return;
                 for (j = 0; j < n; j++)
                 {
-                    // ptt is the point extrapolated twice as far along this sweep's net move. buf1
+                    // ptt is the point extrapolated twice as far along this sweep's net move. lineDirection
                     // holds that net move as a candidate direction.
                     ptt[j] = 2.0 * p[j] - pt[j];
-                    buf1[j] = p[j] - pt[j];
+                    lineDirection[j] = p[j] - pt[j];
                     pt[j] = p[j];
                 }
                 fptt = func(ptt);
@@ -139,14 +139,14 @@ namespace Valvivio.Vallerix
                     t = 2.0 * (fstart - 2.0 * fp + fptt) * SQR(fstart - fp - del) - del * SQR(fstart - fptt);
                     if (t < 0.0)
                     {
-                        linmin(p, buf1, n, out fp);
+                        linmin(p, lineDirection, n, out fp);
                         for (j = 0; j < n; j++)
                         {
                             // Direction ibig is dropped: the last column moves into its place, and
-                            // buf1 takes the last column. linmin has already scaled buf1 to the
+                            // lineDirection takes the last column. linmin has already scaled lineDirection to the
                             // step actually taken.
-                            buf2[n * j + ibig] = buf2[n * j + n-1];
-                            buf2[n * j + n-1] = buf1[j];
+                            directionSet[n * j + ibig] = directionSet[n * j + n-1];
+                            directionSet[n * j + n-1] = lineDirection[j];
                         }
                     }
                 }

@@ -61,29 +61,29 @@ namespace Valvivio.Vallerix
         public void PowellStart(int n, double[] p, double ftol)
 
         {
-            // p needs at least n + 1 elements and is overwritten with the minimum found. buf2 is
+            // p needs at least n + 1 elements and is overwritten with the minimum found. directionSet is
             // read up to index n·n + n, so n may be at most 13 (13·13 + 13 = 182 < 200; 14 gives
             // 210).
             int i, ibig, j;
 
             double del, fp, fstart, fptt, t;
 
-            // pt, ptt and buf1 allow n up to 99, and pcom up to 49. buf2 is the tightest limit.
+            // pt, ptt and lineDirection allow n up to 99, and pcom up to 49. directionSet is the tightest limit.
             double[] pt = new double[100];
             double[] ptt = new double[100];
-            double[] buf1 = new double[100];
-            double[] buf2 = new double[200];
+            double[] lineDirection = new double[100];
+            double[] directionSet = new double[200];
 
             for (i = 1; i <= n; i++)
             {
                 for (j = 1; j <= n; j++)
                 {
-                    buf2[n  * i + j] = 0.0;
+                    directionSet[n  * i + j] = 0.0;
                 }
             }
             for (i = 1; i <= n; i++)
             {
-                buf2[n  * i + i] = 1.0;
+                directionSet[n  * i + i] = 1.0;
             }
             fp = powellFunc(p);
             for (j = 1; j <= n; j++)
@@ -100,13 +100,13 @@ namespace Valvivio.Vallerix
                 {
                     for (int k= 1;k<=n;k++)
                     {
-                        // Element n*k + i of buf2 is component k of direction i. The directions
+                        // Element n*k + i of directionSet is component k of direction i. The directions
                         // start as unit vectors.
-                        buf1[k] = buf2[n * k + i];
+                        lineDirection[k] = directionSet[n * k + i];
                     }
                     fptt = fp;
 
-                    linmin(p, buf1, n, out fp);
+                    linmin(p, lineDirection, n, out fp);
 
 
                     if (Math.Abs(fptt - fp) > del)
@@ -124,7 +124,7 @@ namespace Valvivio.Vallerix
                 for (j = 1; j <= n; j++)
                 {
                     ptt[j] = 2.0 * p[j] - pt[j];
-                    buf1[j] = p[j] - pt[j];
+                    lineDirection[j] = p[j] - pt[j];
                     pt[j] = p[j];
                 }
                 fptt = powellFunc(ptt);
@@ -133,14 +133,14 @@ namespace Valvivio.Vallerix
                     t = 2.0 * (fstart - 2.0 * fp + fptt) * SQR(fstart - fp - del) - del * SQR(fstart - fptt);
                     if (t < 0.0)
                     {
-                        linmin(p, buf1, n, out fp);
+                        linmin(p, lineDirection, n, out fp);
                         for (j = 1; j <= n; j++)
                         {
                             // Direction ibig, which gave the largest single drop, is replaced by
-                            // direction n. The new direction buf1, already scaled by linmin to the
+                            // direction n. The new direction lineDirection, already scaled by linmin to the
                             // step taken, becomes direction n.
-                            buf2[n * j + ibig] = buf2[n * j + n];
-                            buf2[n * j + n] = buf1[j];
+                            directionSet[n * j + ibig] = directionSet[n * j + n];
+                            directionSet[n * j + n] = lineDirection[j];
                         }
                     }
                 }
