@@ -69,16 +69,16 @@ namespace Valvivio.Vallerix
             // The table must end with a blank line. Reaching the end of the file first throws.
             while (list[startPoint].Trim()!="")
             {
-                string buf1 = list[startPoint].Replace('\t', ' ').Trim();
+                string row = list[startPoint].Replace('\t', ' ').Trim();
                 // Each pass roughly halves every run of spaces, so ten passes reduce runs of up to
                 // 1024 spaces to one before the split.
                 for (int i = 0; i < 10; i++)
                 {
-                    buf1 = buf1.Replace("  ", " ");
+                    row = row.Replace("  ", " ");
                 }
-                string[] buf2 = buf1.Split(' ');
-                m_co2time.Add(Double.Parse(buf2[0]));
-                m_co2count.Add(Double.Parse(buf2[1]));
+                string[] fields = row.Split(' ');
+                m_co2time.Add(Double.Parse(fields[0]));
+                m_co2count.Add(Double.Parse(fields[1]));
                 startPoint++;
             }
         }
