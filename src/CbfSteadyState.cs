@@ -167,19 +167,19 @@ namespace Valvivio.Vallerix
 			voo2 = voo2.TrimZ2(62).MedianXYZ();
 			// The output size 55 x 55 x 31 and the pixel sizes are fixed here rather than taken
 			// from the input, so this path only fits the 128*128*63 files named in the prompt.
-			Volume vOEF = new Volume(55, 55, 31, 1, 1, 1, 1);
-			vOEF.Px = vOEF.Py = 3.432f;
-			vOEF.Pz = 4.85f;
-			vOEF.Unit = "ml/100g";
-			Volume vCBF = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, 1, 1, 1);
+			Volume vCBV = new Volume(55, 55, 31, 1, 1, 1, 1);
+			vCBV.Px = vCBV.Py = 3.432f;
+			vCBV.Pz = 4.85f;
+			vCBV.Unit = "ml/100g";
+			Volume vCBF = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, 1, 1, 1);
 			vCBF.Px = vCBF.Py = 3.432f;
 			vCBF.Pz = 4.85f;
 			vCBF.Unit = "ml/100g/min";
-			Volume vCBV = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, 1, 1, 1);
-			vCBV.Px = vCBV.Py = 3.432f;
-			vCBV.Pz = 4.85f;
-			vCBV.Unit = "unitless";
-			Volume vCMRO2 = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, 1, 1, 1);
+			Volume vOEF = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, 1, 1, 1);
+			vOEF.Px = vOEF.Py = 3.432f;
+			vOEF.Pz = 4.85f;
+			vOEF.Unit = "unitless";
+			Volume vCMRO2 = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, 1, 1, 1);
 			vCMRO2.Unit = "ml/100g/min";
 			vCMRO2.Px = vCMRO2.Py = 3.432f;
 			vCMRO2.Pz = 4.85f;
@@ -228,18 +228,18 @@ namespace Valvivio.Vallerix
 						if (OA * 100 < 10) oef = 0;
 						double cmr = OA * oef * 1.39 * hb * sao2 * 0.01;
 						int ix = -3, iy = -5;
-						// Volume names differ from what they hold: vOEF gets OB * 100 and is saved
-						// as CBV.vol, and vCBV gets oef and is saved as OEF.vol.
-						vOEF.SetVal(x + ix, y + iy, z, 0, (float)(OB * 100));
+						// vCBV gets OB * 100 and is saved
+						// as CBV.vol, and vOEF gets oef and is saved as OEF.vol.
+						vCBV.SetVal(x + ix, y + iy, z, 0, (float)(OB * 100));
 						vCBF.SetVal(x + ix, y + iy, z, 0, (float)(OA * 100));
-						vCBV.SetVal(x + ix, y + iy, z, 0, (float)(oef));
+						vOEF.SetVal(x + ix, y + iy, z, 0, (float)(oef));
 						vCMRO2.SetVal(x + ix, y + iy, z, 0, (float)(cmr));
 					}
 				}
 			}
-			vOEF.SaveTVD(dir + "\\CBV.vol", false);
+			vCBV.SaveTVD(dir + "\\CBV.vol", false);
 			vCBF.SaveTVD(dir + "\\CBF.vol", false);
-			vCBV.SaveTVD(dir + "\\OEF.vol", false);
+			vOEF.SaveTVD(dir + "\\OEF.vol", false);
 			vCMRO2.SaveTVD(dir + "\\CMRO2.vol", false);
 			// The typed input is written next to the outputs, so a run can be repeated from the
 			// same folder.
@@ -269,13 +269,13 @@ namespace Valvivio.Vallerix
 			// The output volumes copy the CO volume's size and pixel spacing. The O2 and CO2
 			// volumes are indexed by the same flat index, so all three must have at least
 			// voco.Length voxels.
-			Volume vOEF = new Volume(voco.Nx, voco.Ny, voco.Nz, 1, voco.Px, voco.Py, voco.Pz);
-			Volume vCBF = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, voco.Px, voco.Py, voco.Pz);
-			Volume vCBV = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, voco.Px, voco.Py, voco.Pz);
-			Volume vCMRO2 = new Volume(vOEF.Nx, vOEF.Ny, vOEF.Nz, 1, voco.Px, voco.Py, voco.Pz);
-			vOEF.Unit = "ml/100g";
+			Volume vCBV = new Volume(voco.Nx, voco.Ny, voco.Nz, 1, voco.Px, voco.Py, voco.Pz);
+			Volume vCBF = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, voco.Px, voco.Py, voco.Pz);
+			Volume vOEF = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, voco.Px, voco.Py, voco.Pz);
+			Volume vCMRO2 = new Volume(vCBV.Nx, vCBV.Ny, vCBV.Nz, 1, voco.Px, voco.Py, voco.Pz);
+			vCBV.Unit = "ml/100g";
 			vCBF.Unit = "ml/100g/min";
-			vCBV.Unit = "unitless";
+			vOEF.Unit = "unitless";
 			vCMRO2.Unit = "ml/100g/min";
 			for (int i = 0; i < voco.Length; i++) {
 				double co_val = voco.GetVal(i);
@@ -310,14 +310,14 @@ namespace Valvivio.Vallerix
 				// zero CMRO2.
 				if (OA * 100 < 10) oef = 0;
 				double cmr = OA * oef * 1.39 * hb * sao2 * 0.01;
-				vOEF.SetVal(i, (float)(OB * 100));
+				vCBV.SetVal(i, (float)(OB * 100));
 				vCBF.SetVal(i, (float)(OA * 100));
-				vCBV.SetVal(i, (float)(oef));
+				vOEF.SetVal(i, (float)(oef));
 				vCMRO2.SetVal(i, (float)(cmr));
 			}
-			vOEF.SaveTVD(dir + "\\CBV.vol", false);
+			vCBV.SaveTVD(dir + "\\CBV.vol", false);
 			vCBF.SaveTVD(dir + "\\CBF.vol", false);
-			vCBV.SaveTVD(dir + "\\OEF.vol", false);
+			vOEF.SaveTVD(dir + "\\OEF.vol", false);
 			vCMRO2.SaveTVD(dir + "\\CMRO2.vol", false);
 			using (StreamWriter ko = new StreamWriter(dir + "\\info.txt")) {
 				ko.Write(tbData.Text);
