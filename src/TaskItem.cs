@@ -67,7 +67,7 @@ namespace Valvivio.Vallerix
             try
             {
                 // CBF 保存
-                var vol_cbf = new Volume(filename, 0);
+                var map = new Volume(filename, 0);
                 int q = 0;
                 for (int k = z; k < z + nz; k++)
                 {
@@ -76,15 +76,15 @@ namespace Valvivio.Vallerix
                         for (int i = x; i < x + nx; i++)
                         {
                             // CBF is scaled by 100 before it is stored.
-                            vol_cbf.SetVal(i, j, k, 0, (float)(ret[0][q] * 100));
+                            map.SetVal(i, j, k, 0, (float)(ret[0][q] * 100));
                             q++;
                         }
                     }
                 }
-                vol_cbf.SaveTVD(filename, false);
+                map.SaveTVD(filename, false);
 
                 // P 保存
-                vol_cbf = new Volume(filename + "_P", 0);
+                map = new Volume(filename + "_P", 0);
                 q = 0;
                 for (int k = z; k < z + nz; k++)
                 {
@@ -92,12 +92,12 @@ namespace Valvivio.Vallerix
                     {
                         for (int i = x; i < x + nx; i++)
                         {
-                            vol_cbf.SetVal(i, j, k, 0, (float)ret[1][q]);
+                            map.SetVal(i, j, k, 0, (float)ret[1][q]);
                             q++;
                         }
                     }
                 }
-                vol_cbf.SaveTVD(filename + "_P", false);
+                map.SaveTVD(filename + "_P", false);
             }
             catch (Exception ex)
             {
