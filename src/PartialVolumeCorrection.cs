@@ -129,7 +129,7 @@ namespace Valvivio.Vallerix
         Volume smoothingFitting(int fr)
         {
             // Max throws on an empty list. Labels are taken to run from 0 up to the maximum.
-            int len = (Enumerable.Max(cluster) + 1);
+            int len = cluster.Max() + 1;
 
             double[] avg = new double[len];
             int[] cnt = new int[len];
