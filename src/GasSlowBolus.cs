@@ -398,29 +398,29 @@ namespace Valvivio.Vallerix
                         double CBF = cbf.GetVal(x, y, z, 0) / 100f;
                         double o2 = o2Vol.GetVal(x, y, z, 0) * (1 / 37.0) *
                             (reader.CalibFac / Hk) / 2.081;
-                        double noe;
+                        double oefValue;
                         // Voxels with CBF at or below 0.05 after rescaling get OEF 0, which avoids
                         // dividing by a near-zero CBF.
                         if (CBF > 0.05)
                         {
-                            noe = ((CBF / β + α) * (o2 - cbv * c) - CBF * 0.176 * c) / (CBF * 0.824 * c);
+                            oefValue = ((CBF / β + α) * (o2 - cbv * c) - CBF * 0.176 * c) / (CBF * 0.824 * c);
                             // OEF is a fraction, so it is clamped to 0..1.
-                            if (noe > 1) noe = 1;
-                            if (noe < 0) noe = 0;
+                            if (oefValue > 1) oefValue = 1;
+                            if (oefValue < 0) oefValue = 0;
                         }
                         else
                         {
-                            noe = 0;
+                            oefValue = 0;
                         }
-                        oef.SetVal(x, y, z, 0, (float)noe);
+                        oef.SetVal(x, y, z, 0, (float)oefValue);
                         // CMRO2 = 1.39 * Hb * SO2 fraction * OEF * CBF. For example, Hb 14, SO2
                         // 98, OEF 0.4 and CBF 0.5 give about 3.81. Results are capped at 100.
-                        double cmr02 = 1.39 * Hb * (so2 / 100d) * noe * CBF;
-                        if (cmr02 > 100)
+                        double cmro2Value = 1.39 * Hb * (so2 / 100d) * oefValue * CBF;
+                        if (cmro2Value > 100)
                         {
-                            cmr02 = 100;
+                            cmro2Value = 100;
                         }
-                        cmro2.SetVal(x, y, z, 0, (float)cmr02);
+                        cmro2.SetVal(x, y, z, 0, (float)cmro2Value);
                     }
                 }
             }
