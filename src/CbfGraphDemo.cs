@@ -121,15 +121,15 @@ namespace Valvivio.Vallerix
             {
                 cbArteries[i] /= 9.139;//以後cbは[uCi/ml]
             }
-            double[] dAif = Vallerix.PRALib.Interpolate(ctArteries, cbArteries);
+            double[] dAif = PRALib.Interpolate(ctArteries, cbArteries);
 
             //PET Count Rate [kBq/g]
-            double PEVcorrection = double.Parse(tbPve.Text);
+            double pveCorrection = double.Parse(tbPve.Text);
             for (int i = 0; i < cbPet.Length; i++)
             {
-                cbPet[i] *= 0.033783783783783786 * PEVcorrection; //以後単位時間あたりのカウント数を全て[μCi/g/min]の値にしておく
+                cbPet[i] *= 0.033783783783783786 * pveCorrection; //以後単位時間あたりのカウント数を全て[μCi/g/min]の値にしておく
             }
-            double[] dCt = Vallerix.PRALib.Interpolate(ctPet, cbPet);
+            double[] dCt = PRALib.Interpolate(ctPet, cbPet);
 
             //delay correction
             double[] dCt2 = new double[dCt.Length];
@@ -222,7 +222,7 @@ namespace Valvivio.Vallerix
             if (chbRedraw.Checked)
             {
                 double[] px = new double[ct1.Length];
-                for (int i = 0; i < px.Length; i++) px[i] = (double)i;
+                for (int i = 0; i < px.Length; i++) px[i] = i;
                 double[] rx = new double[r.Length];
                 for (int i = 0; i < rx.Length; i++) rx[i] = i;
                 graphPanel1.X1 = rx;
@@ -298,7 +298,7 @@ namespace Valvivio.Vallerix
             if (chbRedraw.Checked)
             {
                 double[] px = new double[ct1.Length];
-                for (int i = 0; i < px.Length; i++) px[i] = (double)i;
+                for (int i = 0; i < px.Length; i++) px[i] = i;
                 double[] rx = new double[r.Length];
                 for (int i = 0; i < rx.Length; i++) rx[i] = i;
                 graphPanel1.X1 = rx;
@@ -587,7 +587,7 @@ namespace Valvivio.Vallerix
             double x0 = 0.5;
             double y0 = 0.8;
 
-            PRALib.RaderHexagon(temp, ref x0, ref y0, 0.1, 0.001, 100);
+            PRALib.RaderHexagon(errorForRader, ref x0, ref y0, 0.1, 0.001, 100);
         }
 
         private void btPastePetCount_Click(object sender, EventArgs e)
@@ -645,7 +645,7 @@ namespace Valvivio.Vallerix
         /// <param name="f"></param>
         /// <param name="p"></param>
         /// <returns></returns>
-        double temp(double f, double p)
+        double errorForRader(double f, double p)
         {
             tbCbf.Text = f.ToString();
             tbP.Text = p.ToString();
@@ -657,7 +657,7 @@ namespace Valvivio.Vallerix
         /// </summary>
         /// <param name="k"></param>
         /// <returns></returns>
-        double temp2(double[] k)
+        double errorForPowellOld(double[] k)
         {
             // This is the 1-based form used with PowellOld: k[0] is not used, CBF is k[1], and P
             // is k[2].
@@ -669,7 +669,7 @@ namespace Valvivio.Vallerix
             tbCounter.Text = (c + 1).ToString();
             return d;
         }
-        double temp3(double[] k)
+        double errorForPowell(double[] k)
         {
             // This is the 0-based form used with Powell: CBF is k[0] and P is k[1].
             PRAMain.Report(string.Format("{0} {1}", k[0], k[1]));
@@ -699,7 +699,7 @@ namespace Valvivio.Vallerix
             double[] x = new double[2];
             x[0] = double.Parse(tbCbf.Text);
             x[1] = double.Parse(tbP.Text);
-            var powell = new Powell(temp3);
+            var powell = new Powell(errorForPowell);
             powell.PowellStart(x, 0.00001);
         }
         private void btPowell_Click(object sender, EventArgs e)
@@ -711,7 +711,7 @@ namespace Valvivio.Vallerix
             x[1] = double.Parse(tbCbf.Text);
             x[2] = double.Parse(tbP.Text);
 
-            powell = new PowellOld(new PowellFunc(temp2));
+            powell = new PowellOld(new PowellFunc(errorForPowellOld));
             powell.PowellStart(2, x, 0.00001);
         }
 
@@ -734,7 +734,7 @@ namespace Valvivio.Vallerix
             // correction pairs L-BFGS keeps.
             alglib.minlbfgscreatef(1, x, diffstep, out state);
             alglib.minlbfgssetcond(state, epsg, epsf, epsx, maxits);
-            alglib.minlbfgsoptimize(state, new alglib.ndimensional_func(brigdeForLBFGSfunc), (alglib.ndimensional_rep)null, (object)null);
+            alglib.minlbfgsoptimize(state, new alglib.ndimensional_func(brigdeForLBFGSfunc), null, null);
             alglib.minlbfgsreport rep;
             alglib.minlbfgsresults(state, out x, out rep);//結果をxに返す
             // The text boxes and the graph show the fitted point, not the last one evaluated.

@@ -289,7 +289,6 @@ namespace Valvivio.Vallerix
         }
         private void calcCbv()
         {
-            Volume vol;
             FileInfo inf = new FileInfo(reader.Directory + "\\" + cbvfile);
             // Answering Yes keeps the existing CBV file and skips recomputing it.
             if (inf.Exists && DialogResult.Yes == MessageBox.Show("CBV file exists. Do you use it?", "PRA, PET Research Assistant", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
@@ -303,8 +302,7 @@ namespace Valvivio.Vallerix
             co.Multiply((float)(reader.CalibFac / (reader.CO / 0.247) / 0.85 * 100));
             co.StudyDescription = "CBV";
             co.Unit = "ml/100g";
-            vol = co;
-            vol.SaveTVD(reader.Directory + "\\CBV.qvd", false);
+            co.SaveTVD(reader.Directory + "\\" + cbvfile, false);
         }
         private void calcCbf()
         {
@@ -312,11 +310,11 @@ namespace Valvivio.Vallerix
             int ls = (int)numLastSlice.Value;
             int np = (int)numSlicesPerTask.Value;
 
-            Volume o21 = new Volume(reader.CO2File, 0);
+            Volume co2 = new Volume(reader.CO2File, 0);
 
             // CBF tasks read CBV from reader.Directory, so CBV must already exist there; btNext
             // runs CBV before CBF for this reason.
-            Volume cbv = new Volume(reader.Directory + "\\CBV.qvd", 0);
+            Volume cbv = new Volume(reader.Directory + "\\" + cbvfile, 0);
             List<CbfTaskItem> ts = new List<CbfTaskItem>();
 
             // Slices fs..ls are split into chunks of np, and the last chunk is shortened. For
@@ -328,20 +326,20 @@ namespace Valvivio.Vallerix
                 t.x = 0;
                 t.y = 0;
                 t.z = i;
-                t.nx = o21.Nx;
-                t.ny = o21.Ny;
+                t.nx = co2.Nx;
+                t.ny = co2.Ny;
                 // This keeps the final chunk from running past ls.
                 t.nz = Math.Min(np, ls - i + 1);
                 t.Cbv = cbv;
-                t.Co2 = o21;
+                t.Co2 = co2;
                 t.BloodCo2Times = reader.CO2time;
                 t.BloodCo2 = reader.CO2count;
                 string p = String.Format("{0:00}-{1:00}", t.z, t.z + t.nz - 1);
                 t.Name = "CBF" + p;
-                t.ProductFile = reader.Directory + "\\CBF.qvd";
+                t.ProductFile = reader.Directory + "\\" + cbffile;
                 // Every task shares one product file, so the blank single-frame CBF volume is
                 // rewritten on each pass before the queue is shown.
-                Volume cbf = o21.CloneWithoutVd();
+                Volume cbf = co2.CloneWithoutVd();
                 cbf.Nf = 1;
                 cbf.StudyDescription = "CBF";
                 cbf.Unit = "ml/100mg";
@@ -361,15 +359,15 @@ namespace Valvivio.Vallerix
         {
             // OEF needs both the CBV and CBF maps in reader.Directory, which is why it runs last
             // in btNext.
-            Volume cbv0 = new Volume(reader.Directory + "\\CBV.qvd", 0);
-            Volume cbf = new Volume(reader.Directory + "\\CBF.qvd", 0);
-            Volume o21 = new Volume(reader.O2File, 0);
-            Volume oef = o21.CloneWithoutVd();
+            Volume cbv0 = new Volume(reader.Directory + "\\" + cbvfile, 0);
+            Volume cbf = new Volume(reader.Directory + "\\" + cbffile, 0);
+            Volume o2Vol = new Volume(reader.O2File, 0);
+            Volume oef = o2Vol.CloneWithoutVd();
             oef.Nf = 1;
             oef.StudyDescription = "OEF";
             oef.Unit = "---";
             oef.CreateBlankVd();
-            Volume cmro2 = o21.CloneWithoutVd();
+            Volume cmro2 = o2Vol.CloneWithoutVd();
             cmro2.Nf = 1;
             cmro2.StudyDescription = "CMRO2";
             cmro2.Unit = "ml/min/100g";
@@ -398,36 +396,36 @@ namespace Valvivio.Vallerix
                         // they enter the OEF formula.
                         double cbv = cbv0.GetVal(x, y, z, 0) / 100f;
                         double CBF = cbf.GetVal(x, y, z, 0) / 100f;
-                        double o2 = o21.GetVal(x, y, z, 0) * (1 / 37.0) *
+                        double o2 = o2Vol.GetVal(x, y, z, 0) * (1 / 37.0) *
                             (reader.CalibFac / Hk) / 2.081;
-                        double noe;
+                        double oefValue;
                         // Voxels with CBF at or below 0.05 after rescaling get OEF 0, which avoids
                         // dividing by a near-zero CBF.
                         if (CBF > 0.05)
                         {
-                            noe = ((CBF / β + α) * (o2 - cbv * c) - CBF * 0.176 * c) / (CBF * 0.824 * c);
+                            oefValue = ((CBF / β + α) * (o2 - cbv * c) - CBF * 0.176 * c) / (CBF * 0.824 * c);
                             // OEF is a fraction, so it is clamped to 0..1.
-                            if (noe > 1) noe = 1;
-                            if (noe < 0) noe = 0;
+                            if (oefValue > 1) oefValue = 1;
+                            if (oefValue < 0) oefValue = 0;
                         }
                         else
                         {
-                            noe = 0;
+                            oefValue = 0;
                         }
-                        oef.SetVal(x, y, z, 0, (float)noe);
+                        oef.SetVal(x, y, z, 0, (float)oefValue);
                         // CMRO2 = 1.39 * Hb * SO2 fraction * OEF * CBF. For example, Hb 14, SO2
                         // 98, OEF 0.4 and CBF 0.5 give about 3.81. Results are capped at 100.
-                        double cmr02 = 1.39 * Hb * (so2 / 100d) * noe * CBF;
-                        if (cmr02 > 100)
+                        double cmro2Value = 1.39 * Hb * (so2 / 100d) * oefValue * CBF;
+                        if (cmro2Value > 100)
                         {
-                            cmr02 = 100;
+                            cmro2Value = 100;
                         }
-                        cmro2.SetVal(x, y, z, 0, (float)cmr02);
+                        cmro2.SetVal(x, y, z, 0, (float)cmro2Value);
                     }
                 }
             }
-            oef.SaveTVD(reader.Directory + "\\OEF.qvd", false);
-            cmro2.SaveTVD(reader.Directory + "\\CMRO2.qvd", false);
+            oef.SaveTVD(reader.Directory + "\\" + oeffile, false);
+            cmro2.SaveTVD(reader.Directory + "\\" + cmro2file, false);
 
         }
         #region ドラッグアンドドロップ
