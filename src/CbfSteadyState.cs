@@ -228,8 +228,7 @@ namespace Valvivio.Vallerix
 						if (OA * 100 < 10) oef = 0;
 						double cmr = OA * oef * 1.39 * hb * sao2 * 0.01;
 						int ix = -3, iy = -5;
-						// vCBV gets OB * 100 and is saved
-						// as CBV.vol, and vOEF gets oef and is saved as OEF.vol.
+						// vCBV gets OB * 100 (saved as CBV.vol), and vOEF gets oef (saved as OEF.vol).
 						vCBV.SetVal(x + ix, y + iy, z, 0, (float)(OB * 100));
 						vCBF.SetVal(x + ix, y + iy, z, 0, (float)(OA * 100));
 						vOEF.SetVal(x + ix, y + iy, z, 0, (float)(oef));
