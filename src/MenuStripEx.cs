@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DataFormats = System.Windows.Forms.DataFormats;
-using DataObject = System.Windows.Forms.DataObject;
-using DragDropEffects = System.Windows.Forms.DragDropEffects;
-using DragEventArgs = System.Windows.Forms.DragEventArgs;
-using Message = System.Windows.Forms.Message;
 namespace Valvivio.Vallerix {
   public class MenuStripEx : MenuStrip {
     public MenuStripEx()
