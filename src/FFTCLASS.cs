@@ -899,7 +899,7 @@ namespace Valvivio.Vallerix
 		public static Complex[,] IFFT2D(Complex[,] input, int xSize, int ySize)
 		{
 			// Intermediate stored as [y, x], the same scheme as FFT2D.
-			Complex[,] hoge1 = new Complex[ySize, xSize];
+			Complex[,] rowArray = new Complex[ySize, xSize];
 
 			int row_valBitSize = getBitNum(xSize);
 			int seg_valBitSize = getBitNum(ySize);
@@ -914,15 +914,15 @@ namespace Valvivio.Vallerix
 
 				for (int j = 0; j < xSize; j++)
 				{
-					hoge1[i, j].Re = arrayX[j].Re;
-					hoge1[i, j].Im = arrayX[j].Im;
+					rowArray[i, j].Re = arrayX[j].Re;
+					rowArray[i, j].Im = arrayX[j].Im;
 				}
 			}
 
 
 			for (int i = 0; i < xSize; i++)
 			{
-				Complex[] arrayY = IFFT(GetArray(hoge1, i), seg_valBitSize);
+				Complex[] arrayY = IFFT(GetArray(rowArray, i), seg_valBitSize);
 
 				for (int j = 0; j < ySize; j++)
 				{
