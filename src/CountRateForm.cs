@@ -427,8 +427,8 @@ namespace Valvivio.Vallerix
         {
             int inside = 0;
             int outside = 0;
-            int spam = 100000;
-            for (int i = 0; i < spam; i++)
+            int sampleCount = 100000;
+            for (int i = 0; i < sampleCount; i++)
             {
                 double x, y, z;
                 rand360(out x, out y, out z); //単位球殻から一様サンプリング
@@ -452,7 +452,7 @@ namespace Valvivio.Vallerix
                     if (-h < ans22 && ans22 < h) { if (-h < ans21 && ans21 < h) { } else { outside++; continue; } }
                 }
             }
-            return new Tuple<double, double>((double)inside / spam, (double)outside / spam);
+            return new Tuple<double, double>((double)inside / sampleCount, (double)outside / sampleCount);
         }
 
         private Tuple<double, double> calcSphere(
@@ -462,8 +462,8 @@ namespace Valvivio.Vallerix
             )
         {
             int inside = 0, outside = 0;
-            int spam = 100000;
-            for (int i = 0; i < spam; i++)
+            int sampleCount = 100000;
+            for (int i = 0; i < sampleCount; i++)
             {
                 double x, y, z;
                 rand360(out x, out y, out z); //単位球殻から一様サンプリング
@@ -479,7 +479,7 @@ namespace Valvivio.Vallerix
                 if (minus_ok_d > 0 && d_x * d_x + d_y * d_y < r * r) { outside++; }
                 else { inside++; }
             }
-            return new Tuple<double, double>((double)inside / spam, (double)outside / spam);
+            return new Tuple<double, double>((double)inside / sampleCount, (double)outside / sampleCount);
         }
 
         /// <summary>
@@ -489,9 +489,9 @@ namespace Valvivio.Vallerix
         private void rand360(out double x, out double y, out double z)
         {
             z = rand.NextDouble() * 2 - 1;
-            double tanmai = rand.NextDouble() * System.Math.PI * 2;
-            x = System.Math.Sqrt(1 - z * z) * System.Math.Cos(tanmai);
-            y = System.Math.Sqrt(1 - z * z) * System.Math.Sin(tanmai);
+            double angle = rand.NextDouble() * System.Math.PI * 2;
+            x = System.Math.Sqrt(1 - z * z) * System.Math.Cos(angle);
+            y = System.Math.Sqrt(1 - z * z) * System.Math.Sin(angle);
         }
     }
 }
