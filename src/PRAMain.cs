@@ -142,11 +142,11 @@ namespace Valvivio.Vallerix
                         {
                             var v = new Volume(dirname + "\\" + items[1]);
                             // Scale factor for taking a 512 matrix down to 168: for Px = 0.5,
-                            // ascan = 0.5 * 512 / 168, about 1.52. It is applied to axes 0 and 1
+                            // scale = 0.5 * 512 / 168, about 1.52. It is applied to axes 0 and 1
                             // after the 2-D Gaussian, so smoothing happens at the original
                             // resolution.
-                            var ascan = v.Px * 512 / 168;
-                            var v2 = v.Gaussian2D(5, 5).Reslice2(0, ascan).Reslice2(1, ascan);
+                            var scale = v.Px * 512 / 168;
+                            var v2 = v.Gaussian2D(5, 5).Reslice2(0, scale).Reslice2(1, scale);
                             v2.SaveTVD(dirname + "\\" + items[1] + "g5");
                         }
                     }
@@ -277,20 +277,20 @@ namespace Valvivio.Vallerix
         {
             Bitmap bmp = new Bitmap(path);
             // A bitmap becomes a single-slice, single-frame volume with unit voxel size.
-            Volume zh = new Volume(bmp.Width, bmp.Height, 1, 1, 1d, 1d, 1d);
-            zh.Fullpath = path;
-            for (int y = 0; y < zh.Ny; y++)
+            Volume v = new Volume(bmp.Width, bmp.Height, 1, 1, 1d, 1d, 1d);
+            v.Fullpath = path;
+            for (int y = 0; y < v.Ny; y++)
             {
-                for (int x = 0; x < zh.Nx; x++)
+                for (int x = 0; x < v.Nx; x++)
                 {
                     Color p = bmp.GetPixel(x, y);
                     // Luminance weights summing to about 1, so pure white (255,255,255) gives
                     // about 255 and the volume keeps the 0-255 range of the bitmap.
                     float f = 0.298912f * p.R + 0.586611f * p.G + 0.114478f * p.B;
-                    zh.SetVal(x, y, 0, 0, f);
+                    v.SetVal(x, y, 0, 0, f);
                 }
             }
-            return zh;
+            return v;
         }
 
         private void miQuit_Click(object sender, EventArgs e)
