@@ -320,20 +320,17 @@ namespace Valvivio.Vallerix
 
         private void miPhantom_Click(object sender, EventArgs e)
         {
-            PhantomMakerForm mpf = new PhantomMakerForm();
-            mpf.Show();
+            new PhantomMakerForm().Show();
         }
 
         private void miCbfDemo_Click(object sender, EventArgs e)
         {
-            CbfGraphDemo cbfgd = new CbfGraphDemo();
-            cbfgd.Show();
+            new CbfGraphDemo().Show();
         }
 
         private void miMerge_Click(object sender, EventArgs e)
         {
-            MergeForm mf = new MergeForm();
-            mf.Show();
+            new MergeForm().Show();
         }
         #region timeLapf
         private void miCbf_Click(object sender, EventArgs e)
@@ -487,11 +484,11 @@ namespace Valvivio.Vallerix
         }
         private void miOpenAppFolder_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Application.StartupPath);
+            Process.Start(Application.StartupPath);
         }
         private void miOpenTempDir_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Constants.TempDir);
+            Process.Start(Constants.TempDir);
         }
 
         private void miPhantomMaker_Click(object sender, EventArgs e)
@@ -502,7 +499,7 @@ namespace Valvivio.Vallerix
 
         private void miConfigulation_Click(object sender, EventArgs e)
         {
-            var p = System.Diagnostics.Process.Start(Constants.ConfigFile);
+            var p = Process.Start(Constants.ConfigFile);
             // No new process when a running editor takes the file: nothing to wait for.
             if (p == null) return;
             p.EnableRaisingEvents = true;
