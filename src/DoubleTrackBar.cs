@@ -34,7 +34,6 @@ namespace Valvivio.Vallerix
                 return high;
             }
         }
-        #region ayesetcode
         public double Low
         {
             set
@@ -51,7 +50,6 @@ namespace Valvivio.Vallerix
                 return low;
             }
         }
-        #endregion
         private double minimum;
         private double maximum = 10;
         private double high = 10;
@@ -99,7 +97,6 @@ namespace Valvivio.Vallerix
                 if (ValueChanged != null) ValueChanged(this, e);
             }
         }
-        #region ayesetcode
         private void tbLow_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
@@ -114,7 +111,6 @@ namespace Valvivio.Vallerix
                 if (ValueChanged != null) ValueChanged(this, e);
             }
         }
-        #endregion
 
         private void barScroll(object sender, EventArgs e)
         {
@@ -168,7 +164,6 @@ namespace Valvivio.Vallerix
             }
             base.Dispose(disposing);
         }
-        #region ayesetcode
         /// <summary> 
         /// デザイナ サポートに必要なメソッドです。このメソッドの内容を 
         /// コード エディタで変更しないでください。
@@ -246,6 +241,5 @@ namespace Valvivio.Vallerix
 
         }
         #endregion
-    #endregion
     }
 }

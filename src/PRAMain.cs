@@ -332,7 +332,7 @@ namespace Valvivio.Vallerix
         {
             new MergeForm().Show();
         }
-        #region timeLapf
+        #region CBF
         private void miCbf_Click(object sender, EventArgs e)
         {
             new GasSlowBolus().Show();
@@ -343,7 +343,7 @@ namespace Valvivio.Vallerix
         }
         #endregion
 
-        #region treate file names
+        #region report
         //prepare public functions
         public static void Report(object s) { if (Instance != null) Instance.writeLine2(s.ToString()); }
         public static void ReportWoReturn(object s) { if (Instance != null) Instance.write2(s.ToString()); }
