@@ -2989,7 +2989,7 @@ namespace Valvivio.Vallerix
                     // oldvol keeps the last volume that stayed under the stop volume.
                     for (int k = 0; k < (roiH - roiL) / roiS; k++)
                     {
-                        double th1 = (double)roiH / 100 - (double)roiS * k / 100;
+                        double th1 = roiH / 100 - roiS * k / 100;
                         byte[] result = v0.RegionGrowing2(i0, th1, 1000);
                         int bct = 0;
                         double bsum = 0;
@@ -3052,7 +3052,7 @@ namespace Valvivio.Vallerix
                             double oldvol = 0;
                             for (int k = 0; k < (roiH - roiL) / roiS; k++)
                             {
-                                double th1 = (double)roiH / 100 - (double)roiS * k / 100;
+                                double th1 = roiH / 100 - roiS * k / 100;
                                 byte[] result = v0.RegionGrowing2(i0, th1, 1000);
                                 int bct = 0;
                                 double bsum = 0;
@@ -3165,7 +3165,7 @@ namespace Valvivio.Vallerix
                             double threshold = 0;
                             for (int k = 0; k < (roiH - roiL) / roiS; k++)
                             {
-                                double th1 = (double)roiH / 100 - (double)roiS * k / 100;
+                                double th1 = roiH / 100 - roiS * k / 100;
                                 byte[] result = v0.RegionGrowing2(i0, th1, 1000);
                                 int bct = 0;
                                 double bsum = 0;
@@ -3354,7 +3354,7 @@ namespace Valvivio.Vallerix
         {
             float[] f = new float[] { 0f, 150f, 100f, 250f };
             int n = 21;
-            float ratio = (float)f.Length / (float)n;
+            float ratio = (float)f.Length / n;
             float[] f1 = new float[n];
 
             Func<float, float> cubic = (x) =>
@@ -4031,10 +4031,10 @@ namespace Valvivio.Vallerix
 
         private void button38_Click(object sender, EventArgs e)
         {
-            double[] ddd = PRALib.Gaussian3D(2, 4, 6, 3);
-            foreach (double f in ddd)
+            double[] kernel = PRALib.Gaussian3D(2, 4, 6, 3);
+            foreach (double f in kernel)
             {
-                PRAMain.Report((double)f);
+                PRAMain.Report(f);
             }
         }
 
@@ -4056,8 +4056,8 @@ namespace Valvivio.Vallerix
         {
             int n = 32;
             int roi = 16;
-            float v = 100;
-            Volume z = new Volume(n, n, 1, 1, 1d, 1d, 1d);
+            float value = 100;
+            Volume v = new Volume(n, n, 1, 1, 1d, 1d, 1d);
             for (int i = 0; i < n; i++)
             {
                 for (int j = 0; j < n; j++)
@@ -4065,11 +4065,11 @@ namespace Valvivio.Vallerix
                     if ((i - n / 2) * (i - n / 2) + (j - n / 2) * (j - n / 2)
                         < roi * roi)
                     {
-                        z.SetVal(i, j, 0, 0, v);
+                        v.SetVal(i, j, 0, 0, value);
                     }
                 }
             }
-            new ViewForm(new Volume[] { z }).Show();
+            new ViewForm(new Volume[] { v }).Show();
         }
 
         private void button44_Click(object sender, EventArgs e)
@@ -4304,8 +4304,8 @@ namespace Valvivio.Vallerix
         private void button49_Click(object sender, EventArgs e)
         {
             int n = 64;
-            int roi = 1;
-            Volume v = new Volume(n, n, n, roi, 1d, 1d, 1d);
+            int frs = 1;
+            Volume v = new Volume(n, n, n, frs, 1d, 1d, 1d);
             // A single impulse. The sums printed before and after filtering show whether the total
             // is kept.
             v.SetVal(n / 2, n / 2, n / 2, 0, 100);
@@ -4464,14 +4464,14 @@ namespace Valvivio.Vallerix
             //next line if output line is [x,y,z,w]
             //Show in Form
 
-            string computer = @"C:\Users\user1\Dropbox\RedNucleus\neurostatRunningSpace";
+            string folder = @"C:\Users\user1\Dropbox\RedNucleus\neurostatRunningSpace";
             string imageNamePrefix = @"\resultPatientA_LRNCTZSFM";
 
-            string fn = computer + imageNamePrefix + @".dat";
+            string fn = folder + imageNamePrefix + @".dat";
 
             Volume v = new Volume(128, 128, 60, 1, 1, 1, 1);
 
-            using (System.IO.StreamReader file = new System.IO.StreamReader(fn))
+            using (StreamReader file = new StreamReader(fn))
             {
                 while (!file.EndOfStream)
                 {
