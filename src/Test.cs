@@ -3817,35 +3817,35 @@ namespace Valvivio.Vallerix
             {
                 ad = todo.Pop();
                 int x = ad % v.Nx, y = ad / v.Nx % v.Ny, z = ad / (v.Nx * v.Ny) % v.Nz;
-                int ad_back = ad - 1;
-                if (x > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                int neighbour = ad - 1;
+                if (x > 0 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
-                ad_back = ad + 1;
-                if (x < v.Nx - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                neighbour = ad + 1;
+                if (x < v.Nx - 1 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
-                ad_back = ad - v.Nx;
-                if (y > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                neighbour = ad - v.Nx;
+                if (y > 0 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
-                ad_back = ad + v.Nx;
-                if (y < v.Ny - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                neighbour = ad + v.Nx;
+                if (y < v.Ny - 1 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
-                ad_back = ad - v.Nx * v.Ny;
-                if (z > 0 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                neighbour = ad - v.Nx * v.Ny;
+                if (z > 0 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
-                ad_back = ad + v.Nx * v.Ny;
-                if (z < v.Nz - 1 && result[ad_back] == 0 && v.GetVal(ad_back) > th)
+                neighbour = ad + v.Nx * v.Ny;
+                if (z < v.Nz - 1 && result[neighbour] == 0 && v.GetVal(neighbour) > th)
                 {
-                    result[ad_back] = label; todo.Push(ad_back);
+                    result[neighbour] = label; todo.Push(neighbour);
                 }
             }
         }
