@@ -65,8 +65,7 @@ namespace Valvivio.Vallerix
 
         void bt_Click(object sender, EventArgs e)
         {
-            string choice = ((Button)sender).Text;
-            int howManyth = (int)((Button)sender).Tag;
+            int index = (int)((Button)sender).Tag;
 
             if(sender == CancelButton)
             {
@@ -78,19 +77,19 @@ namespace Valvivio.Vallerix
 
             if (HowManyAnswers == 1)
             {
-                Results.Add(howManyth);
+                Results.Add(index);
                 Close();
                 return;
             }
-            else if (Results.Contains(howManyth))
+            else if (Results.Contains(index))
             {
-                Results.Remove(howManyth);
+                Results.Remove(index);
                 ((Button)sender).BackColor = this.BackColor;
                 return;
             }
             else
             {
-                Results.Add(howManyth);
+                Results.Add(index);
                 ((Button)sender).BackColor = Color.SkyBlue;
 
                 // The dialog closes by itself once exactly HowManyAnswers distinct answers are
