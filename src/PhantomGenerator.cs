@@ -59,7 +59,7 @@ namespace Valvivio.Vallerix
                         string[] mats = args[1].Split(',');
                         int x = int.Parse(mats[0]); int y = int.Parse(mats[1]); int z = int.Parse(mats[2]);
                         int s = int.Parse(mats[3]); short u = short.Parse(mats[4]);
-                        Roi roi = new Roi(new D3(x, y, z), (double)s, Roi.Shape.Sphere,"");
+                        Roi roi = new Roi(new D3(x, y, z), s, Roi.Shape.Sphere,"");
                         foreach (I3 pos in roi.GetAllPoint())
                         {
                             v.SetVal(pos.X, pos.Y, pos.Z, 0, u);
@@ -111,7 +111,7 @@ namespace Valvivio.Vallerix
                                     // The centre test uses ix + 0.5, while the samples span
                                     // ix..ix+1 and are compared with the raw x, y, z. The sphere
                                     // centre is therefore read in the same corner-origin frame.
-                                    D3 pix = new D3((double)ix + 0.5, (double)iy + 0.5, (double)iz + 0.5);
+                                    D3 pix = new D3(ix + 0.5, iy + 0.5, iz + 0.5);
                                     double dis = D3.SqDistance(pix, center);
                                     if (dis < mid2)
                                     {
@@ -125,9 +125,9 @@ namespace Valvivio.Vallerix
                                         int count = 0;
                                         for (int a = 0; a < times; a++)
                                         {
-                                            double a0 = (double)ix + rnd.Double();
-                                            double a1 = (double)iy + rnd.Double();
-                                            double a2 = (double)iz + rnd.Double();
+                                            double a0 = ix + rnd.Double();
+                                            double a1 = iy + rnd.Double();
+                                            double a2 = iz + rnd.Double();
                                             if ((a0 - x) * (a0 - x) + (a1 - y) * (a1 - y) + (a2 - z) * (a2 - z) <= rad * rad)
                                             {
                                                 count++;
@@ -137,7 +137,7 @@ namespace Valvivio.Vallerix
                                         // fraction, so a voxel half inside ends halfway between
                                         // background and u.
                                         float pre = v.GetVal(ix, iy, iz, 0);
-                                        v.SetVal(ix, iy, iz, 0, (float)(pre + (u - pre) * ((double)count / (double)times)));
+                                        v.SetVal(ix, iy, iz, 0, (float)(pre + (u - pre) * ((double)count / times)));
                                     }
                                 }
                             }

@@ -18,7 +18,7 @@ namespace Valvivio.Vallerix
         public D3[] Points;
         public double Radius;
 
-        public Roi(I3 center, int radius, Shape shape, string name) : this(center.D3, (double)radius, shape, name) { }
+        public Roi(I3 center, int radius, Shape shape, string name) : this(center.D3, radius, shape, name) { }
 
         public Roi(D3 center, double radius, Shape shape, string name)
         {
