@@ -106,10 +106,7 @@ namespace Valvivio.Vallerix
                 }
                 try
                 {
-                    Roi rois = Roi.Parse(f.result);
-
-                    return rois;
-
+                    return Roi.Parse(f.result);
                 }
                 catch
                 {

@@ -13,7 +13,6 @@ namespace Valvivio.Vallerix
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            string[] t = Environment.GetCommandLineArgs();
             new PetCtPreparationForm().Show();
             Application.Run(new PRAMain());
         }
