@@ -140,7 +140,7 @@ namespace Valvivio.Vallerix
         public double slope()
         {
             // Uses barLow.Maximum for both bars; both are set to 10000.
-            return (maximum - minimum) / (double)barLow.Maximum;
+            return (maximum - minimum) / barLow.Maximum;
         }
         #region コンポーネント デザイナで生成されたコード
 

@@ -1838,7 +1838,7 @@ namespace Valvivio.Vallerix
                     // Also leaves the outer loop once the inner loop stopped for cancellation.
                     if (e2.Cancel) break;
                     // ReportProgressにはパーセント（int型）とメッセージ（object型）を格納可能
-                    f.Bgw.ReportProgress((int)(100 * (i + 1) / maxpow), "# of PRIME NUMBER under " + max.ToString() + " " + ct.ToString());
+                    f.Bgw.ReportProgress(100 * (i + 1) / maxpow, "# of PRIME NUMBER under " + max.ToString() + " " + ct.ToString());
                 }
             };
             f.Bgw.DoWork += new DoWorkEventHandler(bgwdowork);
