@@ -10,17 +10,17 @@ namespace Valvivio.Vallerix
         #region mouse behavior
         private void fillInsideSphere()
         {
-            foreach (var elllll in ellipsoids)
+            foreach (var ellipsoid in ellipsoids)
             {
                 Sphere sphe = null;
-                if (elllll.GetType() == typeof(Sphere))
+                if (ellipsoid.GetType() == typeof(Sphere))
                 {
-                    sphe = (Sphere)elllll;
+                    sphe = (Sphere)ellipsoid;
                 }
                 // Only exact Sphere instances use the radius test; subclasses and plain ellipsoids
                 // take the semi-axis test. Here only the Z bounds are swapped, unlike the
                 // point-collection helpers.
-                if (elllll.GetType() == typeof(Sphere))
+                if (ellipsoid.GetType() == typeof(Sphere))
                 {
                     Vpet.ToMatrixCoord(sphe.Center);
                     int sX = Vpet.ToMatrixCoord(sphe.Center - new D3(sphe.Radius, 0, 0)).I3.X;
@@ -29,7 +29,7 @@ namespace Valvivio.Vallerix
                     int eY = Vpet.ToMatrixCoord(sphe.Center + new D3(0, sphe.Radius, 0)).I3.Y + 1;
                     int sZ = Vpet.ToMatrixCoord(sphe.Center - new D3(0, 0, sphe.Radius)).I3.Z;
                     int eZ = Vpet.ToMatrixCoord(sphe.Center + new D3(0, 0, sphe.Radius)).I3.Z;
-                    if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
                     eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
@@ -53,14 +53,14 @@ namespace Valvivio.Vallerix
                 }
                 else
                 {
-                    Vpet.ToMatrixCoord(elllll.Center);
-                    int sX = Vpet.ToMatrixCoord(elllll.Center - new D3(elllll.SemiAxisX, 0, 0)).I3.X;
-                    int eX = Vpet.ToMatrixCoord(elllll.Center + new D3(elllll.SemiAxisX, 0, 0)).I3.X + 1;
-                    int sY = Vpet.ToMatrixCoord(elllll.Center - new D3(0, elllll.SemiAxisY, 0)).I3.Y;
-                    int eY = Vpet.ToMatrixCoord(elllll.Center + new D3(0, elllll.SemiAxisY, 0)).I3.Y + 1;
-                    int sZ = Vpet.ToMatrixCoord(elllll.Center - new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
-                    int eZ = Vpet.ToMatrixCoord(elllll.Center + new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
-                    if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    Vpet.ToMatrixCoord(ellipsoid.Center);
+                    int sX = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X;
+                    int eX = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X + 1;
+                    int sY = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(0, ellipsoid.SemiAxisY, 0)).I3.Y;
+                    int eY = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(0, ellipsoid.SemiAxisY, 0)).I3.Y + 1;
+                    int sZ = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(0, 0, ellipsoid.SemiAxisZ)).I3.Z;
+                    int eZ = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(0, 0, ellipsoid.SemiAxisZ)).I3.Z;
+                    if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
                     eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
@@ -70,11 +70,11 @@ namespace Valvivio.Vallerix
                             for (int x = sX; x <= eX; x++)
                             {
                                 D3 pos = Vpet.ToRealCoord(new D3(x, y, z));
-                                D3 dist = pos - elllll.Center;
+                                D3 dist = pos - ellipsoid.Center;
                                 if (
-                                    dist.X * dist.X / (elllll.SemiAxisX * elllll.SemiAxisX)
-                                    + dist.Y * dist.Y / (elllll.SemiAxisY * elllll.SemiAxisY)
-                                    + dist.Z * dist.Z / (elllll.SemiAxisZ * elllll.SemiAxisZ)
+                                    dist.X * dist.X / (ellipsoid.SemiAxisX * ellipsoid.SemiAxisX)
+                                    + dist.Y * dist.Y / (ellipsoid.SemiAxisY * ellipsoid.SemiAxisY)
+                                    + dist.Z * dist.Z / (ellipsoid.SemiAxisZ * ellipsoid.SemiAxisZ)
                                     <= 1.0
                                 )
                                 {
@@ -776,9 +776,9 @@ namespace Valvivio.Vallerix
             // The index bounds are swapped per axis because ToMatrixCoord may map a larger real
             // coordinate to a smaller index. After the swap the larger end is widened by a voxel,
             // so centres near the edge are still tested.
-            if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
-            if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
-            if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            if (sX > eX) { var swap = sX; sX = eX; eX = swap; }
+            if (sY > eY) { var swap = sY; sY = eY; eY = swap; }
+            if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
             eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
@@ -808,9 +808,9 @@ namespace Valvivio.Vallerix
             int eY = Vpet.ToMatrixCoord(el.Center + new D3(0, el.SemiAxisY, 0)).I3.Y;
             int sZ = Vpet.ToMatrixCoord(el.Center - new D3(0, 0, el.SemiAxisZ)).I3.Z;
             int eZ = Vpet.ToMatrixCoord(el.Center + new D3(0, 0, el.SemiAxisZ)).I3.Z;
-            if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
-            if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
-            if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            if (sX > eX) { var swap = sX; sX = eX; eX = swap; }
+            if (sY > eY) { var swap = sY; sY = eY; eY = swap; }
+            if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
             eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
