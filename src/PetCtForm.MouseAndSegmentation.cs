@@ -698,21 +698,21 @@ namespace Valvivio.Vallerix
                         // Only voxels carrying label 255 are searched and then reassigned.
                         if (Vlabel.GetVal(x, y, z, 0) == labelId)
                         {
-                            // Despite its name, this flag is true when no neighbour in the 3x3x3
+                            // The flag stays true when no neighbour in the 3x3x3
                             // block is higher, so the voxel is a local maximum. The offset (0,0,0)
                             // compares the voxel with itself and never clears the flag. Equal
                             // neighbours do not clear it, so a flat top yields several peaks.
-                            bool isLocalMinimum = true;
+                            bool isLocalMaximum = true;
                             var point = new I3(x, y, z);
                             for (int i = 0; i < neighbors.Length; ++i)
                             {
                                 if (Vpet.GetVal(point, 0) < Vpet.GetVal((point + neighbors[i]), 0))
                                 {
-                                    isLocalMinimum = false;
+                                    isLocalMaximum = false;
                                     break;
                                 }
                             }
-                            if (isLocalMinimum)
+                            if (isLocalMaximum)
                             {
                                 peaks.Add(point);
                             }
@@ -730,11 +730,11 @@ namespace Valvivio.Vallerix
                     {
                         if (Vlabel.GetVal(x, y, z, 0) == labelId)
                         {
-                            // This holds the index of the nearest peak, not a distance. Each voxel
+                            // nearestPeak holds the index of the nearest peak. Each voxel
                             // of label 255 gets the index of its nearest peak by squared voxel
                             // distance, plus one, as labels start from 1; ties go to the lower
                             // index. With no peaks, every such voxel is set to 0.
-                            var minDistance = -1;
+                            var nearestPeak = -1;
                             double min = Double.MaxValue;
                             var point = new I3(x, y, z);
                             for (int i = 0; i < peaks.Count; ++i)
@@ -743,10 +743,10 @@ namespace Valvivio.Vallerix
                                 if (min > dist)
                                 {
                                     min = dist;
-                                    minDistance = i;
+                                    nearestPeak = i;
                                 }
                             }
-                            Vlabel.SetVal(point, 0, minDistance + 1);
+                            Vlabel.SetVal(point, 0, nearestPeak + 1);
                         }
                     }
                 }
@@ -859,14 +859,14 @@ namespace Valvivio.Vallerix
 
         private void fixedThresholdSegment()
         {
-            // Although this variable is named relative, the value is an absolute uptake threshold;
+            // The first input is an absolute uptake threshold;
             // the second input is the minimum region size in voxels.
-            var relThreshold_Nullable = InputBox.InputDouble("Fixed threshold", 3.0, 0.001, 10000);
-            if (!relThreshold_Nullable.HasValue) return;
+            var threshold_Nullable = InputBox.InputDouble("Fixed threshold", 3.0, 0.001, 10000);
+            if (!threshold_Nullable.HasValue) return;
             var voxelThreshold_Nullable = InputBox.InputInt(
                 "Minimum number of voxels that can make up tumor", 4, 1, 10000);
             if (!voxelThreshold_Nullable.HasValue) return;
-            var relThreshold = relThreshold_Nullable.Value;
+            var threshold = threshold_Nullable.Value;
             var voxelThreshold = voxelThreshold_Nullable.Value;
 
             // The outer one-voxel shell of the PET volume is set to zero. This lets six-neighbour
@@ -904,7 +904,7 @@ namespace Valvivio.Vallerix
               };
             var vol = Vpet.Vd;
             var island = new IslandLabeling(vol,
-                                            relThreshold,
+                                            threshold,
                                             neighbors,
                                             voxelThreshold);
             // Item1 holds one label per voxel of the PET volume; it is copied directly, so Vlabel
