@@ -193,7 +193,7 @@ namespace Valvivio.Vallerix
         }
 
         private void panel1_SizeChanged(object sender, EventArgs e)
-        { changeLayout2(); drawAll(); }
+        { changeLayoutFromText(); drawAll(); }
 
         private void miChangeClut_Click(object sender, EventArgs e)
         {
@@ -205,7 +205,7 @@ namespace Valvivio.Vallerix
         }
 
         private void miChangeLayout_Click(object sender, EventArgs e)
-        { layoutText = (String)((ToolStripMenuItem)sender).Tag; changeLayout2(); drawAll(); }
+        { layoutText = (String)((ToolStripMenuItem)sender).Tag; changeLayoutFromText(); drawAll(); }
 
         private void statusBarShowMousePositionAndPixelValues(MprPanel p, MouseEventArgs e)
         {

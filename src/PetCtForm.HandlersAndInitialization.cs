@@ -439,7 +439,7 @@ namespace Valvivio.Vallerix
             if (v1.Px < v2.Px) { Vpet = v2; Vct = v1; return; }
             if (v1.Px > v2.Px) { Vpet = v1; Vct = v2; return; }
 
-            int? q = Valvivio.Vallerix.InputBox.InputInt("Cannot automatically detect which one is the PET volume.\r\n Specify the PET volume:", 0, 0, 1);
+            int? q = InputBox.InputInt("Cannot automatically detect which one is the PET volume.\r\n Specify the PET volume:", 0, 0, 1);
             // Cancelling the prompt falls back to treating the first volume as PET.
             if (q == null) q = 0;
             if (q == 0)

@@ -176,7 +176,7 @@ namespace Valvivio.Vallerix
 		/// <summary>
 		/// Panels not listed are hidden, so each layout must list every panel it shows.
 		/// </summary>
-		void getVisible(MprPanel[] visiblePanels)
+		void showOnly(MprPanel[] visiblePanels)
 		{
 			foreach (MprPanel m in panels)
 			{
@@ -201,7 +201,7 @@ namespace Valvivio.Vallerix
 			mprPanelA4.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mprPanelA3.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
 			mipPanel2.Location = new Point(mprPanelA4.Left, mprPanelA3.Top);
-			getVisible(new MprPanel[]{ mprPanelA1, mprPanelA3, mprPanelA4, mipPanel2 });
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelA3, mprPanelA4, mipPanel2 });
 		}
 		void changeLayoutCorMip1()
 		{
@@ -212,7 +212,7 @@ namespace Valvivio.Vallerix
 			mprPanelC4.Location = new Point(mprPanelC1.Right + space, mprPanelC1.Top);
 			mprPanelC3.Location = new Point(mprPanelC1.Left, mprPanelC1.Bottom + space);
 			mipPanel2.Location = new Point(mprPanelC4.Left, mprPanelC3.Top);
-			getVisible(new MprPanel[]{ mprPanelC1, mprPanelC3, mprPanelC4, mipPanel2 });
+			showOnly(new MprPanel[]{ mprPanelC1, mprPanelC3, mprPanelC4, mipPanel2 });
 		}
 		void changeLayoutCorMip2()
 		{
@@ -223,12 +223,12 @@ namespace Valvivio.Vallerix
 			mprPanelC3.Location = new Point(mprPanelC1.Right + space, mprPanelC1.Top);
 			mprPanelC4.Location = new Point(mprPanelC3.Right + space, mprPanelC1.Top);
 			mipPanel2.Location = new Point(mprPanelC4.Right + space, mprPanelC1.Top);
-			getVisible(new MprPanel[]{ mprPanelC1, mprPanelC3, mprPanelC4, mipPanel2 });
+			showOnly(new MprPanel[]{ mprPanelC1, mprPanelC3, mprPanelC4, mipPanel2 });
 		}
 		void changeLayoutSagMip()
 		{
 		}
-		void changeLayout2()
+		void changeLayoutFromText()
 		{
 			foreach (MprPanel m in panels)
 				m.Visible = false;
@@ -627,8 +627,8 @@ namespace Valvivio.Vallerix
 			// Mean uptake is sum over volumeVox times the volume, so this equals the summed uptake
 			// times one voxel's volume; if no voxel is above TUMOR, volumeVox is zero and the
 			// float division gives NaN, which is printed as is.
-			double wbtvg = sumValueOfTumors / volumeVox * wbmtv;
-			string text = string.Format("Number of tumors {0}, WBMTV {1} ml, WBTLG {2} ml", accumulated.Count, wbmtv, wbtvg);
+			double wbtlg = sumValueOfTumors / volumeVox * wbmtv;
+			string text = string.Format("Number of tumors {0}, WBMTV {1} ml, WBTLG {2} ml", accumulated.Count, wbmtv, wbtlg);
 			TextViewerForm f = new TextViewerForm(text);
 			f.Show();
 		}
