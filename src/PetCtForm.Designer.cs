@@ -139,10 +139,10 @@ namespace Valvivio.Vallerix
             this.mprPanelA1.FovCenterX = 0;
             this.mprPanelA1.FovCenterY = 0;
             this.mprPanelA1.FovCenterZ = 0;
-            this.mprPanelA1.Location = new System.Drawing.Point(33 - 4, 21 - 5);
+            this.mprPanelA1.Location = new System.Drawing.Point(29, 16);
             this.mprPanelA1.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelA1.Name = "mprPanelA1";
-            this.mprPanelA1.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelA1.Size = new System.Drawing.Size(50, 50);
             this.mprPanelA1.TabIndex = 1;
             this.mprPanelA1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelA1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -160,7 +160,7 @@ namespace Valvivio.Vallerix
             this.mprPanelC1.Location = new System.Drawing.Point(293, 84);
             this.mprPanelC1.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelC1.Name = "mprPanelC1";
-            this.mprPanelC1.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelC1.Size = new System.Drawing.Size(50, 50);
             this.mprPanelC1.TabIndex = 22;
             this.mprPanelC1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelC1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -350,7 +350,7 @@ namespace Valvivio.Vallerix
             this.mipPanel1.Location = new System.Drawing.Point(220, 16);
             this.mipPanel1.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mipPanel1.Name = "mipPanel1";
-            this.mipPanel1.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mipPanel1.Size = new System.Drawing.Size(50, 50);
             this.mipPanel1.TabIndex = 23;
             this.mipPanel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mipPanel1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -367,7 +367,7 @@ namespace Valvivio.Vallerix
             this.mprPanelC2.Location = new System.Drawing.Point(29, 84);
             this.mprPanelC2.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelC2.Name = "mprPanelC2";
-            this.mprPanelC2.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelC2.Size = new System.Drawing.Size(50, 50);
             this.mprPanelC2.TabIndex = 22;
             this.mprPanelC2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelC2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -385,7 +385,7 @@ namespace Valvivio.Vallerix
             this.mprPanelA2.Location = new System.Drawing.Point(89, 16);
             this.mprPanelA2.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelA2.Name = "mprPanelA2";
-            this.mprPanelA2.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelA2.Size = new System.Drawing.Size(50, 50);
             this.mprPanelA2.TabIndex = 22;
             this.mprPanelA2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelA2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -405,7 +405,7 @@ namespace Valvivio.Vallerix
             this.mprPanelS1.Location = new System.Drawing.Point(293, 16);
             this.mprPanelS1.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelS1.Name = "mprPanelS1";
-            this.mprPanelS1.Size = new System.Drawing.Size(61 - 7, 64 - 14);
+            this.mprPanelS1.Size = new System.Drawing.Size(54, 50);
             this.mprPanelS1.TabIndex = 22;
             this.mprPanelS1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelS1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -423,7 +423,7 @@ namespace Valvivio.Vallerix
             this.mprPanelS2.Location = new System.Drawing.Point(89, 84);
             this.mprPanelS2.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelS2.Name = "mprPanelS2";
-            this.mprPanelS2.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelS2.Size = new System.Drawing.Size(50, 50);
             this.mprPanelS2.TabIndex = 22;
             this.mprPanelS2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelS2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -819,7 +819,7 @@ namespace Valvivio.Vallerix
             this.mprPanelA3.Location = new System.Drawing.Point(159, 16);
             this.mprPanelA3.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelA3.Name = "mprPanelA3";
-            this.mprPanelA3.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelA3.Size = new System.Drawing.Size(50, 50);
             this.mprPanelA3.TabIndex = 22;
             this.mprPanelA3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelA3.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -947,7 +947,7 @@ namespace Valvivio.Vallerix
             // 
             this.splitContainer1.Panel2.Controls.Add(this.lvRoi);
             this.splitContainer1.Panel2MinSize = 0;
-            this.splitContainer1.Size = new System.Drawing.Size(1291, 717 - 7);
+            this.splitContainer1.Size = new System.Drawing.Size(1291, 710);
             this.splitContainer1.SplitterDistance = 1103;
             this.splitContainer1.SplitterWidth = 10;
             this.splitContainer1.TabIndex = 24;
@@ -983,7 +983,7 @@ namespace Valvivio.Vallerix
             this.mprPanelS4.Location = new System.Drawing.Point(89, 216);
             this.mprPanelS4.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelS4.Name = "mprPanelS4";
-            this.mprPanelS4.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelS4.Size = new System.Drawing.Size(50, 50);
             this.mprPanelS4.TabIndex = 22;
             this.mprPanelS4.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelS4.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1001,7 +1001,7 @@ namespace Valvivio.Vallerix
             this.mprPanelS3.Location = new System.Drawing.Point(89, 152);
             this.mprPanelS3.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelS3.Name = "mprPanelS3";
-            this.mprPanelS3.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelS3.Size = new System.Drawing.Size(50, 50);
             this.mprPanelS3.TabIndex = 22;
             this.mprPanelS3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelS3.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1019,7 +1019,7 @@ namespace Valvivio.Vallerix
             this.mprPanelA4.Location = new System.Drawing.Point(159, 84);
             this.mprPanelA4.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelA4.Name = "mprPanelA4";
-            this.mprPanelA4.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelA4.Size = new System.Drawing.Size(50, 50);
             this.mprPanelA4.TabIndex = 22;
             this.mprPanelA4.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelA4.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1037,7 +1037,7 @@ namespace Valvivio.Vallerix
             this.mipPanel2.Location = new System.Drawing.Point(220, 84);
             this.mipPanel2.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mipPanel2.Name = "mipPanel2";
-            this.mipPanel2.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mipPanel2.Size = new System.Drawing.Size(50, 50);
             this.mipPanel2.TabIndex = 23;
             this.mipPanel2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mipPanel2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1054,7 +1054,7 @@ namespace Valvivio.Vallerix
             this.mprPanelC4.Location = new System.Drawing.Point(29, 210);
             this.mprPanelC4.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelC4.Name = "mprPanelC4";
-            this.mprPanelC4.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelC4.Size = new System.Drawing.Size(50, 50);
             this.mprPanelC4.TabIndex = 22;
             this.mprPanelC4.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelC4.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1072,7 +1072,7 @@ namespace Valvivio.Vallerix
             this.mprPanelC3.Location = new System.Drawing.Point(29, 152);
             this.mprPanelC3.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.mprPanelC3.Name = "mprPanelC3";
-            this.mprPanelC3.Size = new System.Drawing.Size(57 - 7, 64 - 14);
+            this.mprPanelC3.Size = new System.Drawing.Size(50, 50);
             this.mprPanelC3.TabIndex = 22;
             this.mprPanelC3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseClick);
             this.mprPanelC3.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.mprPanel_MouseDoubleClick);
@@ -1524,7 +1524,7 @@ namespace Valvivio.Vallerix
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(1394, 812 - 3);
+            this.ClientSize = new System.Drawing.Size(1394, 809);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.tbPetScaleMax);
             this.Controls.Add(this.statusStrip1);
