@@ -376,7 +376,7 @@ namespace Valvivio.Vallerix
                 double magnification = ModifierKeys == Keys.Shift ? 0.1 : 1;
                 // Delta / 120 is integer division, so a notch moves the slice by one interslice
                 // vector, or one tenth of it while Shift is held. A delta below 120 moves nothing.
-                D3 newpos = p.VecInterslice * (double)(e.Delta / 120) * magnification;
+                D3 newpos = p.VecInterslice * (e.Delta / 120) * magnification;
                 D3 pos = p.FovCenter + newpos;
                 List<MprPanel> panelGroup = getGroupedPanels(p);
                 foreach (MprPanel panel in panelGroup) panel.FovCenter = pos;
