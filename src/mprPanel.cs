@@ -17,10 +17,10 @@ namespace Valvivio.Vallerix
     {
 
         static Stopwatch sw = new Stopwatch(); 
-public System.Nullable<System.Drawing.Point> MyFocus_retired = null;
+public Point? MyFocus_retired = null;
 
 
-public System.Windows.Forms.VScrollBar Scrollbar = new System.Windows.Forms.VScrollBar();
+public VScrollBar Scrollbar = new VScrollBar();
 
 
 
@@ -98,7 +98,7 @@ public virtual void ChangeVols(int number, Volume newVolume)
     this.Vols[number] = newVolume;
 }
 
-public D3 ToRealCoord(System.Drawing.Point p)
+public D3 ToRealCoord(Point p)
 {
     // The pixel offset from the panel centre is scaled by VecX and VecY, which are one screen
     // pixel's step in real coordinates. Pixel (W/2, H/2) maps to FovCenter.
@@ -140,10 +140,10 @@ public void DrawFull()
         return;
     }
     sw.Reset(); sw.Start();
-    _____writeDiagnosticRecord();
+    writeDiagnosticRecord();
     this.createImageFastest();
 
-    _____writeDiagnosticRecord();
+    writeDiagnosticRecord();
     // The overlays are drawn on Bmp2, a copy, so Bmp1 keeps the bare slice for
     // DrawReusingPreviousBmp1.
     this.copyBmp1ToBmp2();
@@ -197,7 +197,7 @@ public void DrawReusingPreviousBmp1()
 /// Appends the milliseconds elapsed since the Reset in DrawFull, tab-separated, so consecutive
 /// calls give cumulative times for each stage.
 /// </summary>
-void _____writeDiagnosticRecord()
+void writeDiagnosticRecord()
 {
     sw.Stop();
     this.DiagnosticRecord.Append(string.Format("{0}\t",sw.ElapsedMilliseconds));
@@ -206,7 +206,7 @@ void _____writeDiagnosticRecord()
 
 public void transferBmp2ToScreen()
 {
-    using (System.Drawing.Graphics g = this.CreateGraphics())
+    using (Graphics g = this.CreateGraphics())
         g.DrawImageUnscaled(this.Bmp2, 0, 0);
 }
 
@@ -238,7 +238,7 @@ unsafe void displayStandard()
          
             for (int x = 0; x < Width; x++)
             {
-                D3 vo = this.ToRealCoord(new System.Drawing.Point(x, y));
+                D3 vo = this.ToRealCoord(new Point(x, y));
 
                     double rao = 0, gao=0, bao = 0;
                     for (int i = 0; i < Vols.Length; i++)
@@ -805,21 +805,21 @@ this.createImageFastestDualVolume();
 
         // Semi-axis along the slice normal is c and the plane distance is d. The cut's axes shrink
         // by sqrt(1 - d²/c²). For d=3 and c=5, that factor is 0.8. When |d| > c the root is NaN.
-        double ppp = ps.Z * ps.Z;
+        double dSquare = ps.Z * ps.Z;
 
         float a2 = 0;
         float b2 = 0;
         // For Types.MIP and Types.Other, a2 and b2 stay 0, so only a degenerate ellipse is drawn.
         if (this.Type == Types.Axial)
         {
-             float lf = (float)Math.Sqrt(1 - ppp / (el.SemiAxisZ * el.SemiAxisZ));
+             float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisZ * el.SemiAxisZ));
 
                  a2 = (float)el.SemiAxisX * lf;
                  b2 = (float)el.SemiAxisY * lf;
         }
         else if (this.Type == Types.Coronal)
         {
-            float lf = (float)Math.Sqrt(1 - ppp / (el.SemiAxisY * el.SemiAxisY));
+            float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisY * el.SemiAxisY));
 
                  a2 = (float)el.SemiAxisX * lf;
                  b2 = (float)el.SemiAxisZ * lf;
@@ -827,7 +827,7 @@ this.createImageFastestDualVolume();
         else if (this.Type == Types.Sagittal)
         {
 
-            float lf = (float)Math.Sqrt(1 - ppp / (el.SemiAxisX * el.SemiAxisX));
+            float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisX * el.SemiAxisX));
 
              a2 = (float)el.SemiAxisY * lf;
              b2 = (float)el.SemiAxisZ * lf;
