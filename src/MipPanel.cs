@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 using System.Drawing;
-using Drawing_ = System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
-using WinF_ = System.Windows.Forms;
 using System.Threading.Tasks;
 
 namespace Valvivio.Vallerix
@@ -69,13 +68,12 @@ namespace Valvivio.Vallerix
         private void createMipFastestSingleVolume()
         {
             if (mip0 == null) CreateMip();
-            if (Bmp1 == null || Bmp1.Width != Width || Bmp1.Height != Height) Bmp1 = new Bitmap(Width, Height, Drawing_.Imaging.PixelFormat.Format32bppRgb);
-            var bd = Bmp1.LockBits(new Rectangle(0, 0, Width, Height), Drawing_.Imaging.ImageLockMode.WriteOnly, Drawing_.Imaging.PixelFormat.Format32bppRgb);
+            if (Bmp1 == null || Bmp1.Width != Width || Bmp1.Height != Height) Bmp1 = new Bitmap(Width, Height, PixelFormat.Format32bppRgb);
+            var bd = Bmp1.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
 
             var vol = Vols[0];
             var di = DisplayInfos[0];
             di.Init();
-            var w = di.Weight;
             var c = di.Constant;
             var m = di.Min;
             var R = di.R;
@@ -99,10 +97,6 @@ namespace Valvivio.Vallerix
             // The projection's rows are Ny long (see getMip).
             var myNx = Vols[0].Ny;
             var myNz = Vols[0].Nz;
-            var xLen = Vols[0].Nx;
-            var yLen = Vols[0].Ny;
-            var from = 0;
-            var until = Height;
             
             // Each call writes only its own bitmap row, so the rows can run in parallel without
             // locking.
@@ -165,7 +159,7 @@ namespace Valvivio.Vallerix
 
                 }
             };
-            Parallel.For(from, until, loopForEveryLine);
+            Parallel.For(0, Height, loopForEveryLine);
             
             Bmp1.UnlockBits(bd);
         }
@@ -173,11 +167,10 @@ namespace Valvivio.Vallerix
         {
             // Rebuilds both projections if either one is missing.
             if (mip0 == null || mip1 == null) CreateMip();
-            if (Bmp1 == null || Bmp1.Width != Width || Bmp1.Height != Height) Bmp1 = new Bitmap(Width, Height, Drawing_.Imaging.PixelFormat.Format32bppRgb);
-            var bd = Bmp1.LockBits(new Rectangle(0, 0, Width, Height), Drawing_.Imaging.ImageLockMode.WriteOnly, Drawing_.Imaging.PixelFormat.Format32bppRgb);
+            if (Bmp1 == null || Bmp1.Width != Width || Bmp1.Height != Height) Bmp1 = new Bitmap(Width, Height, PixelFormat.Format32bppRgb);
+            var bd = Bmp1.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
 
             var vol0 = Vols[0];
-            var vol1 = Vols[1];
             var di0 = DisplayInfos[0];
             var di1 = DisplayInfos[1];
             di0.Init();
@@ -213,10 +206,6 @@ namespace Valvivio.Vallerix
             // The projection's rows are Ny long (see getMip).
             var nx = Vols[0].Ny;
             var nz = Vols[0].Nz;
-            var nx2 = Vols[0].Nx;
-            var nz2 = Vols[0].Ny;
-            var from = 0;
-            var until = Height;
             
             // The parameter is a bitmap row, and each row writes only its own pixels.
             Action<int> loopForEveryPixelColumnOfEachLine = (int j) => 
@@ -310,15 +299,15 @@ namespace Valvivio.Vallerix
 
                 }
             };
-            Parallel.For(from, until, loopForEveryPixelColumnOfEachLine);
+            Parallel.For(0, Height, loopForEveryPixelColumnOfEachLine);
             Bmp1.UnlockBits(bd);
         }
 
-        protected override Tuple<float, float, float> drawSphereRetired(Sphere sp, Pen pen, Drawing_.Graphics g = null)
+        protected override Tuple<float, float, float> drawSphereRetired(Sphere sp, Pen pen, Graphics g = null)
         {
             // Draws onto Bmp2 when no graphics object is given, through one disposed here.
-            Drawing_.Graphics own = null;
-            if (g == null) g = own = Drawing_.Graphics.FromImage(Bmp2);
+            Graphics own = null;
+            if (g == null) g = own = Graphics.FromImage(Bmp2);
             var unitVecInterslice = VecInterslice / VecInterslice.Length();
             var d = RotateRealpointByAngle(sp.Center, true);
             // Solves for the point's coordinates in the panel basis relative to the field-of-view
@@ -334,11 +323,11 @@ namespace Valvivio.Vallerix
             if (own != null) own.Dispose();
             return new Tuple<float, float, float>(x, y, r2);
         }
-        protected override Tuple<float, float, float, float> drawEllipsoid(Ellipsoid el, Pen pen, Drawing_.Brush brush = null, Drawing_.Graphics g = null)
+        protected override Tuple<float, float, float, float> drawEllipsoid(Ellipsoid el, Pen pen, Brush brush = null, Graphics g = null)
         {
             // A graphics object opened here is disposed here.
-            Drawing_.Graphics own = null;
-            if (g == null) g = own = Drawing_.Graphics.FromImage(Bmp2);
+            Graphics own = null;
+            if (g == null) g = own = Graphics.FromImage(Bmp2);
             var unitVecInterslice = VecInterslice / VecInterslice.Length();
             var d = RotateRealpointByAngle(el.Center, true);
             var v = PRALib.Solve(VecX, VecY, unitVecInterslice, d - FovCenter);
