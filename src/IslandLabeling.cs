@@ -34,7 +34,7 @@ namespace Valvivio.Vallerix
         /// </summary>
         public Tuple<int[], int[]> SearchWholeVolume()
         {
-            int elbment = 0;
+            int labelCount = 0;
             labelmap = new int[v.Length];
             countmap = new int[v.Length];
             Stack<int> stack = new Stack<int>();
@@ -45,8 +45,8 @@ namespace Valvivio.Vallerix
                 if (v[i] >= th && labelmap[i] == 0)
                 {
                     stack.Push(i);
-                    elbment++;
-                    labelmap[i] = elbment;
+                    labelCount++;
+                    labelmap[i] = labelCount;
                     while (stack.Count > 0)
                     {
                         int po = stack.Pop();
@@ -54,14 +54,14 @@ namespace Valvivio.Vallerix
                         {
                             if (v[po + d] >= th && labelmap[po + d] == 0)
                             {
-                                labelmap[po + d] = elbment;
+                                labelmap[po + d] = labelCount;
                                 stack.Push(po + d);
                             }
                         }
                     }
                 }
             }
-            var lens = new int[elbment + 1];
+            var lens = new int[labelCount + 1];
             for (int i = 0; i < labelmap.Length; i++)
             {
                 var lab = labelmap[i];
