@@ -12,7 +12,7 @@ namespace Valvivio.Vallerix
 
         public Ellipsoid(double x, double y, double z, double rx, double ry, double rz)
         {
-            this.Center = new Valvivio.Vallerix.D3(x, y, z);
+            this.Center = new D3(x, y, z);
             this.SemiAxisX = rx;
             this.SemiAxisY = ry;
             this.SemiAxisZ = rz;
@@ -21,7 +21,7 @@ namespace Valvivio.Vallerix
         public Ellipsoid(D3 d3, double rx, double ry, double rz)
         {
             // Copies the coordinates into a new D3 rather than keeping the caller's instance.
-            this.Center = new Valvivio.Vallerix.D3(d3.X, d3.Y, d3.Z);
+            this.Center = new D3(d3.X, d3.Y, d3.Z);
             this.SemiAxisX = rx;
             this.SemiAxisY = ry;
             this.SemiAxisZ = rz;
@@ -29,7 +29,7 @@ namespace Valvivio.Vallerix
 
         public Ellipsoid(D3 d3, D3 semiaxes)
         {
-            this.Center = new Valvivio.Vallerix.D3(d3.X, d3.Y, d3.Z);
+            this.Center = new D3(d3.X, d3.Y, d3.Z);
             this.SemiAxisX = semiaxes.X;
             this.SemiAxisY = semiaxes.Y;
             this.SemiAxisZ = semiaxes.Z;
@@ -40,7 +40,7 @@ namespace Valvivio.Vallerix
         /// </summary>
         public Ellipsoid(D3 d3, double sphereR)
         {
-            this.Center = new Valvivio.Vallerix.D3(d3.X, d3.Y, d3.Z);
+            this.Center = new D3(d3.X, d3.Y, d3.Z);
             this.SemiAxisX = sphereR;
             this.SemiAxisY = sphereR;
             this.SemiAxisZ = sphereR;
@@ -48,7 +48,7 @@ namespace Valvivio.Vallerix
 
         public int ID;
 
-        public Valvivio.Vallerix.D3 Center;
+        public D3 Center;
         public double SemiAxisX;
         public double SemiAxisY;
         public double SemiAxisZ;
