@@ -46,8 +46,8 @@ namespace Valvivio.Vallerix
                     {
                         offset++; count++;
                     }
-                    bw.Write((int)v);
-                    bw.Write((int)count);
+                    bw.Write(v);
+                    bw.Write(count);
                 } while (offset != V.Length);
             }
         }
