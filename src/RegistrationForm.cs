@@ -151,11 +151,11 @@ namespace Valvivio.Vallerix {
         }
         void transformOldVer() {
             if (oFlo != null) {
-                const float rad = 57.29578f;
+                const float degreesPerRadian = 57.29578f;
                 float[] d = getParams();
                 TMatrix m =
                     TMatrix.Move(-d[0], -d[1], -d[2]) * TMatrix.Move(oFlo.Nx / 2, oFlo.Ny / 2, oFlo.Nz / 2) *
-                    TMatrix.RotateZ(-d[5] / rad) * TMatrix.RotateY(-d[4] / rad) * TMatrix.RotateX(-d[3] / rad) *
+                    TMatrix.RotateZ(-d[5] / degreesPerRadian) * TMatrix.RotateY(-d[4] / degreesPerRadian) * TMatrix.RotateX(-d[3] / degreesPerRadian) *
                     TMatrix.Move(-oFlo.Nx / 2, -oFlo.Ny / 2, -oFlo.Nz / 2);
                 tFlo = oFlo.Transform(m);
             }
@@ -253,7 +253,7 @@ namespace Valvivio.Vallerix {
         }
 
         private void pbFloProjX_MouseDown(object sender, MouseEventArgs e) {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left && cbEraser.Checked) {
+            if (e.Button == MouseButtons.Left && cbEraser.Checked) {
                 double x = e.X;
                 double y = e.Y;
                 // c is the scale the Zoom size mode uses, the smaller of the two box-to-image
@@ -422,12 +422,12 @@ namespace Valvivio.Vallerix {
             // Reloading from oFloFilename uses the original voxel spacing. Pz is read before the
             // isotropic reslice replaces it.
             oFlo = new Volume(oFloFilename, 0);
-            double oigField = oFlo.Pz;
+            double originalPz = oFlo.Pz;
             oFlo = oFlo.ResliceIntoIsotropic();
             transform();
             // The factor restores the original slice spacing; for example, an original Pz of 4
             // over an isotropic Pz of 2 gives 2.
-            tFlo = tFlo.Reslice(2, oigField / tFlo.Pz);
+            tFlo = tFlo.Reslice(2, originalPz / tFlo.Pz);
             tFlo.SaveAsDrView(oFloFilename + "_resliced");
             // oFlo is put back to the displayed volume, while tFlo keeps the resliced result until
             // the next draw.
