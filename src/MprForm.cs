@@ -319,29 +319,28 @@ namespace Valvivio.Vallerix {
             PRAMain.Report(MutualInformation.calcFast(vols[0], vols[1]));
         }
         private void miFit_Click(object sender, EventArgs e) {
-            double d, d1;
-            d = 0;
-            d1 = 0;
-            double[] t = new double[6];
-            // a aliases t, so each search starts from all six parameters at zero and changes only
+            double best, bestScore;
+            best = 0;
+            bestScore = 0;
+            // Each search starts from all six parameters at zero and changes only
             // the chosen one.
-            double[] a = t;
+            double[] a = new double[6];
             int fix = int.Parse(((ToolStripMenuItem)sender).Tag.ToString());
             for (int j = 0; j < 20; j++) {
                 // Shift axes (fix 0 to 2) try whole steps -10 to 9; rotation axes (3 to 5) try
                 // -0.2 to 0.18 in steps of 0.02, e.g. j = 5 gives -0.1.
                 double g = fix < 3 ? j - 10 : (j * 0.02 - 0.2);
-                a[fix] = g * 1;
+                a[fix] = g;
                 Volume moved = vols[1].ShiftRotate(a);
-                double k = MutualInformation.calcFast(vols[0], moved);
-                // Only a strictly larger score is kept, and d1 starts at 0, so if no trial scores
+                double score = MutualInformation.calcFast(vols[0], moved);
+                // Only a strictly larger score is kept, and bestScore starts at 0, so if no trial scores
                 // above zero the parameter ends at 0 and the volume is left as is.
-                if (k > d1) {
-                    d1 = k;
-                    d = a[fix];
+                if (score > bestScore) {
+                    bestScore = score;
+                    best = a[fix];
                 }
             }
-            a[fix] = d;
+            a[fix] = best;
             // ShiftRotate returns a new volume that replaces vols[1]; the panels keep the array
             // itself, so they see the new entry on the next draw.
             vols[1] = vols[1].ShiftRotate(a);
@@ -449,7 +448,7 @@ namespace Valvivio.Vallerix {
             draw();
         }
 
-        private void miLeftPan_Click(object sender, EventArgs e1) {
+        private void miLeftPan_Click(object sender, EventArgs e) {
             mouseMoveWLtClick = pan;
             miLeftSub(sender);
         }
@@ -579,7 +578,6 @@ namespace Valvivio.Vallerix {
             } catch { f(); }
             try {
                 string[] ss = tbColorLevel.Text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                var x = mprPanel1.DisplayInfos;
                 dbarFixed.Low = int.Parse(ss[0]);
                 dbarFixed.High = int.Parse(ss[1]);
                 dbarFloat.Low = int.Parse(ss[2]);
