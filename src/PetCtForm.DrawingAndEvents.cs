@@ -296,7 +296,7 @@ namespace Valvivio.Vallerix
             // The scrollbar's parent is taken to be its MprPanel.
             MprPanel panel = (MprPanel)((VScrollBar)sender).Parent;
 
-            List<MprPanel> panels = getGroupedPanels(panel);
+            List<MprPanel> panelsGroup = getGroupedPanels(panel);
             int v = panel.Scrollbar.Value;
 
 
@@ -305,19 +305,19 @@ namespace Valvivio.Vallerix
                 // Only the Z part of the converted point is used, so the other matrix coordinates
                 // can be zero.
                 D3 m = Vpet.ToRealCoord(new D3(0, 0, v));
-                foreach (var pp in panels)
+                foreach (var pp in panelsGroup)
                     pp.FovCenterZ = m.Z;
             }
             else if (panel.Type == MprPanel.Types.Coronal)
             {
                 D3 m = Vpet.ToRealCoord(new D3(0, v, 0));
-                foreach (var pp in panels)
+                foreach (var pp in panelsGroup)
                     pp.FovCenterY = m.Y;
             }
             else if (panel.Type == MprPanel.Types.Sagittal)
             {
                 D3 m = Vpet.ToRealCoord(new D3(v, 0, 0));
-                foreach (var pp in panels)
+                foreach (var pp in panelsGroup)
                     pp.FovCenterX = m.X;
             }
             else if (panel.Type == MprPanel.Types.MIP)
@@ -335,11 +335,11 @@ namespace Valvivio.Vallerix
 
             // Every panel in the group is set to the same value so their scrollbars stay in step
             // with the one that moved.
-            foreach (var pp in panels) pp.Scrollbar.Value = v;
+            foreach (var pp in panelsGroup) pp.Scrollbar.Value = v;
 
 
             // Only the grouped panels are fully redrawn; the others reuse their previous bitmap.
-            draw(panels);
+            draw(panelsGroup);
         }
 
         /// <summary>
@@ -355,8 +355,8 @@ namespace Valvivio.Vallerix
 
             if (p.Type == MprPanel.Types.MIP)//MIPパネルの場合
             {
-                List<MprPanel> panelGroup = getGroupedPanels(p);
-                foreach (MprPanel panel in panelGroup)
+                List<MprPanel> panelsGroup = getGroupedPanels(p);
+                foreach (MprPanel panel in panelsGroup)
                 {
                     var mip = (MipPanel)panel;
                     double angle = mip.Angle;
@@ -368,7 +368,7 @@ namespace Valvivio.Vallerix
                     mip.Angle = angle;
                     mip.CreateMip();
                 }
-                draw(panelGroup);
+                draw(panelsGroup);
             }
             else//それ以外のMPRパネルの場合は、スライスを進めたり戻したりする。
             {
@@ -378,9 +378,9 @@ namespace Valvivio.Vallerix
                 // vector, or one tenth of it while Shift is held. A delta below 120 moves nothing.
                 D3 newpos = p.VecInterslice * (e.Delta / 120) * magnification;
                 D3 pos = p.FovCenter + newpos;
-                List<MprPanel> panelGroup = getGroupedPanels(p);
-                foreach (MprPanel panel in panelGroup) panel.FovCenter = pos;
-                draw(panelGroup);
+                List<MprPanel> panelsGroup = getGroupedPanels(p);
+                foreach (MprPanel panel in panelsGroup) panel.FovCenter = pos;
+                draw(panelsGroup);
             }
         }
         private void mprPanel_MouseClick(object sender, MouseEventArgs e)
