@@ -456,8 +456,8 @@ namespace Valvivio.Vallerix
         }
         private void markAsTumorOrNS(MprPanel p, System.Windows.Forms.MouseEventArgs e)
         {
-            var imX = Vpet.ToMatrixCoord(p.ToRealCoord(e.Location)).I3r;
-            var label = (int)Vlabel.GetVal(imX, 0);
+            var seedVoxel = Vpet.ToMatrixCoord(p.ToRealCoord(e.Location)).I3r;
+            var label = (int)Vlabel.GetVal(seedVoxel, 0);
             if (label == 0)
             {
                 bool found = false;
@@ -469,12 +469,12 @@ namespace Valvivio.Vallerix
                     var allp = new Roi(new I3(e.X, e.Y, 0), rad, Roi.Shape.CircleA, "").GetAllPoint();
                     for (int i = 0; i < allp.Length; ++i)
                     {
-                        var Xforpet = Vpet.ToMatrixCoord(p.ToRealCoord(new System.Drawing.Point(allp[i].X,
+                        var nearbyVoxel = Vpet.ToMatrixCoord(p.ToRealCoord(new System.Drawing.Point(allp[i].X,
                                                                        allp[i].Y))).I3r;
-                        var val = (int)Vlabel.GetVal(Xforpet, 0);
+                        var val = (int)Vlabel.GetVal(nearbyVoxel, 0);
                         if (val != 0)
                         {
-                            imX = Xforpet;
+                            seedVoxel = nearbyVoxel;
                             label = val;
                             found = true;
                             break;
@@ -489,7 +489,7 @@ namespace Valvivio.Vallerix
             // XOR flips only the TUMOR bit, so a click toggles a region between tumour and
             // non-tumour and keeps the other label bits.
             int reverse = label ^ TUMOR;
-            int adr = Vlabel.GetVdAddress(imX.X, imX.Y, imX.Z, 0);
+            int adr = Vlabel.GetVdAddress(seedVoxel.X, seedVoxel.Y, seedVoxel.Z, 0);
             int[] neighbors = new int[] {
                                -1, 1,
                                -Vlabel.Nx, Vlabel.Nx,
