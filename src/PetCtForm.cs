@@ -543,7 +543,6 @@ namespace Valvivio.Vallerix
 		}
 		void deleteItem()
 		{
-			List<int> numbers = new List<int>();
 			foreach (ListViewItem l in lvRoi.SelectedItems)
 			{
 				string numberString = l.SubItems[0].Text;
@@ -556,7 +555,6 @@ namespace Valvivio.Vallerix
 		}
 		void commonSubForThisIs(string letter)
 		{
-			List<int> numbers = new List<int>();
 			foreach (ListViewItem l in lvRoi.SelectedItems)
 			{
 				string numberString = l.SubItems[0].Text;
