@@ -89,18 +89,18 @@ namespace Valvivio.Vallerix
 
         private void btCTother_Click(object sender, EventArgs e)
         {
-            var x = InputBox.InputInt("Window center (window level)", 0, -10000, 10000);
-            if (x == null) return;
+            var level = InputBox.InputInt("Window center (window level)", 0, -10000, 10000);
+            if (level == null) return;
 
             // The width must be positive, else max falls to or below min and the grey scale is
             // inverted or flat.
-            var w = InputBox.InputInt("Window width", 400, 1, 10000);
-            if (w == null) return;
+            var width = InputBox.InputInt("Window width", 400, 1, 10000);
+            if (width == null) return;
 
             // Halving in doubles keeps odd widths whole, so level 40 and width 401 give max 240.5
             // and min -160.5.
-            var max = x + w / 2.0;
-            var min = x - w / 2.0;
+            var max = level + width / 2.0;
+            var min = level - width / 2.0;
             changeCTwindow((double)max, (double)min);
 
             btCtScaleSub(sender);
