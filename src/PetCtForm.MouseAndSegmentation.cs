@@ -21,7 +21,6 @@ namespace Valvivio.Vallerix
                 // point-collection helpers.
                 if (ellipsoid.GetType() == typeof(Sphere))
                 {
-                    Vpet.ToMatrixCoord(sphe.Center);
                     int sX = Vpet.ToMatrixCoord(sphe.Center - new D3(sphe.Radius, 0, 0)).I3.X;
                     int eX = Vpet.ToMatrixCoord(sphe.Center + new D3(sphe.Radius, 0, 0)).I3.X + 1;
                     int sY = Vpet.ToMatrixCoord(sphe.Center - new D3(0, sphe.Radius, 0)).I3.Y;
@@ -52,7 +51,6 @@ namespace Valvivio.Vallerix
                 }
                 else
                 {
-                    Vpet.ToMatrixCoord(ellipsoid.Center);
                     int sX = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X;
                     int eX = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X + 1;
                     int sY = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(0, ellipsoid.SemiAxisY, 0)).I3.Y;
@@ -765,7 +763,6 @@ namespace Valvivio.Vallerix
         private List<I3> getAllPointsInSphere(Sphere sp)
         {
 
-            Vpet.ToMatrixCoord(sp.Center);
             int sX = Vpet.ToMatrixCoord(sp.Center - new D3(sp.Radius, 0, 0)).I3.X;
             int eX = Vpet.ToMatrixCoord(sp.Center + new D3(sp.Radius, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(sp.Center - new D3(0, sp.Radius, 0)).I3.Y;
@@ -800,7 +797,6 @@ namespace Valvivio.Vallerix
         private List<I3> getAllPointsInEllipsoid(Ellipsoid el)
         {
 
-            Vpet.ToMatrixCoord(el.Center);
             int sX = Vpet.ToMatrixCoord(el.Center - new D3(el.SemiAxisX, 0, 0)).I3.X;
             int eX = Vpet.ToMatrixCoord(el.Center + new D3(el.SemiAxisX, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(el.Center - new D3(0, el.SemiAxisY, 0)).I3.Y;
