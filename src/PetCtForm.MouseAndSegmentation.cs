@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Valvivio;
 
 namespace Valvivio.Vallerix
 {
@@ -10,26 +9,25 @@ namespace Valvivio.Vallerix
         #region mouse behavior
         private void fillInsideSphere()
         {
-            foreach (var elllll in ellipsoids)
+            foreach (var ellipsoid in ellipsoids)
             {
                 Sphere sphe = null;
-                if (elllll.GetType() == typeof(Sphere))
+                if (ellipsoid.GetType() == typeof(Sphere))
                 {
-                    sphe = (Sphere)elllll;
+                    sphe = (Sphere)ellipsoid;
                 }
                 // Only exact Sphere instances use the radius test; subclasses and plain ellipsoids
                 // take the semi-axis test. Here only the Z bounds are swapped, unlike the
                 // point-collection helpers.
-                if (elllll.GetType() == typeof(Sphere))
+                if (ellipsoid.GetType() == typeof(Sphere))
                 {
-                    Vpet.ToMatrixCoord(sphe.Center);
                     int sX = Vpet.ToMatrixCoord(sphe.Center - new D3(sphe.Radius, 0, 0)).I3.X;
                     int eX = Vpet.ToMatrixCoord(sphe.Center + new D3(sphe.Radius, 0, 0)).I3.X + 1;
                     int sY = Vpet.ToMatrixCoord(sphe.Center - new D3(0, sphe.Radius, 0)).I3.Y;
                     int eY = Vpet.ToMatrixCoord(sphe.Center + new D3(0, sphe.Radius, 0)).I3.Y + 1;
                     int sZ = Vpet.ToMatrixCoord(sphe.Center - new D3(0, 0, sphe.Radius)).I3.Z;
                     int eZ = Vpet.ToMatrixCoord(sphe.Center + new D3(0, 0, sphe.Radius)).I3.Z;
-                    if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
                     eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
@@ -53,14 +51,13 @@ namespace Valvivio.Vallerix
                 }
                 else
                 {
-                    Vpet.ToMatrixCoord(elllll.Center);
-                    int sX = Vpet.ToMatrixCoord(elllll.Center - new D3(elllll.SemiAxisX, 0, 0)).I3.X;
-                    int eX = Vpet.ToMatrixCoord(elllll.Center + new D3(elllll.SemiAxisX, 0, 0)).I3.X + 1;
-                    int sY = Vpet.ToMatrixCoord(elllll.Center - new D3(0, elllll.SemiAxisY, 0)).I3.Y;
-                    int eY = Vpet.ToMatrixCoord(elllll.Center + new D3(0, elllll.SemiAxisY, 0)).I3.Y + 1;
-                    int sZ = Vpet.ToMatrixCoord(elllll.Center - new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
-                    int eZ = Vpet.ToMatrixCoord(elllll.Center + new D3(0, 0, elllll.SemiAxisZ)).I3.Z;
-                    if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+                    int sX = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X;
+                    int eX = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(ellipsoid.SemiAxisX, 0, 0)).I3.X + 1;
+                    int sY = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(0, ellipsoid.SemiAxisY, 0)).I3.Y;
+                    int eY = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(0, ellipsoid.SemiAxisY, 0)).I3.Y + 1;
+                    int sZ = Vpet.ToMatrixCoord(ellipsoid.Center - new D3(0, 0, ellipsoid.SemiAxisZ)).I3.Z;
+                    int eZ = Vpet.ToMatrixCoord(ellipsoid.Center + new D3(0, 0, ellipsoid.SemiAxisZ)).I3.Z;
+                    if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
                     eZ++;
                     int count = 0;
                     for (int z = sZ; z <= eZ; z++)
@@ -70,11 +67,11 @@ namespace Valvivio.Vallerix
                             for (int x = sX; x <= eX; x++)
                             {
                                 D3 pos = Vpet.ToRealCoord(new D3(x, y, z));
-                                D3 dist = pos - elllll.Center;
+                                D3 dist = pos - ellipsoid.Center;
                                 if (
-                                    dist.X * dist.X / (elllll.SemiAxisX * elllll.SemiAxisX)
-                                    + dist.Y * dist.Y / (elllll.SemiAxisY * elllll.SemiAxisY)
-                                    + dist.Z * dist.Z / (elllll.SemiAxisZ * elllll.SemiAxisZ)
+                                    dist.X * dist.X / (ellipsoid.SemiAxisX * ellipsoid.SemiAxisX)
+                                    + dist.Y * dist.Y / (ellipsoid.SemiAxisY * ellipsoid.SemiAxisY)
+                                    + dist.Z * dist.Z / (ellipsoid.SemiAxisZ * ellipsoid.SemiAxisZ)
                                     <= 1.0
                                 )
                                 {
@@ -456,8 +453,8 @@ namespace Valvivio.Vallerix
         }
         private void markAsTumorOrNS(MprPanel p, System.Windows.Forms.MouseEventArgs e)
         {
-            var imX = Vpet.ToMatrixCoord(p.ToRealCoord(e.Location)).I3r;
-            var label = (int)Vlabel.GetVal(imX, 0);
+            var seedVoxel = Vpet.ToMatrixCoord(p.ToRealCoord(e.Location)).I3r;
+            var label = (int)Vlabel.GetVal(seedVoxel, 0);
             if (label == 0)
             {
                 bool found = false;
@@ -469,12 +466,12 @@ namespace Valvivio.Vallerix
                     var allp = new Roi(new I3(e.X, e.Y, 0), rad, Roi.Shape.CircleA, "").GetAllPoint();
                     for (int i = 0; i < allp.Length; ++i)
                     {
-                        var Xforpet = Vpet.ToMatrixCoord(p.ToRealCoord(new System.Drawing.Point(allp[i].X,
+                        var nearbyVoxel = Vpet.ToMatrixCoord(p.ToRealCoord(new System.Drawing.Point(allp[i].X,
                                                                        allp[i].Y))).I3r;
-                        var val = (int)Vlabel.GetVal(Xforpet, 0);
+                        var val = (int)Vlabel.GetVal(nearbyVoxel, 0);
                         if (val != 0)
                         {
-                            imX = Xforpet;
+                            seedVoxel = nearbyVoxel;
                             label = val;
                             found = true;
                             break;
@@ -489,7 +486,7 @@ namespace Valvivio.Vallerix
             // XOR flips only the TUMOR bit, so a click toggles a region between tumour and
             // non-tumour and keeps the other label bits.
             int reverse = label ^ TUMOR;
-            int adr = Vlabel.GetVdAddress(imX.X, imX.Y, imX.Z, 0);
+            int adr = Vlabel.GetVdAddress(seedVoxel.X, seedVoxel.Y, seedVoxel.Z, 0);
             int[] neighbors = new int[] {
                                -1, 1,
                                -Vlabel.Nx, Vlabel.Nx,
@@ -698,21 +695,21 @@ namespace Valvivio.Vallerix
                         // Only voxels carrying label 255 are searched and then reassigned.
                         if (Vlabel.GetVal(x, y, z, 0) == labelId)
                         {
-                            // Despite its name, this flag is true when no neighbour in the 3x3x3
+                            // The flag stays true when no neighbour in the 3x3x3
                             // block is higher, so the voxel is a local maximum. The offset (0,0,0)
                             // compares the voxel with itself and never clears the flag. Equal
                             // neighbours do not clear it, so a flat top yields several peaks.
-                            bool isLocalMinimum = true;
+                            bool isLocalMaximum = true;
                             var point = new I3(x, y, z);
                             for (int i = 0; i < neighbors.Length; ++i)
                             {
                                 if (Vpet.GetVal(point, 0) < Vpet.GetVal((point + neighbors[i]), 0))
                                 {
-                                    isLocalMinimum = false;
+                                    isLocalMaximum = false;
                                     break;
                                 }
                             }
-                            if (isLocalMinimum)
+                            if (isLocalMaximum)
                             {
                                 peaks.Add(point);
                             }
@@ -730,11 +727,11 @@ namespace Valvivio.Vallerix
                     {
                         if (Vlabel.GetVal(x, y, z, 0) == labelId)
                         {
-                            // This holds the index of the nearest peak, not a distance. Each voxel
+                            // nearestPeak holds the index of the nearest peak. Each voxel
                             // of label 255 gets the index of its nearest peak by squared voxel
                             // distance, plus one, as labels start from 1; ties go to the lower
                             // index. With no peaks, every such voxel is set to 0.
-                            var minDistance = -1;
+                            var nearestPeak = -1;
                             double min = Double.MaxValue;
                             var point = new I3(x, y, z);
                             for (int i = 0; i < peaks.Count; ++i)
@@ -743,10 +740,10 @@ namespace Valvivio.Vallerix
                                 if (min > dist)
                                 {
                                     min = dist;
-                                    minDistance = i;
+                                    nearestPeak = i;
                                 }
                             }
-                            Vlabel.SetVal(point, 0, minDistance + 1);
+                            Vlabel.SetVal(point, 0, nearestPeak + 1);
                         }
                     }
                 }
@@ -766,7 +763,6 @@ namespace Valvivio.Vallerix
         private List<I3> getAllPointsInSphere(Sphere sp)
         {
 
-            Vpet.ToMatrixCoord(sp.Center);
             int sX = Vpet.ToMatrixCoord(sp.Center - new D3(sp.Radius, 0, 0)).I3.X;
             int eX = Vpet.ToMatrixCoord(sp.Center + new D3(sp.Radius, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(sp.Center - new D3(0, sp.Radius, 0)).I3.Y;
@@ -776,9 +772,9 @@ namespace Valvivio.Vallerix
             // The index bounds are swapped per axis because ToMatrixCoord may map a larger real
             // coordinate to a smaller index. After the swap the larger end is widened by a voxel,
             // so centres near the edge are still tested.
-            if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
-            if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
-            if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            if (sX > eX) { var swap = sX; sX = eX; eX = swap; }
+            if (sY > eY) { var swap = sY; sY = eY; eY = swap; }
+            if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
             eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
@@ -801,16 +797,15 @@ namespace Valvivio.Vallerix
         private List<I3> getAllPointsInEllipsoid(Ellipsoid el)
         {
 
-            Vpet.ToMatrixCoord(el.Center);
             int sX = Vpet.ToMatrixCoord(el.Center - new D3(el.SemiAxisX, 0, 0)).I3.X;
             int eX = Vpet.ToMatrixCoord(el.Center + new D3(el.SemiAxisX, 0, 0)).I3.X;
             int sY = Vpet.ToMatrixCoord(el.Center - new D3(0, el.SemiAxisY, 0)).I3.Y;
             int eY = Vpet.ToMatrixCoord(el.Center + new D3(0, el.SemiAxisY, 0)).I3.Y;
             int sZ = Vpet.ToMatrixCoord(el.Center - new D3(0, 0, el.SemiAxisZ)).I3.Z;
             int eZ = Vpet.ToMatrixCoord(el.Center + new D3(0, 0, el.SemiAxisZ)).I3.Z;
-            if (sX > eX) { var hoge = sX; sX = eX; eX = hoge; }
-            if (sY > eY) { var hoge = sY; sY = eY; eY = hoge; }
-            if (sZ > eZ) { var hoge = sZ; sZ = eZ; eZ = hoge; }
+            if (sX > eX) { var swap = sX; sX = eX; eX = swap; }
+            if (sY > eY) { var swap = sY; sY = eY; eY = swap; }
+            if (sZ > eZ) { var swap = sZ; sZ = eZ; eZ = swap; }
             eX++; eY++; eZ++;
             var list = new List<I3>();
             for (int z = sZ; z <= eZ; z++)
@@ -859,14 +854,14 @@ namespace Valvivio.Vallerix
 
         private void fixedThresholdSegment()
         {
-            // Although this variable is named relative, the value is an absolute uptake threshold;
+            // The first input is an absolute uptake threshold;
             // the second input is the minimum region size in voxels.
-            var relThreshold_Nullable = InputBox.InputDouble("Fixed threshold", 3.0, 0.001, 10000);
-            if (!relThreshold_Nullable.HasValue) return;
+            var threshold_Nullable = InputBox.InputDouble("Fixed threshold", 3.0, 0.001, 10000);
+            if (!threshold_Nullable.HasValue) return;
             var voxelThreshold_Nullable = InputBox.InputInt(
                 "Minimum number of voxels that can make up tumor", 4, 1, 10000);
             if (!voxelThreshold_Nullable.HasValue) return;
-            var relThreshold = relThreshold_Nullable.Value;
+            var threshold = threshold_Nullable.Value;
             var voxelThreshold = voxelThreshold_Nullable.Value;
 
             // The outer one-voxel shell of the PET volume is set to zero. This lets six-neighbour
@@ -904,7 +899,7 @@ namespace Valvivio.Vallerix
               };
             var vol = Vpet.Vd;
             var island = new IslandLabeling(vol,
-                                            relThreshold,
+                                            threshold,
                                             neighbors,
                                             voxelThreshold);
             // Item1 holds one label per voxel of the PET volume; it is copied directly, so Vlabel
