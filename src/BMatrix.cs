@@ -103,13 +103,13 @@ namespace Valvivio.Vallerix
         public BMatrix Inverse()
         {
             BMatrix ans = new BMatrix();
-            double tmp = t[0, 0] * t[1, 1] - t[0, 1] * t[1, 0];
-            if (System.Math.Abs(tmp) < 1.0e-6)
+            double det = t[0, 0] * t[1, 1] - t[0, 1] * t[1, 0];
+            if (Math.Abs(det) < 1.0e-6)
                 throw new DivideByZeroException(@"BMatrix.Inverse() cannot calculate the inverse of the 2x2 matrix");
-            ans.t[0, 0] = t[1, 1] / tmp;
-            ans.t[0, 1] = -t[0, 1] / tmp;
-            ans.t[1, 0] = -t[1, 0] / tmp;
-            ans.t[1, 1] = t[0, 0] / tmp;
+            ans.t[0, 0] = t[1, 1] / det;
+            ans.t[0, 1] = -t[0, 1] / det;
+            ans.t[1, 0] = -t[1, 0] / det;
+            ans.t[1, 1] = t[0, 0] / det;
             return ans;
         }
     }
