@@ -369,7 +369,7 @@ namespace Valvivio.Vallerix
             double R = double.Parse(tbLargeR.Text);
             // Height of the cap plane. With R = 40 and r = 20 it is sqrt(1200), about 34.64. If r
             // > R it is NaN, so the test below fails and every voxel stays 0.
-            double minusOk = System.Math.Sqrt(R * R - r * r);
+            double capHeight = Math.Sqrt(R * R - r * r);
 
             List<double> ans = new List<double>();
             List<double> ans_outside = new List<double>();
@@ -389,7 +389,7 @@ namespace Valvivio.Vallerix
                         double iz = (z - height / 2) / hosei;
 
                         // Samples only points strictly inside the sphere and below the cap plane.
-                        if (ix * ix + iy * iy + iz * iz < R * R && iz < minusOk)
+                        if (ix * ix + iy * iy + iz * iz < R * R && iz < capHeight)
                         {
                             var a = calcSphere(ix, iy, iz, R, r);
                             ans.Add(a.Item1);
@@ -434,7 +434,7 @@ namespace Valvivio.Vallerix
                 rand360(out x, out y, out z); //単位球殻から一様サンプリング
 
                 //d1=r, d2=hでの判定を行う
-                var tmp11 = System.Math.Sqrt((r * r - x1 * x1) * y * y + 2 * x1 * x * y1 * y - x * x * y1 * y1 + r * r * x * x);
+                var tmp11 = Math.Sqrt((r * r - x1 * x1) * y * y + 2 * x1 * x * y1 * y - x * x * y1 * y1 + r * r * x * x);
                 var tmp12 = y1 * y + x1 * x;
                 double ans11 = -(tmp11 + tmp12) / (y * y + x * x);
                 double ans12 = (tmp11 - tmp12) / (y * y + x * x);
@@ -470,13 +470,13 @@ namespace Valvivio.Vallerix
 
                 // Line parameter where the direction meets the plane z = sqrt(R²-r²). A negative
                 // one is a crossing behind the point, which the direction never reaches.
-                double minus_ok_d = (System.Math.Sqrt(R * R - r * r) - z1) / z;
-                double d_x = x1 + minus_ok_d * x;
-                double d_y = y1 + minus_ok_d * y;
+                double capDistance = (Math.Sqrt(R * R - r * r) - z1) / z;
+                double d_x = x1 + capDistance * x;
+                double d_y = y1 + capDistance * y;
 
                 // A forward crossing within radius r of the axis counts as outside. Every sample
                 // lands in exactly one count, so Item1 + Item2 = 1.
-                if (minus_ok_d > 0 && d_x * d_x + d_y * d_y < r * r) { outside++; }
+                if (capDistance > 0 && d_x * d_x + d_y * d_y < r * r) { outside++; }
                 else { inside++; }
             }
             return new Tuple<double, double>((double)inside / sampleCount, (double)outside / sampleCount);
@@ -489,9 +489,9 @@ namespace Valvivio.Vallerix
         private void rand360(out double x, out double y, out double z)
         {
             z = rand.NextDouble() * 2 - 1;
-            double angle = rand.NextDouble() * System.Math.PI * 2;
-            x = System.Math.Sqrt(1 - z * z) * System.Math.Cos(angle);
-            y = System.Math.Sqrt(1 - z * z) * System.Math.Sin(angle);
+            double angle = rand.NextDouble() * Math.PI * 2;
+            x = Math.Sqrt(1 - z * z) * Math.Cos(angle);
+            y = Math.Sqrt(1 - z * z) * Math.Sin(angle);
         }
     }
 }
