@@ -450,8 +450,7 @@ namespace Valvivio.Vallerix
             // Panel order is rest CBF, CBV, P, then drug-challenge CBF, CBV, P; ViewForm
             // receives them in this order.
             Volume[] ms = { restCBF, restCBV, restP, diaCBF, diaCBV, diaP };
-            var mmf = new ViewForm(ms);
-            mmf.Show();
+            new ViewForm(ms).Show();
         }
         private void miTlePrepare_Click(object sender, EventArgs e)
         {
@@ -557,8 +556,7 @@ namespace Valvivio.Vallerix
             Volume restP = new Volume(restPath + "Pdata");
 
             Volume[] ms = { restCBF, restP };
-            var mmf = new ViewForm(ms);
-            mmf.Show();
+            new ViewForm(ms).Show();
         }
 
         private void miGasCBFfloatFixed_Click(object sender, EventArgs e)

@@ -2140,8 +2140,7 @@ namespace Valvivio.Vallerix
                 Config.DicomLogOutput = prev;
             };
 
-            DragDrogForm dcm = new DragDrogForm(f);
-            dcm.Show();
+            new DragDrogForm(f).Show();
         }
         #endregion
 
