@@ -3623,14 +3623,14 @@ namespace Valvivio.Vallerix
 
                 string out1 = string.Format("{0}{1:D2}", Constants.TempDir, i);
                 Surface s1 = new Surface(v, 1f);
-                double vol1 = s1.MarchingCubes(out1 + "mc.stl");
+                double mcArea = s1.MarchingCubes(out1 + "mc.stl");
                 Surface s2 = new Surface(v, 1f);
-                double vol2 = s2.MarchingTetrahedra(out1 + "mt.stl");
+                double mtArea = s2.MarchingTetrahedra(out1 + "mt.stl");
                 Surface s3 = new Surface(v, 1f);
-                double vol3 = s3.CreateBricks(out1 + "br.stl");
+                double brArea = s3.CreateBricks(out1 + "br.stl");
                 // 4πr² is the exact sphere surface area, shown next to the results of the three
                 // surface methods.
-                PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}", i, 4 * Math.PI * i * i, vol1, vol2, vol3));
+                PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}", i, 4 * Math.PI * i * i, mcArea, mtArea, brArea));
             }
         }
 
@@ -3648,15 +3648,15 @@ namespace Valvivio.Vallerix
 
                     string out1 = string.Format("{0}_{1:D2}_{2:D3}", Constants.TempDir, i1, i);
                     Surface s1 = new Surface(v, 1f);
-                    double vol1 = s1.MarchingCubes(out1 + "mc.stl");
+                    double mcArea = s1.MarchingCubes(out1 + "mc.stl");
                     Surface s2 = new Surface(v, 1f);
-                    double vol2 = s2.MarchingTetrahedra(out1 + "mt.stl");
+                    double mtArea = s2.MarchingTetrahedra(out1 + "mt.stl");
                     Surface s3 = new Surface(v, 1f);
-                    double vol3 = s3.CreateBricks(out1 + "br.stl");
+                    double brArea = s3.CreateBricks(out1 + "br.stl");
                     // Adds the surface areas of the outer and inner spheres, 4π(R²+r²), since both
                     // shells bound the shape.
-                    double rsvol = 4 * Math.PI * (i1 * i1 + i * i);
-                    PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}", i1, i, rsvol, vol1, vol2, vol3));
+                    double realArea = 4 * Math.PI * (i1 * i1 + i * i);
+                    PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}", i1, i, realArea, mcArea, mtArea, brArea));
                 }
             }
         }
@@ -3686,14 +3686,14 @@ namespace Valvivio.Vallerix
 
             string out1 = string.Format("{0}_{1:D2}_{2:D3}", Constants.TempDir, R, r);
             Surface s1 = new Surface(v, 1f);
-            double vol1 = s1.MarchingCubes(out1 + "mc.stl");
+            double mcArea = s1.MarchingCubes(out1 + "mc.stl");
             Surface s2 = new Surface(v, 1f);
-            double vol2 = s2.MarchingTetrahedra(out1 + "mt.stl");
+            double mtArea = s2.MarchingTetrahedra(out1 + "mt.stl");
             Surface s3 = new Surface(v, 1f);
-            double vol3 = s3.CreateBricks(out1 + "br.stl");
+            double brArea = s3.CreateBricks(out1 + "br.stl");
             // 4π²Rr is the exact surface area of a torus.
-            double rsvol = 4 * Math.PI * Math.PI * R * r;
-            PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}", R, r, rsvol, vol1, vol2, vol3));
+            double realArea = 4 * Math.PI * Math.PI * R * r;
+            PRAMain.Report(string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}", R, r, realArea, mcArea, mtArea, brArea));
         }
 
         private void button22_Click(object sender, EventArgs e)
@@ -3706,10 +3706,10 @@ namespace Valvivio.Vallerix
 
             string out1 = string.Format("{0}{1}mc.stl", Constants.TempDir, r);
             Surface s = new Surface(v, 1f);
-            double vol1 = s.MarchingCubes(out1);
+            double mcArea = s.MarchingCubes(out1);
 
-            double rsvol = 4 * Math.PI * (r * r);
-            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, rsvol, vol1));
+            double realArea = 4 * Math.PI * (r * r);
+            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, realArea, mcArea));
 
             Process.Start(out1);
         }
@@ -3727,10 +3727,10 @@ namespace Valvivio.Vallerix
 
             string out1 = string.Format("{0}{1}_{2}mc.stl", Constants.TempDir, R, r);
             Surface s = new Surface(v, 1f);
-            double vol1 = s.MarchingCubes(out1);
+            double mcArea = s.MarchingCubes(out1);
 
-            double rsvol = 4 * Math.PI * Math.PI * R * r;
-            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, rsvol, vol1));
+            double realArea = 4 * Math.PI * Math.PI * R * r;
+            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, realArea, mcArea));
 
             Process.Start(out1);
         }
@@ -3759,10 +3759,10 @@ namespace Valvivio.Vallerix
 
             string out1 = string.Format("{0}{1}mc.stl", Constants.TempDir, r);
             Surface s = new Surface(v, 1f);
-            double vol1 = s.MarchingCubes(out1);
+            double mcArea = s.MarchingCubes(out1);
 
-            double rsvol = 4 * Math.PI * (r * r);
-            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, rsvol, vol1));
+            double realArea = 4 * Math.PI * (r * r);
+            PRAMain.Report(string.Format("{0}\t{1}\t{2}", r, realArea, mcArea));
 
             Process.Start(out1);
         }
