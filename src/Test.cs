@@ -3775,7 +3775,7 @@ namespace Valvivio.Vallerix
             BrushRoi br = new BrushRoi();
             br.V = PRALib.LoadArrayByRunLength(vp + "subjectB_4ad_13eb_10.msk");
 
-            float[] a = new float[v.Length];
+            float[] labels = new float[v.Length];
             for (int i = 0; i < v.Length; i++)
             {
                 // Voxels outside the mask are zeroed, so islands are only searched inside it.
@@ -3786,18 +3786,18 @@ namespace Valvivio.Vallerix
             }
 
             float th = 3;
-            int s = 1;
-            // Scans slices 0 to 25. Labels start at 1, so 0 in a means a voxel not yet labelled.
+            int label = 1;
+            // Scans slices 0 to 25. Labels start at 1, so a 0 label means a voxel not yet labelled.
             for (int i = v.GetVdAddress(0, 0, 0, 0); i < v.GetVdAddress(0, 0, 25, 0) + v.Nx * v.Ny; i++)
             {
-                if (a[i] == 0 && v.GetVal(i) > th)
+                if (labels[i] == 0 && v.GetVal(i) > th)
                 {
-                    countIslandsSub(v, a, i, th, s);
-                    s++;
+                    countIslandsSub(v, labels, i, th, label);
+                    label++;
                 }
             }
 
-            v.Vd = a;
+            v.Vd = labels;
             new ViewForm(new Volume[] { v }).Show();
         }
 
