@@ -1822,18 +1822,18 @@ namespace Valvivio.Vallerix
                         }
 
                         // Here is the main job
-                        bool flag = true;
+                        bool isPrime = true;
                         // Trial division up to sqrt(j). For j = 2 and 3 the inner loop never runs,
                         // so they count as prime.
                         for (int k = 2; k <= Math.Sqrt(j); k++)
                         {
                             if (j % k == 0)
                             {
-                                flag = false;
+                                isPrime = false;
                                 break;
                             }
                         }
-                        if (flag) ct++;
+                        if (isPrime) ct++;
                     }
                     // Also leaves the outer loop once the inner loop stopped for cancellation.
                     if (e2.Cancel) break;
@@ -4076,7 +4076,7 @@ namespace Valvivio.Vallerix
             int n = 32;
             int frs = 3;
             int roi = 10;
-            float[] a = new float[] { 100, 200, 250 };
+            float[] frameValues = new float[] { 100, 200, 250 };
             Volume v = new Volume(n, n, n, frs, 1d, 1d, 1d);
             v.FrameDuration = new double[] { 1, 1, 1 };
             v.FrameStartTime = new double[] { 0, 1, 2 };
@@ -4092,7 +4092,7 @@ namespace Valvivio.Vallerix
                         {
                             for (int h = 0; h < frs; h++)
                             {
-                                v.SetVal(i, j, k, h, a[h]);
+                                v.SetVal(i, j, k, h, frameValues[h]);
                             }
                         }
                     }
@@ -4127,7 +4127,7 @@ namespace Valvivio.Vallerix
             int n = 32;
             int frs = 1;
             int roi = 10;
-            float[] a = new float[] { 100f };
+            float[] frameValues = new float[] { 100f };
             Volume v = new Volume(n, n, n, frs, 1d, 1d, 1d);
             v.FrameDuration = new double[] { 1 };
             v.FrameStartTime = new double[] { 0 };
@@ -4142,7 +4142,7 @@ namespace Valvivio.Vallerix
                         {
                             for (int h = 0; h < frs; h++)
                             {
-                                v.SetVal(i, j, k, h, a[h]);
+                                v.SetVal(i, j, k, h, frameValues[h]);
                             }
                         }
                     }
@@ -4159,7 +4159,7 @@ namespace Valvivio.Vallerix
             int frs = 1;
             int roi1 = 10;
             int roi2 = 5;
-            float[] a = new float[] { 100f };
+            float[] frameValues = new float[] { 100f };
             Volume v = new Volume(n, n, n, frs, 1d, 1d, 1d);
             v.FrameDuration = new double[] { 1 };
             v.FrameStartTime = new double[] { 0 };
@@ -4174,7 +4174,7 @@ namespace Valvivio.Vallerix
                         {
                             for (int h = 0; h < frs; h++)
                             {
-                                v.SetVal(i, j, k, h, a[h]);
+                                v.SetVal(i, j, k, h, frameValues[h]);
                             }
                         }
                     }
