@@ -4007,7 +4007,7 @@ namespace Valvivio.Vallerix
             Stopwatch sw = new Stopwatch();
             sw.Start();
             D3[] ds = new D3[n];
-            D3 sum = default(D3);
+            D3 sum = D3.O;
             for (int i = 0; i < n; i++)
             {
                 ds[i] = new D3(i, i + 1, i + 2);
