@@ -195,14 +195,14 @@ namespace Valvivio.Vallerix
 						// These are per-voxel constants and blood values, so every term here
 						// except the three voxel values is the same on each pass.
 						double k = 0.247;
-						double blood_camr = blood_co2 / k;
-						double blood_caco2 = plasma_co2 / k;
-						double plasma_caco2 = co2_val * mbr / 2.081;
-						double blood_caor = blood_o2 / k;
-						double plasma_caor = plasma_o2 / k;
-						double plasma_caco2_ = o2_val * mbr / 2.081;
-						double blood_fvr = blood_co / k;
-						double camr = co_val * mbr;
+						double blood_co2_conc = blood_co2 / k;
+						double plasma_co2_conc = plasma_co2 / k;
+						double tissue_co2 = co2_val * mbr / 2.081;
+						double blood_o2_conc = blood_o2 / k;
+						double plasma_o2_conc = plasma_o2 / k;
+						double tissue_o2 = o2_val * mbr / 2.081;
+						double blood_co_conc = blood_co / k;
+						double tissue_co = co_val * mbr;
 						double delta = 0.000001;
 						double A = 0.340278;
 						double OA = 0;
@@ -211,9 +211,9 @@ namespace Valvivio.Vallerix
 						double oef = 0;
 						// Each ratio is only used when its denominator exceeds delta. Otherwise
 						// the term stays 0, which avoids division by zero or by a negative value.
-						if ((blood_camr / plasma_caco2 - 1) > delta) OA = A / (blood_camr / plasma_caco2 - 1);
-						if (blood_fvr * 0.85 > delta) OB = camr / (blood_fvr * 0.85);
-						if ((blood_caor / plasma_caor - blood_camr / blood_caco2) > delta) VB = ((plasma_caco2_ / plasma_caco2 * (blood_camr / plasma_caor)) - blood_camr / blood_caco2) / (blood_caor / plasma_caor - blood_camr / blood_caco2);
+						if ((blood_co2_conc / tissue_co2 - 1) > delta) OA = A / (blood_co2_conc / tissue_co2 - 1);
+						if (blood_co_conc * 0.85 > delta) OB = tissue_co / (blood_co_conc * 0.85);
+						if ((blood_o2_conc / plasma_o2_conc - blood_co2_conc / plasma_co2_conc) > delta) VB = ((tissue_o2 / tissue_co2 * (blood_co2_conc / plasma_o2_conc)) - blood_co2_conc / plasma_co2_conc) / (blood_o2_conc / plasma_o2_conc - blood_co2_conc / plasma_co2_conc);
 						// If OB stayed 0, OA / OB is infinite or NaN. The comparison is then false
 						// for NaN, so oef keeps 0.
 						if (OA / OB + A > delta) {
@@ -281,23 +281,23 @@ namespace Valvivio.Vallerix
 				double co2_val = vcco2.GetVal(i);
 				double o2_val = voo2.GetVal(i);
 				double k = 0.247;
-				double blood_camr = blood_co2 / k;
-				double blood_caco2 = plasma_co2 / k;
-				double plasma_caco2 = co2_val * mbr / 2.081;
-				double blood_caor = blood_o2 / k;
-				double plasma_caor = plasma_o2 / k;
-				double plasma_caco2_ = o2_val * mbr / 2.081;
-				double blood_fvr = blood_co / k;
-				double camr = co_val * mbr;
+				double blood_co2_conc = blood_co2 / k;
+				double plasma_co2_conc = plasma_co2 / k;
+				double tissue_co2 = co2_val * mbr / 2.081;
+				double blood_o2_conc = blood_o2 / k;
+				double plasma_o2_conc = plasma_o2 / k;
+				double tissue_o2 = o2_val * mbr / 2.081;
+				double blood_co_conc = blood_co / k;
+				double tissue_co = co_val * mbr;
 				double delta = 0.000001;
 				double A = 0.340278;
 				double OA = 0;
 				double OB = 0;
 				double VB = 0;
 				double oef = 0;
-				if ((blood_camr / plasma_caco2 - 1) > delta) OA = A / (blood_camr / plasma_caco2 - 1);
-				if (blood_fvr * 0.85 > delta) OB = camr / (blood_fvr * 0.85);
-				if ((blood_caor / plasma_caor - blood_camr / blood_caco2) > delta) VB = ((plasma_caco2_ / plasma_caco2 * (blood_camr / plasma_caor)) - blood_camr / blood_caco2) / (blood_caor / plasma_caor - blood_camr / blood_caco2);
+				if ((blood_co2_conc / tissue_co2 - 1) > delta) OA = A / (blood_co2_conc / tissue_co2 - 1);
+				if (blood_co_conc * 0.85 > delta) OB = tissue_co / (blood_co_conc * 0.85);
+				if ((blood_o2_conc / plasma_o2_conc - blood_co2_conc / plasma_co2_conc) > delta) VB = ((tissue_o2 / tissue_co2 * (blood_co2_conc / plasma_o2_conc)) - blood_co2_conc / plasma_co2_conc) / (blood_o2_conc / plasma_o2_conc - blood_co2_conc / plasma_co2_conc);
 				if (OA / OB + A > delta) {
 					double D = (OA + A) / (OA / OB + A);
 					oef = (VB - D) / (1 - D);
