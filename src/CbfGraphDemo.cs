@@ -545,16 +545,15 @@ namespace Valvivio.Vallerix
                     if (v0 < delta)
                         break;
                 }
-                double veloc_old = Math.Sqrt(dx * dx + dy * dy);
+                double slopeLength = Math.Sqrt(dx * dx + dy * dy);
                 // The step always has length v0 in the (CBF, P) plane, whatever the slope.
-                dx = dx * v0 / veloc_old;
-                dy = dy * v0 / veloc_old;
+                dx = dx * v0 / slopeLength;
+                dy = dy * v0 / slopeLength;
 
                 tbCbf.Text = (x + dx).ToString();
                 tbP.Text = (y + dy).ToString();
-                double z = draw();
+                val = draw();
                 count++;
-                val = z;
 
                 Vx = dx;
                 Vy = dy;
