@@ -180,32 +180,31 @@ namespace Valvivio.Vallerix
             double[] ct1 = new double[len];
             lambda = 1.06;
 
-            double v1, v2, v3=0, v4;
-            v2 = 0;
-            v3 = 0;
+            double divisor, bloodIntegral, tissueIntegral=0, minDivisor;
+            bloodIntegral = 0;
+            tissueIntegral = 0;
             // Lower bound for the divisor. It keeps the implicit step from dividing by zero or by
             // a negative number when f/p is very negative.
-            v4 = 1e-20;
+            minDivisor = 1e-20;
 
             // Half a step in minutes: 1 s / 60 / 2 = 1/120. Each trapezoid adds (a + b) * Cv.
             Cv = dt / 60.0 / 2.0;//刻み×ペア
 
             for (int i = 1; i < len; i++)
             {
-                v1 = 1 + f / p * Cv;
-                if (v1 < v4) v1 = v4;
+                divisor = 1 + f / p * Cv;
+                if (divisor < minDivisor) divisor = minDivisor;
                 // Implicit update. The unknown ct1[i] appears on both sides of the trapezoid sum,
-                // so its coefficient is moved into v1 and divided out.
-                ct1[i] = (f * v2 +
+                // so its coefficient is moved into divisor and divided out.
+                ct1[i] = (f * bloodIntegral +
                     f * Cv * cb[i - 1] +
                     f * Cv * cb[i] -
-                    f / p * v3 -
-                    f / p * Cv * ct1[i - 1]) / (v1);
-                // v3 and v2 are the running integrals of the tissue curve and the blood curve.
-                // They must be updated after ct1[i] is computed, because the formula above uses
-                // the integrals only up to i - 1.
-                v3 += (ct1[i - 1] + ct1[i]) * Cv;
-                v2 += (cb[i - 1] + cb[i]) * Cv;
+                    f / p * tissueIntegral -
+                    f / p * Cv * ct1[i - 1]) / (divisor);
+                // The running integrals must be updated after ct1[i] is computed, because the
+                // formula above uses them only up to i - 1.
+                tissueIntegral += (ct1[i - 1] + ct1[i]) * Cv;
+                bloodIntegral += (cb[i - 1] + cb[i]) * Cv;
 
                 
             }
