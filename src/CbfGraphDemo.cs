@@ -85,16 +85,16 @@ namespace Valvivio.Vallerix
             // separators are trimmed, but a blank row in the middle still reaches double.Parse and
             // throws.
             string s2 = s.Replace("\r\n", ",").Trim(new char[] { ',' });
-            string[] line = s2.Split(new char[] { ',' });
+            string[] lines = s2.Split(new char[] { ',' });
             // Both arrays are one longer than the row count. Index 0 stays 0, so row n is at index
             // n.
-            times = new double[line.Length + 1]; //インデックスを合わせたいので
-            counts = new double[line.Length + 1]; //インデックスを合わせたいので
+            times = new double[lines.Length + 1]; //インデックスを合わせたいので
+            counts = new double[lines.Length + 1]; //インデックスを合わせたいので
             for (int i = 1; i < times.Length; i++)
             {
-                string[] tmp = line[i - 1].Split(new char[] { '\t' });
-                times[i] = double.Parse(tmp[0]);
-                counts[i] = double.Parse(tmp[1]);
+                string[] fields = lines[i - 1].Split(new char[] { '\t' });
+                times[i] = double.Parse(fields[0]);
+                counts[i] = double.Parse(fields[1]);
             }
         }
 
