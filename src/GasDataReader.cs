@@ -24,7 +24,7 @@ namespace Valvivio.Vallerix
 
         double m_so2;
 
-        List<string> list;
+        List<string> lines;
 
         public GasDataReader()
         {
@@ -32,12 +32,12 @@ namespace Valvivio.Vallerix
         }
         public void Read(string filename)
         {
-            list = new List<string>();
+            lines = new List<string>();
             using (StreamReader sr = new StreamReader(filename))
             {
                 while (sr.EndOfStream == false)
                 {
-                    list.Add(sr.ReadLine());
+                    lines.Add(sr.ReadLine());
                 }
             }
             // Stored so the names under the [..file] headers can be resolved against this file's
@@ -55,7 +55,7 @@ namespace Valvivio.Vallerix
         {
             int startPoint = search("[CO]");
             // Values are parsed with the current culture's number format.
-            m_co = Double.Parse(list[startPoint]);
+            m_co = Double.Parse(lines[startPoint]);
         }
         private void GetCo2()
         {
@@ -67,9 +67,9 @@ namespace Valvivio.Vallerix
             m_co2count.Add(0);
             m_co2time.Add(0);
             // The table must end with a blank line. Reaching the end of the file first throws.
-            while (list[startPoint].Trim()!="")
+            while (lines[startPoint].Trim()!="")
             {
-                string row = list[startPoint].Replace('\t', ' ').Trim();
+                string row = lines[startPoint].Replace('\t', ' ').Trim();
                 // Each pass roughly halves every run of spaces, so ten passes reduce runs of up to
                 // 1024 spaces to one before the split.
                 for (int i = 0; i < 10; i++)
@@ -85,43 +85,43 @@ namespace Valvivio.Vallerix
         private void GetO2()
         {
             int startPoint = search("[O2]");
-            m_o2 = Double.Parse(list[startPoint]);
+            m_o2 = Double.Parse(lines[startPoint]);
         }
 
         private void GetFiles()
         {
             int startPoint = search("[COfile]");
-            m_coFile = list[startPoint];
+            m_coFile = lines[startPoint];
             startPoint = search("[CO2file]");
-            m_co2File = list[startPoint];
+            m_co2File = lines[startPoint];
             startPoint = search("[O2file]");
-            m_o2File = list[startPoint];
+            m_o2File = lines[startPoint];
         }
         private void GetCalib()
         {
             int startPoint = search("[calib fac]");
-            m_calibFac = Double.Parse(list[startPoint]);
+            m_calibFac = Double.Parse(lines[startPoint]);
         }
         private void GetHb()
         {
             int startPoint = search("[Hb]");
-            m_hb = Double.Parse(list[startPoint]);
+            m_hb = Double.Parse(lines[startPoint]);
         }
         private void GetSo2()
         {
             int startPoint = search("[SO2 %]");
-            m_so2 = Double.Parse(list[startPoint]);
+            m_so2 = Double.Parse(lines[startPoint]);
         }
         /// <summary>
         /// Headers match whole lines exactly, case and spaces included. Returns the index of the
         /// line after the header. A missing header gives 0, so the first line of the file is read
         /// as the value.
         /// </summary>
-        private int search(string s)
+        private int search(string header)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
-                if (list[i] == s)
+                if (lines[i] == header)
                 {
                     return i + 1;
                 }
