@@ -94,12 +94,12 @@ namespace Valvivio.Vallerix
             }
             PRALib.SaveTextFile(sb.ToString(), Constants.TempDir + "voxels.txt");
 
-            string s = "\"";
-            string rPath = s + PRALib.GetRPath() + s;
+            string quote = "\"";
+            string rPath = quote + PRALib.GetRPath() + quote;
             string parameter = " --vanilla -f " + 
-                s + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R" +s;
+                quote + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R" +quote;
             parameter += " "+
-                 s + Constants.TempDir.Replace(@"\",@"/") + s +" "+ n.ToString();
+                 quote + Constants.TempDir.Replace(@"\",@"/") + quote +" "+ n.ToString();
 
             Process p = Process.Start(rPath, parameter);
             // Blocks until the script exits, so clusterResults.csv is complete before it is read.
