@@ -80,8 +80,7 @@ namespace Valvivio.Vallerix
             StringBuilder sb = new StringBuilder();
             foreach (Roi r in RoiList)
             {
-                I3[] a = r.GetAllPoint();
-                foreach (I3 i3 in a)
+                foreach (I3 i3 in r.GetAllPoint())
                 {
                     allAddress.Add(i3);
                     sb.AppendFormat("{0}\t{1}\t{2}", i3.X, i3.Y, i3.Z);
@@ -161,7 +160,7 @@ namespace Valvivio.Vallerix
                 filterI[i] = cplx[i].Im;
             }
 
-            Func<double[], double> func = new Func<double[], double>(x =>
+            Func<double[], double> func = x =>
             {
                 setValueOfCluster1(v, x);
                 // v is reassigned here, so the captured variable holds the filtered volume after
@@ -180,7 +179,7 @@ namespace Valvivio.Vallerix
                     sum,
                     x[0], x[1]));
                 return sum;
-            });
+            };
 
             Powell powell = new Powell(func);
 
