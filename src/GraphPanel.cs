@@ -141,18 +141,16 @@ namespace Valvivio.Vallerix
             // A new bitmap is made on every call. Draw assigns it to Image.
             bitmap = new Bitmap(this.Width, this.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             Graphics grp = Graphics.FromImage(bitmap);
-            Pen pen00 = Pens.Black;
-            Color color = Color.Black;
-            Color color2 = Color.Red;
-            Pen pen1 = new Pen(color);
-            Pen pen2 = new Pen(color2);
+            Pen axisPen = Pens.Black;
+            Pen pen1 = new Pen(Color.Black);
+            Pen pen2 = new Pen(Color.Red);
             Brush brush = Brushes.Black;
 
             grp.FillRectangle(new SolidBrush(Color.White), 0, 0, this.bitmap.Width, this.bitmap.Height);
 
             //軸の描写
-            grp.DrawLine(pen00, GA.X, GA.Y, GA.X, GA.Bottom);
-            grp.DrawLine(pen00, GA.X, GA.Bottom, GA.Right, GA.Bottom);
+            grp.DrawLine(axisPen, GA.X, GA.Y, GA.X, GA.Bottom);
+            grp.DrawLine(axisPen, GA.X, GA.Bottom, GA.Right, GA.Bottom);
 
 
 
@@ -174,7 +172,7 @@ namespace Valvivio.Vallerix
                 double w = (ymax - ymin) * (double)j / (double)numberOfAxis + ymin;
                 string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, exponent));
                 grp.DrawString(s, fn, brush, px, py - fn.Height / 2);
-                grp.DrawLine(pen00, GA.X, py, GA.X + 2, py);
+                grp.DrawLine(axisPen, GA.X, py, GA.X + 2, py);
             }
 
             //軸の右の部分の描写
@@ -189,7 +187,7 @@ namespace Valvivio.Vallerix
                 double w = (xmax - xmin) * (double)i / (double)numberOfAxis + xmin;
                 string s = string.Format("{0:" + doubleNumberFormat + "}", w / Math.Pow(10, exponent));
                 grp.DrawString(s, fn, brush, px - 20, py);
-                grp.DrawLine(pen00, px, GA.Bottom, px, GA.Bottom - 2);
+                grp.DrawLine(axisPen, px, GA.Bottom, px, GA.Bottom - 2);
             }
 
 
