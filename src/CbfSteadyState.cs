@@ -242,8 +242,8 @@ namespace Valvivio.Vallerix
 			vCMRO2.SaveTVD(dir + "\\CMRO2.vol", false);
 			// The typed input is written next to the outputs, so a run can be repeated from the
 			// same folder.
-			using (StreamWriter ko = new StreamWriter(dir + "\\info_katomedian.txt")) {
-				ko.Write(tbData.Text);
+			using (StreamWriter info = new StreamWriter(dir + "\\info_katomedian.txt")) {
+				info.Write(tbData.Text);
 			}
 		}
 		private void btCalc_Click(object sender, System.EventArgs e)
@@ -318,8 +318,8 @@ namespace Valvivio.Vallerix
 			vCBF.SaveTVD(dir + "\\CBF.vol", false);
 			vOEF.SaveTVD(dir + "\\OEF.vol", false);
 			vCMRO2.SaveTVD(dir + "\\CMRO2.vol", false);
-			using (StreamWriter ko = new StreamWriter(dir + "\\info.txt")) {
-				ko.Write(tbData.Text);
+			using (StreamWriter info = new StreamWriter(dir + "\\info.txt")) {
+				info.Write(tbData.Text);
 			}
 		}
 		private void btSample_Click(object sender, EventArgs e)
