@@ -334,8 +334,8 @@ namespace Valvivio.Vallerix
                 t.Co2 = co2;
                 t.BloodCo2Times = reader.CO2time;
                 t.BloodCo2 = reader.CO2count;
-                string p = String.Format("{0:00}-{1:00}", t.z, t.z + t.nz - 1);
-                t.Name = "CBF" + p;
+                string slices = String.Format("{0:00}-{1:00}", t.z, t.z + t.nz - 1);
+                t.Name = "CBF" + slices;
                 t.ProductFile = reader.Directory + "\\" + cbffile;
                 // Every task shares one product file, so the blank single-frame CBF volume is
                 // rewritten on each pass before the queue is shown.
