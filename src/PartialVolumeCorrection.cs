@@ -80,8 +80,7 @@ namespace Valvivio.Vallerix
             StringBuilder sb = new StringBuilder();
             foreach (Roi r in RoiList)
             {
-                I3[] a = r.GetAllPoint();
-                foreach (I3 i3 in a)
+                foreach (I3 i3 in r.GetAllPoint())
                 {
                     allAddress.Add(i3);
                     sb.AppendFormat("{0}\t{1}\t{2}", i3.X, i3.Y, i3.Z);
@@ -94,12 +93,12 @@ namespace Valvivio.Vallerix
             }
             PRALib.SaveTextFile(sb.ToString(), Constants.TempDir + "voxels.txt");
 
-            string s = "\"";
-            string rPath = s + PRALib.GetRPath() + s;
+            string quote = "\"";
+            string rPath = quote + PRALib.GetRPath() + quote;
             string parameter = " --vanilla -f " + 
-                s + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R" +s;
+                quote + @"C:\Users\jdoe\Dropbox\Codes\PRA\PRA\bin\Debug\temp\cluster1.R" +quote;
             parameter += " "+
-                 s + Constants.TempDir.Replace(@"\",@"/") + s +" "+ n.ToString();
+                 quote + Constants.TempDir.Replace(@"\",@"/") + quote +" "+ n.ToString();
 
             Process p = Process.Start(rPath, parameter);
             // Blocks until the script exits, so clusterResults.csv is complete before it is read.
@@ -161,7 +160,7 @@ namespace Valvivio.Vallerix
                 filterI[i] = cplx[i].Im;
             }
 
-            Func<double[], double> func = new Func<double[], double>(x =>
+            Func<double[], double> func = x =>
             {
                 setValueOfCluster1(v, x);
                 // v is reassigned here, so the captured variable holds the filtered volume after
@@ -180,7 +179,7 @@ namespace Valvivio.Vallerix
                     sum,
                     x[0], x[1]));
                 return sum;
-            });
+            };
 
             Powell powell = new Powell(func);
 
