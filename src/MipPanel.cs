@@ -333,7 +333,7 @@ namespace Valvivio.Vallerix
             var v = PRALib.Solve(VecX, VecY, unitVecInterslice, d - FovCenter);
             float x = (float)v.X + Width / 2;
             float y = (float)v.Y + Height / 2;
-            float z = (float)el.SemiAxisZ;
+            float semiAxisZ = (float)el.SemiAxisZ;
             float semiAxisXOnPanel;
             // At 90 and 270 degrees the tangent is undefined, so the Y semi-axis is used directly.
             if (Angle == 90 || Angle == 270)
@@ -356,7 +356,7 @@ namespace Valvivio.Vallerix
             }
 
             float ry = semiAxisXOnPanel / (float)VecX.Length();
-            float rz = z / (float)VecX.Length();
+            float rz = semiAxisZ / (float)VecX.Length();
             g.DrawEllipse(pen, x - ry, y - rz, ry * 2, rz * 2);
             if (brush != null) g.FillEllipse(brush, x - ry, y - rz, ry * 2, rz * 2);
             if (own != null) own.Dispose();
@@ -375,8 +375,8 @@ namespace Valvivio.Vallerix
             // Rotates about the centre of the XY matrix; nx/2 is integer division, so the centre
             // of an odd-sized matrix is shifted half a voxel.
             var x = (cos * (matrixpt.X - nx / 2)) - (sin * (matrixpt.Y - ny / 2));
-            var z = (sin * (matrixpt.X - nx / 2)) + (cos * (matrixpt.Y - ny / 2));
-            var v = Vols[0].ToRealCoord(new D3(x + nx / 2, z + ny / 2, matrixpt.Z));
+            var y = (sin * (matrixpt.X - nx / 2)) + (cos * (matrixpt.Y - ny / 2));
+            var v = Vols[0].ToRealCoord(new D3(x + nx / 2, y + ny / 2, matrixpt.Z));
             return v;
 		}
     }
