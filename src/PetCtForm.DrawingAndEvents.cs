@@ -376,8 +376,8 @@ namespace Valvivio.Vallerix
                 double magnification = ModifierKeys == Keys.Shift ? 0.1 : 1;
                 // Delta / 120 is integer division, so a notch moves the slice by one interslice
                 // vector, or one tenth of it while Shift is held. A delta below 120 moves nothing.
-                D3 newpos = p.VecInterslice * (e.Delta / 120) * magnification;
-                D3 pos = p.FovCenter + newpos;
+                D3 offset = p.VecInterslice * (e.Delta / 120) * magnification;
+                D3 pos = p.FovCenter + offset;
                 List<MprPanel> panelsGroup = getGroupedPanels(p);
                 foreach (MprPanel panel in panelsGroup) panel.FovCenter = pos;
                 draw(panelsGroup);
@@ -739,9 +739,9 @@ namespace Valvivio.Vallerix
         }
         private void btChangeSphereDiameter_Click(object sender, EventArgs e)
         {
-            double max = double.Parse(((Button)sender).Text);
+            double diameter = double.Parse(((Button)sender).Text);
             // A preset makes a sphere whose three axes equal the caption value.
-            CurrentEllipsoidAxes = new D3(max, max, max);
+            CurrentEllipsoidAxes = new D3(diameter, diameter, diameter);
             updateTextBoxEllipsoidAxses();
             updateEllipsoidListView();
             btSphereDiameterSub(sender);
