@@ -663,8 +663,7 @@ namespace Valvivio.Vallerix
                     // keeps its other bits and ORs in the new one. For example 1025 becomes
                     // (1025 & ~1024) | label. Voxels at 0 stay unmarked because the test above
                     // skips them.
-                    float d = (int)Vlabel.Vd[i] & ~TUMOR | label;
-                    Vlabel.Vd[i] = d;
+                    Vlabel.Vd[i] = (int)Vlabel.Vd[i] & ~TUMOR | label;
                 }
             }
         }

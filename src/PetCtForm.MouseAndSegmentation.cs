@@ -525,8 +525,7 @@ namespace Valvivio.Vallerix
             {
                 HistoryForRedo = new Stack<RunLengthEncoding>();
             }
-            var Vlabel_CodeData = RunLengthEncoding.Encode(Vlabel.Vd);
-            HistoryForUndo.Push(Vlabel_CodeData);
+            HistoryForUndo.Push(RunLengthEncoding.Encode(Vlabel.Vd));
             HistoryForRedo.Clear();
         }
         private void popHistory()
@@ -543,11 +542,10 @@ namespace Valvivio.Vallerix
             // to it. With an empty history only a report is shown.
             if (HistoryForUndo.Count > 0)
             {
-                var Vlabel_CodeData = RunLengthEncoding.Encode(Vlabel.Vd);
-                HistoryForRedo.Push(Vlabel_CodeData);
+                HistoryForRedo.Push(RunLengthEncoding.Encode(Vlabel.Vd));
 
-                var rleArray = HistoryForUndo.Pop();
-                Vlabel.Vd = rleArray.Decode();
+                var rle = HistoryForUndo.Pop();
+                Vlabel.Vd = rle.Decode();
             }
             else
             {
@@ -897,8 +895,7 @@ namespace Valvivio.Vallerix
         -Vpet.Nx, Vpet.Nx,
         -Vpet.Nx*Vpet.Ny, Vpet.Nx*Vpet.Ny
               };
-            var vol = Vpet.Vd;
-            var island = new IslandLabeling(vol,
+            var island = new IslandLabeling(Vpet.Vd,
                                             threshold,
                                             neighbors,
                                             voxelThreshold);
