@@ -585,7 +585,7 @@ namespace Valvivio.Vallerix
              -Vpet.Nx, Vpet.Nx,
              -Vpet.Nx * Vpet.Ny, Vpet.Nx * Vpet.Ny
             };
-            var labelList = new List<int>();
+            var peakAddresses = new List<int>();
             for (int i = 0; i < Vlabel.Length; ++i)
             {
                 if (Vlabel.Vd[i] > 0)
@@ -615,24 +615,24 @@ namespace Valvivio.Vallerix
                     // The label voxel temporarily holds the flat address of the peak it climbed
                     // to; voxels that reach the same peak share a value and so form one region.
                     Vlabel.Vd[i] = s;
-                    if (!labelList.Contains(s))
+                    if (!peakAddresses.Contains(s))
                     {
-                        labelList.Add(s);
+                        peakAddresses.Add(s);
                     }
                 }
             }
             // Sorting the peak addresses and renumbering them 1..n below gives labels that are in
             // address order and independent of scan order. For example, peaks at addresses 9000
             // and 120 become labels 2 and 1.
-            labelList.Sort();
+            peakAddresses.Sort();
 
-            for (int i = 0; i < labelList.Count; ++i)
+            for (int i = 0; i < peakAddresses.Count; ++i)
             {
-                var l = labelList[i];
+                var peakAddress = peakAddresses[i];
                 // Rescans the whole volume once per peak, so the cost is peaks times voxels.
                 for (int j = 0; j < Vlabel.Length; ++j)
                 {
-                    if (Vlabel.Vd[j] == l)
+                    if (Vlabel.Vd[j] == peakAddress)
                     {
                         Vlabel.Vd[j] = i + 1;
                     }
@@ -642,7 +642,7 @@ namespace Valvivio.Vallerix
             // The fixed seed gives the same colours for the same label numbers on every run, so a
             // region keeps its colour after a redo of the search. The channels stay within 1..199.
             var ri = new Random(123);
-            for (int i = 1; i < (labelList.Count + 1); ++i)
+            for (int i = 1; i < (peakAddresses.Count + 1); ++i)
             {
                 color[i] = System.Drawing.Color.FromArgb(ri.Next(1, 200), ri.Next(1, 200), ri.Next(1, 200));
             }
@@ -940,14 +940,14 @@ namespace Valvivio.Vallerix
             pushHistory();
             foreach (var el in ellipsoids)
             {
-                var pointsInSphere = getAllPointsInEllipsoid(el);
+                var pointsInEllipsoid = getAllPointsInEllipsoid(el);
                 // getMaxMean reads plist[0], so an ellipsoid that covers no voxel centre throws
                 // here.
-                var result = getMaxMean(pointsInSphere);
+                var result = getMaxMean(pointsInEllipsoid);
                 // The threshold is a percentage of the maximum found inside each ellipsoid. For
                 // example, a maximum of 12.0 at 40 % gives 4.8. Growth starts at the maximum voxel
                 // and has no upper limit.
-                var rel = result.Item1 * relThreshold_Nullable / 100;
+                var threshold = result.Item1 * relThreshold_Nullable / 100;
                 var argMaxPos = result.Item2;
                 var adr = Vlabel.GetVdAddress(argMaxPos.X, argMaxPos.Y, argMaxPos.Z, 0);
                 var neighbors =
@@ -960,7 +960,7 @@ namespace Valvivio.Vallerix
 
                 // Every grown region gets the same label, 100 with the TUMOR bit set. Overlapping
                 // ellipsoids overwrite earlier results where they meet.
-                var res = island.RegionGrowingThreshold(adr, (float)rel, float.MaxValue, 100 + TUMOR);
+                var res = island.RegionGrowingThreshold(adr, (float)threshold, float.MaxValue, 100 + TUMOR);
                 for (int i = 0; i < res.Length; ++i)
                 {
                     if (res[i] != 0)
