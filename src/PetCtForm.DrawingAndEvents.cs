@@ -396,13 +396,13 @@ namespace Valvivio.Vallerix
 
         private void tmrBlink_Tick(object sender, EventArgs e)
         {
-            int d = (int)tmrBlink.Tag;
+            int step = (int)tmrBlink.Tag;
             // The step changes sign whenever the next value would leave the range 0..100, so the
             // blend swings back and forth. The Tag must hold an int.
-            if (tbBrendRate.Value + d > 100 || tbBrendRate.Value + d < 0)
-                d = -d;
-            tbBrendRate.Value += d;
-            tmrBlink.Tag = d;
+            if (tbBrendRate.Value + step > 100 || tbBrendRate.Value + step < 0)
+                step = -step;
+            tbBrendRate.Value += step;
+            tmrBlink.Tag = step;
             drawAll();
         }
 

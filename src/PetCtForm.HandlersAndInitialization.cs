@@ -387,8 +387,8 @@ namespace Valvivio.Vallerix
         {
             // GetFiles throws if the CLUT folder is absent, and every file in the folder becomes a
             // menu entry whatever its extension.
-            var dic = new DirectoryInfo(Application.StartupPath + @"\CLUT");
-            foreach (var file in dic.GetFiles())
+            var clutFolder = new DirectoryInfo(Application.StartupPath + @"\CLUT");
+            foreach (var file in clutFolder.GetFiles())
             {
                 miClut.DropDownItems.Add(file.Name);
             }
@@ -439,10 +439,10 @@ namespace Valvivio.Vallerix
             if (v1.Px < v2.Px) { Vpet = v2; Vct = v1; return; }
             if (v1.Px > v2.Px) { Vpet = v1; Vct = v2; return; }
 
-            int? q = InputBox.InputInt("Cannot automatically detect which one is the PET volume.\r\n Specify the PET volume:", 0, 0, 1);
+            int? petIndex = InputBox.InputInt("Cannot automatically detect which one is the PET volume.\r\n Specify the PET volume:", 0, 0, 1);
             // Cancelling the prompt falls back to treating the first volume as PET.
-            if (q == null) q = 0;
-            if (q == 0)
+            if (petIndex == null) petIndex = 0;
+            if (petIndex == 0)
             {
                 Vpet = v1;
                 Vct = v2;
