@@ -648,9 +648,9 @@ namespace Valvivio.Vallerix {
 
         private void mprPanel_DoubleClick(object sender, EventArgs e) {
             MprPanel p = (MprPanel)sender;
-            Point Location = p.PointToClient(Control.MousePosition);
-            D3 real = p.ToRealCoord(Location);
-            p.MyFocus_retired = Location;
+            Point location = p.PointToClient(Control.MousePosition);
+            D3 real = p.ToRealCoord(location);
+            p.MyFocus_retired = location;
             draw();
         }
 
