@@ -122,7 +122,7 @@ namespace Valvivio.Vallerix
             {
                 // Each pixel of vertical drag scales the pixel vectors by 1 % compounded. For
                 // example, 70 px gives about 2.0, and -70 px gives about 0.5.
-                double mag = System.Math.Pow(1.01, e.Y - previousMousePosition.Y);
+                double mag = Math.Pow(1.01, e.Y - previousMousePosition.Y);
                 px.VecX *= mag;
                 px.VecY *= mag;
             }
