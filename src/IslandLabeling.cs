@@ -49,13 +49,13 @@ namespace Valvivio.Vallerix
                     labelmap[i] = labelCount;
                     while (stack.Count > 0)
                     {
-                        int po = stack.Pop();
+                        int address = stack.Pop();
                         foreach (var d in dir)
                         {
-                            if (v[po + d] >= th && labelmap[po + d] == 0)
+                            if (v[address + d] >= th && labelmap[address + d] == 0)
                             {
-                                labelmap[po + d] = labelCount;
-                                stack.Push(po + d);
+                                labelmap[address + d] = labelCount;
+                                stack.Push(address + d);
                             }
                         }
                     }
@@ -174,17 +174,17 @@ namespace Valvivio.Vallerix
         private bool check(int i)
         {
             bool found = false;
-            var chl = new List<int>();
+            var toVisit = new List<int>();
             labelmap[i] = currentLabel;
             foreach (var d in dir)
             {
                 if (v[i + d] >= th && labelmap[i + d] == 0)
                 {
                     labelmap[i + d] = currentLabel;
-                    chl.Add(i + d);
+                    toVisit.Add(i + d);
                 }
             }
-            foreach (var s in chl)
+            foreach (var s in toVisit)
             {
                 check(s);
             }
