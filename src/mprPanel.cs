@@ -776,8 +776,8 @@ this.createImageFastestDualVolume();
             float cx = (float)ps.X + this.Width / 2;
             float cy = (float)ps.Y + this.Height / 2;
 
-            float a2 = (float)Math.Sqrt(sp.Radius *sp.Radius-ps.Z*ps.Z);
-            float r = a2 / (float)VecX.Length();
+            float sliceRadius = (float)Math.Sqrt(sp.Radius *sp.Radius-ps.Z*ps.Z);
+            float r = sliceRadius / (float)VecX.Length();
 
             // A slice farther from the centre than the radius misses the sphere (the root is
             // NaN): nothing is drawn and the radius is 0.
@@ -807,38 +807,38 @@ this.createImageFastestDualVolume();
         // by sqrt(1 - d²/c²). For d=3 and c=5, that factor is 0.8. When |d| > c the root is NaN.
         double dSquare = ps.Z * ps.Z;
 
-        float a2 = 0;
-        float b2 = 0;
-        // For Types.MIP and Types.Other, a2 and b2 stay 0, so only a degenerate ellipse is drawn.
+        float horizontalSemiAxis = 0;
+        float verticalSemiAxis = 0;
+        // For Types.MIP and Types.Other, both semi-axes stay 0, so only a degenerate ellipse is drawn.
         if (this.Type == Types.Axial)
         {
              float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisZ * el.SemiAxisZ));
 
-                 a2 = (float)el.SemiAxisX * lf;
-                 b2 = (float)el.SemiAxisY * lf;
+                 horizontalSemiAxis = (float)el.SemiAxisX * lf;
+                 verticalSemiAxis = (float)el.SemiAxisY * lf;
         }
         else if (this.Type == Types.Coronal)
         {
             float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisY * el.SemiAxisY));
 
-                 a2 = (float)el.SemiAxisX * lf;
-                 b2 = (float)el.SemiAxisZ * lf;
+                 horizontalSemiAxis = (float)el.SemiAxisX * lf;
+                 verticalSemiAxis = (float)el.SemiAxisZ * lf;
         }
         else if (this.Type == Types.Sagittal)
         {
 
             float lf = (float)Math.Sqrt(1 - dSquare / (el.SemiAxisX * el.SemiAxisX));
 
-             a2 = (float)el.SemiAxisY * lf;
-             b2 = (float)el.SemiAxisZ * lf;
+             horizontalSemiAxis = (float)el.SemiAxisY * lf;
+             verticalSemiAxis = (float)el.SemiAxisZ * lf;
 
         }
        
 
 
         // Both radii divide by VecX's length. This assumes VecX and VecY have equal pixel size.
-        float rx = a2 / (float)VecX.Length();
-        float ry = b2 / (float)VecX.Length();
+        float rx = horizontalSemiAxis / (float)VecX.Length();
+        float ry = verticalSemiAxis / (float)VecX.Length();
 
         // A slice that misses the ellipsoid (NaN above) has no cut: nothing is drawn and the
         // radii are 0.
