@@ -376,8 +376,8 @@ namespace Valvivio.Vallerix
                 double magnification = ModifierKeys == Keys.Shift ? 0.1 : 1;
                 // Delta / 120 is integer division, so a notch moves the slice by one interslice
                 // vector, or one tenth of it while Shift is held. A delta below 120 moves nothing.
-                D3 newpos = p.VecInterslice * (e.Delta / 120) * magnification;
-                D3 pos = p.FovCenter + newpos;
+                D3 offset = p.VecInterslice * (e.Delta / 120) * magnification;
+                D3 pos = p.FovCenter + offset;
                 List<MprPanel> panelsGroup = getGroupedPanels(p);
                 foreach (MprPanel panel in panelsGroup) panel.FovCenter = pos;
                 draw(panelsGroup);
@@ -396,13 +396,13 @@ namespace Valvivio.Vallerix
 
         private void tmrBlink_Tick(object sender, EventArgs e)
         {
-            int d = (int)tmrBlink.Tag;
+            int step = (int)tmrBlink.Tag;
             // The step changes sign whenever the next value would leave the range 0..100, so the
             // blend swings back and forth. The Tag must hold an int.
-            if (tbBrendRate.Value + d > 100 || tbBrendRate.Value + d < 0)
-                d = -d;
-            tbBrendRate.Value += d;
-            tmrBlink.Tag = d;
+            if (tbBrendRate.Value + step > 100 || tbBrendRate.Value + step < 0)
+                step = -step;
+            tbBrendRate.Value += step;
+            tmrBlink.Tag = step;
             drawAll();
         }
 
@@ -663,8 +663,7 @@ namespace Valvivio.Vallerix
                     // keeps its other bits and ORs in the new one. For example 1025 becomes
                     // (1025 & ~1024) | label. Voxels at 0 stay unmarked because the test above
                     // skips them.
-                    float d = (int)Vlabel.Vd[i] & ~TUMOR | label;
-                    Vlabel.Vd[i] = d;
+                    Vlabel.Vd[i] = (int)Vlabel.Vd[i] & ~TUMOR | label;
                 }
             }
         }
@@ -739,9 +738,9 @@ namespace Valvivio.Vallerix
         }
         private void btChangeSphereDiameter_Click(object sender, EventArgs e)
         {
-            double max = double.Parse(((Button)sender).Text);
+            double diameter = double.Parse(((Button)sender).Text);
             // A preset makes a sphere whose three axes equal the caption value.
-            CurrentEllipsoidAxes = new D3(max, max, max);
+            CurrentEllipsoidAxes = new D3(diameter, diameter, diameter);
             updateTextBoxEllipsoidAxses();
             updateEllipsoidListView();
             btSphereDiameterSub(sender);
