@@ -76,7 +76,7 @@ namespace Valvivio.Vallerix
             this.btRead.TabIndex = 1;
             this.btRead.Text = "read";
             this.btRead.UseVisualStyleBackColor = true;
-            this.btRead.Click += new System.EventHandler(this.brRead_Click);
+            this.btRead.Click += new System.EventHandler(this.btRead_Click);
             // 
             // listView1
             // 

@@ -29,7 +29,7 @@ namespace Valvivio.Vallerix
             btRead.PerformClick();
         }
 
-        private void brRead_Click(object sender, EventArgs e)
+        private void btRead_Click(object sender, EventArgs e)
         {
             if (!Directory.Exists(tbPath.Text))
                 return;
