@@ -232,17 +232,17 @@ namespace Valvivio.Vallerix
 
             // The axis given by Largest() becomes the build direction: 0 sagittal, 1 coronal, 2
             // axial. The caller asks the user again for anything other than 1 or 2.
-            int num = v.Largest();
+            int axis = v.Largest();
             string s = "none";
-            if (num == 0)
+            if (axis == 0)
                 s = "sagittal";
-            if (num == 1)
+            if (axis == 1)
                 s = "coronal";
-            if (num == 2)
+            if (axis == 2)
                 s = "axial";
             writeLine("Estimated direction of the slices: " + s);
 
-            return num;
+            return axis;
         }
 
         private int dicomSorter1(Dicom d1, Dicom d2)
@@ -697,9 +697,9 @@ namespace Valvivio.Vallerix
             // column, or a third click, goes back to ascending.
             int flag = (lastSorterIndex == index && lastSorterFlag == 1) ? -1 : 1;
             
-            ListViewItem[] ary = new ListViewItem[this.listView1.Items.Count];
-            listView1.Items.CopyTo(ary, 0);
-            List<ListViewItem> list = ary.ToList();
+            ListViewItem[] items = new ListViewItem[this.listView1.Items.Count];
+            listView1.Items.CopyTo(items, 0);
+            List<ListViewItem> list = items.ToList();
             if (index == 0)
                 list.Sort((ListViewItem a, ListViewItem b) => flag * string.Compare(a.SubItems[index].Text, b.SubItems[index].Text));
             else
