@@ -38,11 +38,11 @@ namespace Valvivio.Vallerix
             DialogResult res = MessageBox.Show("Do you apply ALL the files in this folder?","Question",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
             if (res == DialogResult.Yes) 
             {
-                foreach (FileInfo filename in di.GetFiles())
+                foreach (FileInfo file in di.GetFiles())
                 {
-                    if (IsEcatFile(filename.FullName) && (!listBox1.Items.Contains(filename.FullName)))
+                    if (IsEcatFile(file.FullName) && (!listBox1.Items.Contains(file.FullName)))
                     {
-                        listBox1.Items.Add(filename.FullName);
+                        listBox1.Items.Add(file.FullName);
                     }
                 }
             }
