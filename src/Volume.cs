@@ -3458,13 +3458,13 @@ namespace Valvivio.Vallerix
 
         public Volume Transform(double shiftX, double shiftY, double shiftZ, double rotX, double rotY, double rotZ, int startf, int startx, int starty, int startz, int endf, int endx, int endy, int endz)
             {
-            double rad = 180.0 / Math.PI;
+            double degreesPerRadian = 180.0 / Math.PI;
 
             TMatrix trans =
             TMatrix.Move(Nx / 2, Ny / 2, Nz / 2) *
-            TMatrix.RotateZ(rotZ / rad) *
-            TMatrix.RotateY(-rotY / rad) *
-            TMatrix.RotateX(-rotX / rad) *
+            TMatrix.RotateZ(rotZ / degreesPerRadian) *
+            TMatrix.RotateY(-rotY / degreesPerRadian) *
+            TMatrix.RotateX(-rotX / degreesPerRadian) *
             TMatrix.Move(-Nx / 2, -Ny / 2, -Nz / 2) *
             TMatrix.Move((float)(-shiftX) / Px, (float)(-shiftY) / Py, (float)shiftZ / Pz);
 
