@@ -889,10 +889,10 @@ namespace Valvivio.Vallerix
                 }
             else
                 {
-                int chunk = (BA.Length - headerEndAdr) / 8;
-                float[] val = new float[chunk];
-                int[] len = new int[chunk];
-                for(int i = 0; i < chunk; i++)
+                int runCount = (BA.Length - headerEndAdr) / 8;
+                float[] val = new float[runCount];
+                int[] len = new int[runCount];
+                for(int i = 0; i < runCount; i++)
                     {
                     val[i] = BitConverter.ToSingle(BA, headerEndAdr + i * 8);
                     len[i] = BitConverter.ToInt32(BA, headerEndAdr + i * 8 + 4);
@@ -2278,9 +2278,9 @@ namespace Valvivio.Vallerix
             //Vを上書きする
             Volume targetVolume = this.CloneWithoutVd();
             targetVolume.CreateBlankVd();
-            for(int z = 0; z < Length; z++)
+            for(int i = 0; i < Length; i++)
                 {
-                targetVolume.SetVal(z, (float)R[z].Re);
+                targetVolume.SetVal(i, (float)R[i].Re);
                 }
             return targetVolume;
             }
@@ -3348,16 +3348,16 @@ namespace Valvivio.Vallerix
 
             for(int z = 0; z < Nz; z++)
                 {
-                int shifty = 0;
+                int sliceAdr = 0;
                 for(int yy = 0; yy < Ny; yy++)
                     {
                     for(int xx = 0; xx < Nx; xx++)
                         {
-                        int u = table[shifty];
+                        int u = table[sliceAdr];
                         if(u>=0) {
-                            V.Vd[shifty + nxny * z] = Vd[u + nxny * z];
+                            V.Vd[sliceAdr + nxny * z] = Vd[u + nxny * z];
                             }
-                        shifty++;
+                        sliceAdr++;
                         }
                     }
                 }
