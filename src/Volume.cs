@@ -1612,29 +1612,29 @@ namespace Valvivio.Vallerix
             header.Append(string.Format("VectorZ(mm)={0}", Vz));
 
             nl();
-            StringBuilder SB1 = new StringBuilder();
-            StringBuilder SB2 = new StringBuilder();
+            StringBuilder durations = new StringBuilder();
+            StringBuilder startTimes = new StringBuilder();
 
             for(int i = 0; i < Nf; i++)
                 {
-                SB1.Append(string.Format("{0} ", (int)FrameDuration[i]));
-                SB2.Append(string.Format("{0} ", (int)FrameStartTime[i]));
+                durations.Append(string.Format("{0} ", (int)FrameDuration[i]));
+                startTimes.Append(string.Format("{0} ", (int)FrameStartTime[i]));
                 }
-            header.Append(string.Format("FrameDuration(msec)={0}", SB1.ToString().Trim()));
+            header.Append(string.Format("FrameDuration(msec)={0}", durations.ToString().Trim()));
 
             nl();
-            header.Append(string.Format("FrameStartTime(msec)={0}", SB2.ToString().Trim()));
+            header.Append(string.Format("FrameStartTime(msec)={0}", startTimes.ToString().Trim()));
 
             nl();
             header.Append(string.Format("DefaultValue={0}", DefaultValue));
 
             nl();
-            header.Append(string.Format("PixelFormat=Float"));
+            header.Append("PixelFormat=Float");
             nl();
 
             if(RLE)
                 {
-                header.Append(string.Format("RLE=True"));
+                header.Append("RLE=True");
                 nl();
                 }
 
