@@ -525,7 +525,7 @@ namespace Valvivio.Vallerix
             doc.XmlResolver = null;
             doc.Load(Fullpath);
 
-            string image_to_fdg_data_file =
+            string imagedata_header_file =
                 Path.GetDirectoryName(Fullpath) + "\\" +
                 doc.GetElementsByTagName("raw_data_file")[0].InnerText;
 
@@ -543,7 +543,7 @@ namespace Valvivio.Vallerix
               doc.GetElementsByTagName("internal_scaling_factor_file")[0].InnerText;
 
             //Read imagedata.header
-            doc.Load(image_to_fdg_data_file);
+            doc.Load(imagedata_header_file);
             string rawdatafile = Path.GetDirectoryName(Fullpath) + "\\" +
               doc.GetElementsByTagName("raw_data_file")[0].InnerText;
 
