@@ -2230,8 +2230,7 @@ namespace Valvivio.Vallerix
                         }
                     }
                 }
-            Complex[] FI= FFTCLASS.FFT3D(complexFilter, Nx, Ny, Nz, false);
-            return FI;
+            return FFTCLASS.FFT3D(complexFilter, Nx, Ny, Nz, false);
             }
 
 
@@ -2544,7 +2543,7 @@ namespace Valvivio.Vallerix
             {
             Volume V = XyzfLoop((x, y, z, f) => GetVal(x, y, Nz - z - 1, f));
             V.Vz = -V.Vz;
-            V.Position = Position + (double)(Nz - 1) * Vz;
+            V.Position = Position + (Nz - 1) * Vz;
             return V;
             }
 
