@@ -1828,26 +1828,26 @@ namespace Valvivio.Vallerix
             this.put(i, 0x280030);
             i += 4;
 
-            string pxystr = string.Format("{0:0.0000000000}\\{1:0.0000000000}\0", this.Px, this.Py);
-            this.put(i, pxystr.Length);
+            string valueString = string.Format("{0:0.0000000000}\\{1:0.0000000000}\0", this.Px, this.Py);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
             this.put(i, 0x290100);
             i += 4;
-            pxystr = string.Format("{0:0.0000000000}", this.Pz);
-            this.put(i, pxystr.Length);
+            valueString = string.Format("{0:0.0000000000}", this.Pz);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
 
             this.put(i, 0x290120);
             i += 4;
-            pxystr = string.Format("{0:0.0000000000}", sp.Float);
-            this.put(i, pxystr.Length);
+            valueString = string.Format("{0:0.0000000000}", sp.Float);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
 
             this.put(i, 0x7FE00000);
             i += 4;
