@@ -921,8 +921,8 @@ namespace Valvivio.Vallerix
             PatientSex = getString(214, 1);
             BodyWeight = getFloat(224);
             BirthDate = getInt(228);
-            DateTime studyDate = new DateTime(2000, 1, 1).AddSeconds((long)this.ScanStartTime - this.BirthDate);
-            PatientAge = string.Format("{0:0}", studyDate.Year - 2000);
+            DateTime ageAsDate = new DateTime(2000, 1, 1).AddSeconds((long)this.ScanStartTime - this.BirthDate);
+            PatientAge = string.Format("{0:0}", ageAsDate.Year - 2000);
             StudyDescription = getString(296, 32);
             Nf = (short)(getShort(354) * getShort(356));
             DoseStartTime = getInt(454);
