@@ -525,7 +525,7 @@ namespace Valvivio.Vallerix
             doc.XmlResolver = null;
             doc.Load(Fullpath);
 
-            string image_to_fdg_data_file =
+            string imagedata_header_file =
                 Path.GetDirectoryName(Fullpath) + "\\" +
                 doc.GetElementsByTagName("raw_data_file")[0].InnerText;
 
@@ -543,7 +543,7 @@ namespace Valvivio.Vallerix
               doc.GetElementsByTagName("internal_scaling_factor_file")[0].InnerText;
 
             //Read imagedata.header
-            doc.Load(image_to_fdg_data_file);
+            doc.Load(imagedata_header_file);
             string rawdatafile = Path.GetDirectoryName(Fullpath) + "\\" +
               doc.GetElementsByTagName("raw_data_file")[0].InnerText;
 
@@ -889,10 +889,10 @@ namespace Valvivio.Vallerix
                 }
             else
                 {
-                int chunk = (BA.Length - headerEndAdr) / 8;
-                float[] val = new float[chunk];
-                int[] len = new int[chunk];
-                for(int i = 0; i < chunk; i++)
+                int runCount = (BA.Length - headerEndAdr) / 8;
+                float[] val = new float[runCount];
+                int[] len = new int[runCount];
+                for(int i = 0; i < runCount; i++)
                     {
                     val[i] = BitConverter.ToSingle(BA, headerEndAdr + i * 8);
                     len[i] = BitConverter.ToInt32(BA, headerEndAdr + i * 8 + 4);
@@ -921,8 +921,8 @@ namespace Valvivio.Vallerix
             PatientSex = getString(214, 1);
             BodyWeight = getFloat(224);
             BirthDate = getInt(228);
-            DateTime studyDate = new DateTime(2000, 1, 1).AddSeconds((long)this.ScanStartTime - this.BirthDate);
-            PatientAge = string.Format("{0:0}", studyDate.Year - 2000);
+            DateTime ageAsDate = new DateTime(2000, 1, 1).AddSeconds((long)this.ScanStartTime - this.BirthDate);
+            PatientAge = string.Format("{0:0}", ageAsDate.Year - 2000);
             StudyDescription = getString(296, 32);
             Nf = (short)(getShort(354) * getShort(356));
             DoseStartTime = getInt(454);
@@ -1612,29 +1612,29 @@ namespace Valvivio.Vallerix
             header.Append(string.Format("VectorZ(mm)={0}", Vz));
 
             nl();
-            StringBuilder SB1 = new StringBuilder();
-            StringBuilder SB2 = new StringBuilder();
+            StringBuilder durations = new StringBuilder();
+            StringBuilder startTimes = new StringBuilder();
 
             for(int i = 0; i < Nf; i++)
                 {
-                SB1.Append(string.Format("{0} ", (int)FrameDuration[i]));
-                SB2.Append(string.Format("{0} ", (int)FrameStartTime[i]));
+                durations.Append(string.Format("{0} ", (int)FrameDuration[i]));
+                startTimes.Append(string.Format("{0} ", (int)FrameStartTime[i]));
                 }
-            header.Append(string.Format("FrameDuration(msec)={0}", SB1.ToString().Trim()));
+            header.Append(string.Format("FrameDuration(msec)={0}", durations.ToString().Trim()));
 
             nl();
-            header.Append(string.Format("FrameStartTime(msec)={0}", SB2.ToString().Trim()));
+            header.Append(string.Format("FrameStartTime(msec)={0}", startTimes.ToString().Trim()));
 
             nl();
             header.Append(string.Format("DefaultValue={0}", DefaultValue));
 
             nl();
-            header.Append(string.Format("PixelFormat=Float"));
+            header.Append("PixelFormat=Float");
             nl();
 
             if(RLE)
                 {
-                header.Append(string.Format("RLE=True"));
+                header.Append("RLE=True");
                 nl();
                 }
 
@@ -1828,26 +1828,26 @@ namespace Valvivio.Vallerix
             this.put(i, 0x280030);
             i += 4;
 
-            string pxystr = string.Format("{0:0.0000000000}\\{1:0.0000000000}\0", this.Px, this.Py);
-            this.put(i, pxystr.Length);
+            string valueString = string.Format("{0:0.0000000000}\\{1:0.0000000000}\0", this.Px, this.Py);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
             this.put(i, 0x290100);
             i += 4;
-            pxystr = string.Format("{0:0.0000000000}", this.Pz);
-            this.put(i, pxystr.Length);
+            valueString = string.Format("{0:0.0000000000}", this.Pz);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
 
             this.put(i, 0x290120);
             i += 4;
-            pxystr = string.Format("{0:0.0000000000}", sp.Float);
-            this.put(i, pxystr.Length);
+            valueString = string.Format("{0:0.0000000000}", sp.Float);
+            this.put(i, valueString.Length);
             i += 4;
-            this.put(i, pxystr);
-            i += pxystr.Length;
+            this.put(i, valueString);
+            i += valueString.Length;
 
             this.put(i, 0x7FE00000);
             i += 4;
@@ -2230,8 +2230,7 @@ namespace Valvivio.Vallerix
                         }
                     }
                 }
-            Complex[] FI= FFTCLASS.FFT3D(complexFilter, Nx, Ny, Nz, false);
-            return FI;
+            return FFTCLASS.FFT3D(complexFilter, Nx, Ny, Nz, false);
             }
 
 
@@ -2278,9 +2277,9 @@ namespace Valvivio.Vallerix
             //Vを上書きする
             Volume targetVolume = this.CloneWithoutVd();
             targetVolume.CreateBlankVd();
-            for(int z = 0; z < Length; z++)
+            for(int i = 0; i < Length; i++)
                 {
-                targetVolume.SetVal(z, (float)R[z].Re);
+                targetVolume.SetVal(i, (float)R[i].Re);
                 }
             return targetVolume;
             }
@@ -2544,7 +2543,7 @@ namespace Valvivio.Vallerix
             {
             Volume V = XyzfLoop((x, y, z, f) => GetVal(x, y, Nz - z - 1, f));
             V.Vz = -V.Vz;
-            V.Position = Position + (double)(Nz - 1) * Vz;
+            V.Position = Position + (Nz - 1) * Vz;
             return V;
             }
 
@@ -3348,16 +3347,16 @@ namespace Valvivio.Vallerix
 
             for(int z = 0; z < Nz; z++)
                 {
-                int shifty = 0;
+                int sliceAdr = 0;
                 for(int yy = 0; yy < Ny; yy++)
                     {
                     for(int xx = 0; xx < Nx; xx++)
                         {
-                        int u = table[shifty];
+                        int u = table[sliceAdr];
                         if(u>=0) {
-                            V.Vd[shifty + nxny * z] = Vd[u + nxny * z];
+                            V.Vd[sliceAdr + nxny * z] = Vd[u + nxny * z];
                             }
-                        shifty++;
+                        sliceAdr++;
                         }
                     }
                 }
@@ -3458,13 +3457,13 @@ namespace Valvivio.Vallerix
 
         public Volume Transform(double shiftX, double shiftY, double shiftZ, double rotX, double rotY, double rotZ, int startf, int startx, int starty, int startz, int endf, int endx, int endy, int endz)
             {
-            double rad = 180.0 / Math.PI;
+            double degreesPerRadian = 180.0 / Math.PI;
 
             TMatrix trans =
             TMatrix.Move(Nx / 2, Ny / 2, Nz / 2) *
-            TMatrix.RotateZ(rotZ / rad) *
-            TMatrix.RotateY(-rotY / rad) *
-            TMatrix.RotateX(-rotX / rad) *
+            TMatrix.RotateZ(rotZ / degreesPerRadian) *
+            TMatrix.RotateY(-rotY / degreesPerRadian) *
+            TMatrix.RotateX(-rotX / degreesPerRadian) *
             TMatrix.Move(-Nx / 2, -Ny / 2, -Nz / 2) *
             TMatrix.Move((float)(-shiftX) / Px, (float)(-shiftY) / Py, (float)shiftZ / Pz);
 
