@@ -199,7 +199,7 @@ namespace Valvivio.Vallerix {
         private void showMousePos(MouseEventArgs e) {
             string a1 = string.Format("{0},{1}", e.Location.X, e.Location.Y);
             string a2 = mprPanel1.ToMatrixCoord(e.Location, 0).ToString(1);
-            string a3 = mprPanel1.ToMatrixCoord(e.Location, 1).ToString(1);
+            string a3 = vols.Length > 1 ? mprPanel1.ToMatrixCoord(e.Location, 1).ToString(1) : "-";
             string a4 = mprPanel1.ToRealCoord(e.Location).ToString(1);
             lbRealLocation.Text = string.Format("Display {0};  Matrix[0] {1};  Matrix[1] {2}; Real {3}", a1, a2, a3, a4);
         }

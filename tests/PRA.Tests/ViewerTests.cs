@@ -192,6 +192,29 @@ namespace Valvivio.Vallerix.Tests
         }
 
         [Fact]
+        public void MrpViewerOnOneVolumeShowsThePointersPosition()
+        {
+            volume(8, 6, 5, 1, new D3(0, 0, 0), i => 1).SaveTVD(Path.Combine(dir, "one.tvd"), false);
+            PRAMain instance = PRAMain.Instance;
+            using (PRAMain m = new PRAMain())
+            {
+                m.Show();
+                call(m, "lbxVolumeFiles_DragDrop", m, drop(Path.Combine(dir, "one.tvd")));
+                call(m, "btMpr_Click", null, EventArgs.Empty);
+                using (MprForm f = Application.OpenForms.OfType<MprForm>().Single())
+                {
+                    MprPanel p = field<MprPanel>(f, "mprPanel1");
+                    call(f, "mprPanel_MouseMove", p, new MouseEventArgs(MouseButtons.None, 0, 3, 4, 0));
+                    // The panel is centred on the volume's centre (3.5, 2.5, 2); with 1 mm voxels at the
+                    // origin, matrix and real coordinates are the same, and there is no Matrix[1].
+                    Assert.Equal("Display 3,4;  Matrix[0] -198.0 -170.0 2.0;  Matrix[1] -; Real -198.0 -170.0 2.0",
+                        field<ToolStripStatusLabel>(f, "lbRealLocation").Text);
+                }
+            }
+            PRAMain.Instance = instance;
+        }
+
+        [Fact]
         public void RoughCentringMovesTheFloatingVolumesCentreOntoTheReferences()
         {
             // One hot voxel each: the reference's is the real point (12, 24, 36), the floating
