@@ -267,13 +267,7 @@ namespace Valvivio.Vallerix
 			mprPanelA1.Size = mprPanelC1.Size = mipPanel2.Size = new Size(x, y);
 			mprPanelC1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mipPanel2.Location = new Point(mprPanelC1.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelC1)   m.Visible = true;
-				else if (m == mipPanel2)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelC1, mipPanel2 });
 		}
 		void changeLayoutAxiSagMip()
 		{
@@ -283,13 +277,7 @@ namespace Valvivio.Vallerix
 			mprPanelA1.Size = mprPanelS1.Size = mipPanel2.Size = new Size(x, y);
 			mprPanelS1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mipPanel2.Location = new Point(mprPanelS1.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelS1)   m.Visible = true;
-				else if (m == mipPanel2)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelS1, mipPanel2 });
 		}
 		void changeLayoutCorSagMip()
 		{
@@ -299,13 +287,7 @@ namespace Valvivio.Vallerix
 			mprPanelC1.Size = mprPanelS1.Size = mipPanel2.Size = new Size(x, y);
 			mprPanelS1.Location = new Point(mprPanelC1.Right + space, mprPanelC1.Top);
 			mipPanel2.Location = new Point(mprPanelS1.Right + space, mprPanelC1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelC1)        m.Visible = true;
-				else if (m == mprPanelS1)   m.Visible = true;
-				else if (m == mipPanel2)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelC1, mprPanelS1, mipPanel2 });
 		}
 		void changeLayoutAxiCorSagMip()
 		{
@@ -316,14 +298,7 @@ namespace Valvivio.Vallerix
 			mprPanelC1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mprPanelS1.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
 			mipPanel2.Location = new Point(mprPanelC1.Left, mprPanelS1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelS1)   m.Visible = true;
-				else if (m == mprPanelC1)   m.Visible = true;
-				else if (m == mipPanel2)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelS1, mprPanelC1, mipPanel2 });
 		}
 		void changeLayoutAxiMipMtv()
 		{
@@ -335,13 +310,7 @@ namespace Valvivio.Vallerix
 			mipPanel1.Size = new Size(x * 2, y);
 			mprPanelA2.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mipPanel1.Location = new Point(mprPanelA2.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA2)   m.Visible = true;
-				else if (m == mipPanel1)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelA2, mipPanel1 });
 		}
 		void changeLayoutAxiCorMipMtv1()
 		{
@@ -355,15 +324,7 @@ namespace Valvivio.Vallerix
 			mprPanelC1.Location = new Point(mprPanelA1.Left, mprPanelA1.Bottom + space);
 			mprPanelC2.Location = new Point(mprPanelA2.Left, mprPanelC1.Top);
 			mipPanel1.Location = new Point(mprPanelC2.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA2)   m.Visible = true;
-				else if (m == mprPanelC1)   m.Visible = true;
-				else if (m == mprPanelC2)   m.Visible = true;
-				else if (m == mipPanel1)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelA2, mprPanelC1, mprPanelC2, mipPanel1 });
 		}
 		void changeLayoutAxiCorMipMtv2()
 		{
@@ -376,15 +337,7 @@ namespace Valvivio.Vallerix
 			mprPanelC1.Location = new Point(mprPanelA1.Right + space, mprPanelA1.Top);
 			mprPanelC2.Location = new Point(mprPanelC1.Left, mprPanelA2.Top);
 			mipPanel1.Location = new Point(mprPanelC1.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA2)   m.Visible = true;
-				else if (m == mprPanelC1)   m.Visible = true;
-				else if (m == mprPanelC2)   m.Visible = true;
-				else if (m == mipPanel1)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelA2, mprPanelC1, mprPanelC2, mipPanel1 });
 		}
 		void changeLayoutAxiCorSagMipMtv()
 		{
@@ -399,17 +352,7 @@ namespace Valvivio.Vallerix
 			mprPanelS1.Location = new Point(mprPanelC1.Right + space, mprPanelA1.Top);
 			mprPanelS2.Location = new Point(mprPanelS1.Left, mprPanelA2.Top);
 			mipPanel1.Location = new Point(mprPanelS1.Right + space, mprPanelA1.Top);
-			foreach (MprPanel m in panels)
-			{
-				if (m == mprPanelA1)        m.Visible = true;
-				else if (m == mprPanelA2)   m.Visible = true;
-				else if (m == mprPanelC1)   m.Visible = true;
-				else if (m == mprPanelC2)   m.Visible = true;
-				else if (m == mprPanelS1)   m.Visible = true;
-				else if (m == mprPanelS2)   m.Visible = true;
-				else if (m == mipPanel1)    m.Visible = true;
-				else                        m.Visible = false;
-			}
+			showOnly(new MprPanel[]{ mprPanelA1, mprPanelA2, mprPanelC1, mprPanelC2, mprPanelS1, mprPanelS2, mipPanel1 });
 		}
 		#endregion
 
