@@ -231,7 +231,6 @@ namespace Valvivio.Vallerix
         }
         private void mouseLtDownInPolygonMode(MprPanel p, System.Windows.Forms.MouseEventArgs e)
         {
-            var graphics = p.CreateGraphics();
             if (p == panelOnWhichPolygonIsDrawing)
             {
                 PolygonVertexes.Add((e.Location));
@@ -241,7 +240,6 @@ namespace Valvivio.Vallerix
                 panelOnWhichPolygonIsDrawing = p;
                 PolygonVertexes.Add((e.Location));
             }
-            graphics.Dispose();
         }
         private void mouseDbClickInPolygonMode(MprPanel p, System.Windows.Forms.MouseEventArgs e)
         {
