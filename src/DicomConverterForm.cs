@@ -262,6 +262,18 @@ namespace Valvivio.Vallerix
             tbMes.AppendText(s + "\r\n");
         }
 
+        /// <summary>
+        /// The trim is read before a process's frame loop turns reporting off, so a blank or
+        /// non-numeric entry stops the process there.
+        /// </summary>
+        private bool readTrimHeadside(out int trimHeadside)
+        {
+            if (int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
+                return true;
+            MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+            return false;
+        }
+
         private void btProcessFmz_Click(object sender, EventArgs e)
         {
             int nslices = 109;
@@ -280,14 +292,9 @@ namespace Valvivio.Vallerix
                 return;
             }
 
-            // The trim is read before the frame loop turns reporting off, so a blank or
-            // non-numeric entry stops the process here.
             int trimHeadside;
-            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
-            {
-                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+            if (!readTrimHeadside(out trimHeadside))
                 return;
-            }
 
             Volume v;
             int iorg;
@@ -380,11 +387,8 @@ namespace Valvivio.Vallerix
             }
 
             int trimHeadside;
-            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
-            {
-                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+            if (!readTrimHeadside(out trimHeadside))
                 return;
-            }
 
             Volume v;
             int iorg;
@@ -457,11 +461,8 @@ namespace Valvivio.Vallerix
             }
 
             int trimHeadside;
-            if (!int.TryParse(this.tbTrimHeadside.Text, out trimHeadside))
-            {
-                MessageBox.Show("Trim head-side is not a whole number. Process aborted.");
+            if (!readTrimHeadside(out trimHeadside))
                 return;
-            }
 
             Volume v;
             int iorg;
